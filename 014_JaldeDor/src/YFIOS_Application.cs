@@ -676,6 +676,7 @@ namespace JaldeDor {
             List<string> ret=new List<string>();
             dicDriver.Clear();
             dicDriverPath.Clear();
+            dicDriverConfig.Clear();
             string[] files=Directory.GetFiles(Application.StartupPath+@"\Driver","*.dll",SearchOption.AllDirectories);
             List<string> allFiles=new List<string>();
             if((DriverEx!=null)&&(DriverEx.Length>0))
@@ -737,9 +738,6 @@ namespace JaldeDor {
                         IConfig cig=GetConfigAssembly(f.ToLower().Replace(".dll","Config.dll"));
                         if(cig!=null)
                         {
-                            // dicDriverConfig is not cleared at the start, unlike the other two
-                            // dictionaries, so calling this again throws on Add for a key that
-                            // already exists.
                             dicDriverConfig.Add(iden,cig);                            
                         }
                     }

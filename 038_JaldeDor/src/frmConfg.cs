@@ -224,7 +224,7 @@ namespace JaldeDor
 					ms.Write(buffer,0,buffer.Length);
 				}
 				//MemoryStream to byte[]
-				return ms.GetBuffer();
+				return ms.ToArray();
 			}
 
 			public string Add(string file)

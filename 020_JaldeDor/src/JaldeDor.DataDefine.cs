@@ -182,6 +182,7 @@ namespace JaldeDor
     /// <summary>
     /// 数据库400首行
     /// </summary>
+    [Serializable]
     public class IOItem
     {
         public string Name;

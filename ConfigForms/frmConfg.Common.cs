@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 
 // Shared by the 026, 034 and 036 config plug-ins: each compiles this file into its own frmConfg.

@@ -10,7 +10,6 @@ using Microsoft.Win32;
 using Microsoft.NetMicroFramework.Tools.MFDeployTool.Engine;
 using Microsoft.SPOT.Debugger;
 using Microsoft.SPOT.Debugger.WireProtocol;
-using Microsoft.SPOT.Deployment;
 using Microsoft.SPOT.Debugger.WireProtocol.Commands;
 
 using Aliyun.Acs;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Microsoft.NetMicroFramework.Tools.MFDeployTool.Engine;
 using Microsoft.SPOT.Debugger;
 using Microsoft.SPOT.Debugger.WireProtocol;
-using JaldeDor.YFMFDeploy;
 using Microsoft.SPOT.Debugger.WireProtocol.Commands;
 
 namespace JaldeDor

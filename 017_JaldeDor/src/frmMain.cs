@@ -120,10 +120,10 @@ namespace JaldeDor
             string[] ports = SerialPort.GetPortNames();
             for (int i = 0; i < ports.Length; i++)
             {
-                // Port names longer than four characters are cut to "COM" plus one or two digits.
+                // Windows names longer than four characters are cut to "COM" plus one or two digits.
                 // For example, a fifth character that is a digit keeps five characters ("COM12"),
-                // otherwise four ("COM3").
-                if (ports[i].Length > 4)
+                // otherwise four ("COM3"). Other names (Linux "/dev/ttyS0") are kept whole.
+                if (ports[i].Length > 4 && ports[i].StartsWith("COM"))
                 {
                     if ('0' <= ports[i][4] && ports[i][4] <= '9')
                     {
@@ -199,6 +199,7 @@ namespace JaldeDor
             // 打开
             modbus = new JaldeDor.Protocol.Modbus_Slave_RTU(0x01);
             modbus.DataEvent += new JaldeDor.Protocol.Modbus_Slave_RTU.DataEventHandler(modbus_DataEvent);
+            modbus.FrameEvent += new JaldeDor.Protocol.Modbus_Slave_RTU.FrameEventHandler(ShowData);
         }
 
         private void frmMain_Load(object sender, EventArgs e)
@@ -297,6 +298,10 @@ namespace JaldeDor
                 {
                     AppFileName = dlg.FileName;
                 }
+                else
+                {
+                    return;
+                }
             }
             SaveFile(AppFileName);
         }
@@ -305,7 +310,7 @@ namespace JaldeDor
         private void tsmSaveAs_Click(object sender, EventArgs e)
         {
             SaveFileDialog dlg = new SaveFileDialog();
-            dlg.Filter = "Modbus Rtu Config（*.mrc)|*.mrc";
+            dlg.Filter = "Simulator Config（*.xml)|*.xml";
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 SaveFile(dlg.FileName);
@@ -364,7 +369,7 @@ namespace JaldeDor
                 this.cmbPortName.Items.Clear();
                 for (int i = 0; i < portNames.Length; i++)
                 {
-                    if (portNames[i].Length > 4)
+                    if (portNames[i].Length > 4 && portNames[i].StartsWith("COM"))
                     {
                         if ('0' <= portNames[i][4] && portNames[i][4] <= '9')
                         {
@@ -415,6 +420,7 @@ namespace JaldeDor
                         // The toolbar address is applied at each open, so changing the address
                         // needs a close and reopen.
                         modbus.ModbusAddr = (byte)(this.tscDeviceAddr.SelectedIndex+1);
+                        modbus.CRCByteOrder = this.tscCRCByteOrder.SelectedIndex;
                         if (this.modbus.Start(portName, baudRate, parityIndex, dataBits, stopBits))
                         {
                             this.picFlag.BackColor = Color.LightGreen;
@@ -1076,41 +1082,43 @@ namespace JaldeDor
 
                 if (rowValue.Length > 0)
                 {
+                    // Text that does not parse leaves 0 in the value. The item's scaling applies
+                    // as in GetRowValue.
+                    double dv = 0;
+                    Double.TryParse(rowValue, out dv);
+                    if (data.DataParser == 1)
+                        dv = dv * data.MDValue;
+                    else if (data.DataParser == 2 && data.MDValue != 0)
+                        dv = dv / data.MDValue;
                     switch (data.DataType)
                     {
                         case SimulatorConfig.ModbusType.Int16:
                             {
-                                Int16 value = 0;
-                                // Text that does not parse leaves 0 in the value.
-                                Int16.TryParse(rowValue, out value);
+                                Int16 value = (Int16)dv;
                                 buffer = BitConverter.GetBytes(value);
                             }
                             break;
                         case SimulatorConfig.ModbusType.UInt16:
                             {
-                                UInt16 value = 0;
-                                UInt16.TryParse(rowValue, out value);
+                                UInt16 value = (UInt16)dv;
                                 buffer = BitConverter.GetBytes(value);
                             }
                             break;
                         case SimulatorConfig.ModbusType.Int32:
                             {
-                                Int32 value = 0;
-                                Int32.TryParse(rowValue, out value);
+                                Int32 value = (Int32)dv;
                                 buffer = BitConverter.GetBytes(value);
                             }
                             break;
                         case SimulatorConfig.ModbusType.UInt32:
                             {
-                                UInt32 value = 0;
-                                UInt32.TryParse(rowValue, out value);
+                                UInt32 value = (UInt32)dv;
                                 buffer = BitConverter.GetBytes(value);
                             }
                             break;
                         case SimulatorConfig.ModbusType.Float:
                             {
-                                Single value = 0;
-                                Single.TryParse(rowValue, out value);
+                                Single value = (Single)dv;
                                 buffer = BitConverter.GetBytes(value);
                             }
                             break;
@@ -1154,7 +1162,7 @@ namespace JaldeDor
                                             buffer[3].ToString("X2") + " " +
                                             buffer[2].ToString("X2");
                                     }
-                                    else if (data.ByteOrder == SimulatorConfig.ModbusByteOrder.B4321)
+                                    else if (data.ByteOrder == SimulatorConfig.ModbusByteOrder.B3412)
                                     {
                                         str = buffer[2].ToString("X2") + " " +
                                             buffer[3].ToString("X2") + " " +
@@ -1333,15 +1341,17 @@ namespace JaldeDor
 
                         }
 
+                        // The cell is read before the lock: picIBit_Click takes rwLock on the
+                        // UI thread, so no Invoke may wait while holding it.
+                        string rawData = "";
+                        lvItem.Invoke(new MethodInvoker(delegate()
+                        {
+                            rawData = lvItem.Items[i].SubItems[10].Text;
+                        }));
+
                         // 加互斥锁
                         lock (rwLock)
                         {
-                            string rawData = "";
-                            lvItem.Invoke(new MethodInvoker(delegate()
-                            {
-                                rawData = lvItem.Items[i].SubItems[10].Text;
-                            }));
-
 
                             // Trim removes the trailing space that GetRowValue leaves, so no empty
                             // token reaches byte.Parse.
@@ -1501,6 +1511,11 @@ namespace JaldeDor
                         {
                             // Single coil write. Only a first data byte of 0xFF switches the coil
                             // on; any other value switches it off.
+                            if (addr >= DO_Buffer.Length * 8)
+                            {
+                                count = 0;
+                                break;
+                            }
                             pos = addr / 8; offset = addr % 8;
                             Boolean bSwitch = (buffer[0] == 0xFF);
                             if (bSwitch)
@@ -1541,13 +1556,11 @@ namespace JaldeDor
                                 {
                                     for (int i = 0; i < SimConfig.Items.Count; i++)
                                     {
-                                        // An item is refreshed when the first or the last written
-                                        // register falls between its DataAddr and DataAddr +
-                                        // DataTypeLenght / 2.
-                                        if (beginAddr >= SimConfig.Items[i].DataAddr &&
-                                            beginAddr <= (SimConfig.Items[i].DataAddr + SimConfig.Items[i].DataTypeLenght / 2) ||
-                                            endAddr >= SimConfig.Items[i].DataAddr &&
-                                            endAddr <= (SimConfig.Items[i].DataAddr + SimConfig.Items[i].DataTypeLenght / 2))
+                                        // A holding-register item is refreshed when the written
+                                        // registers overlap its own one or two.
+                                        if (SimConfig.Items[i].DataArea == SimulatorConfig.ModbusArea.V &&
+                                            beginAddr < SimConfig.Items[i].DataAddr + GetByteCount(SimConfig.Items[i].DataType) &&
+                                            endAddr >= SimConfig.Items[i].DataAddr)
                                         {
                                             double fValue = 0;
                                             double iValue = 0;
@@ -1610,10 +1623,15 @@ namespace JaldeDor
                                             {
                                                 fValue = iValue * SimConfig.Items[i].MDValue;
                                             }
-                                            // Only the value cell is updated here. The next scan
-                                            // pass reads that cell back, so the written value
-                                            // becomes the item's new base.
+                                            // The next scan pass reads the value cell back, so the
+                                            // written value becomes the item's new base; the raw
+                                            // cell takes the written bytes, which the scan pass
+                                            // copies into the buffer.
                                             lvItem.Items[i].SubItems[2].Text = fValue.ToString();
+                                            string raw = "";
+                                            for (int j = 0; j < GetByteCount(SimConfig.Items[i].DataType) * 2; j++)
+                                                raw += V_Buffer[SimConfig.Items[i].DataAddr * 2 + j].ToString("X2") + " ";
+                                            lvItem.Items[i].SubItems[10].Text = raw;
                                         }
                                     }
                                 }));
@@ -1629,8 +1647,8 @@ namespace JaldeDor
                             if (addr + size < DO_Buffer.Length*8)
                             {
                                 // Bits are taken from the request buffer in packed order, starting
-                                // at bit 0 of byte 0 for coil addr.
-                                for (int i = addr; i < addr + size*8; i++)
+                                // at bit 0 of byte 0 for coil addr; size is the coil count.
+                                for (int i = addr; i < addr + size; i++)
                                 {
                                     pos = i / 8; offset = i % 8;
                                     posOut = (i - addr) / 8; offsetOut = (i - addr) % 8;
@@ -1656,7 +1674,10 @@ namespace JaldeDor
                                 }));
 
                             }
-
+                            else
+                            {
+                                count = 0;
+                            }
                         }
                         break;
                 }
@@ -1678,27 +1699,27 @@ namespace JaldeDor
 
             int[] idx = new int[4] { 3, 2, 1, 0 };
 
-            // For example, with B1234 the register bytes 12 34 56 78 come out as 78 56 34 12,
-            // which ToInt32 reads as 0x12345678. Any other count uses only idx[0] and idx[1],
-            // which makes it the 16-bit case.
+            // It undoes GetRowValue: for example, with B4321 the register bytes 12 34 56 78 come
+            // out as 78 56 34 12, which ToInt32 reads as 0x12345678. Any other count uses only
+            // idx[0] and idx[1], which makes it the 16-bit case.
             if (count == 4)
             {
                 switch (dbo)
                 {
                     // The four idx values must stay a permutation of 0 to 3, or a source byte is
                     // read twice and another is never read.
-                    case SimulatorConfig.ModbusByteOrder.B1234: { idx[0] = 3; idx[1] = 2; idx[2] = 1; idx[3] = 0; }; break;
-                    case SimulatorConfig.ModbusByteOrder.B2143: { idx[0] = 2; idx[1] = 3; idx[2] = 0; idx[3] = 1; }; break;
-                    case SimulatorConfig.ModbusByteOrder.B4321: { idx[0] = 0; idx[1] = 1; idx[2] = 2; idx[3] = 3; }; break;
-                    case SimulatorConfig.ModbusByteOrder.B3412: { idx[0] = 1; idx[1] = 0; idx[2] = 3; idx[3] = 2; }; break;
+                    case SimulatorConfig.ModbusByteOrder.B1234: { idx[0] = 0; idx[1] = 1; idx[2] = 2; idx[3] = 3; }; break;
+                    case SimulatorConfig.ModbusByteOrder.B2143: { idx[0] = 1; idx[1] = 0; idx[2] = 3; idx[3] = 2; }; break;
+                    case SimulatorConfig.ModbusByteOrder.B4321: { idx[0] = 3; idx[1] = 2; idx[2] = 1; idx[3] = 0; }; break;
+                    case SimulatorConfig.ModbusByteOrder.B3412: { idx[0] = 2; idx[1] = 3; idx[2] = 0; idx[3] = 1; }; break;
                 }
             }
             else
             {
                 switch (dbo)
                 {
-                    case SimulatorConfig.ModbusByteOrder.B1234: { idx[0] = 1; idx[1] = 0; }; break;
-                    case SimulatorConfig.ModbusByteOrder.B2143: { idx[0] = 0; idx[1] = 1; }; break;
+                    case SimulatorConfig.ModbusByteOrder.B1234: { idx[0] = 0; idx[1] = 1; }; break;
+                    case SimulatorConfig.ModbusByteOrder.B2143: { idx[0] = 1; idx[1] = 0; }; break;
                     case SimulatorConfig.ModbusByteOrder.B4321: { idx[0] = 0; idx[1] = 1; }; break;
                     case SimulatorConfig.ModbusByteOrder.B3412: { idx[0] = 1; idx[1] = 0; }; break;
                 }
@@ -1767,7 +1788,7 @@ namespace JaldeDor
                     break;
                 case SimulatorConfig.ModbusType.UInt16:
                     {
-                        buffer = BitConverter.GetBytes((Int16)Value);
+                        buffer = BitConverter.GetBytes((UInt16)Value);
                     }
                     break;
                 case SimulatorConfig.ModbusType.Int32:
@@ -1777,7 +1798,7 @@ namespace JaldeDor
                     break;
                 case SimulatorConfig.ModbusType.UInt32:
                     {
-                        buffer = BitConverter.GetBytes((Int32)Value);
+                        buffer = BitConverter.GetBytes((UInt32)Value);
                     }
                     break;
                 case SimulatorConfig.ModbusType.Float:

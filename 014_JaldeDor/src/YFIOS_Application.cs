@@ -296,10 +296,7 @@ namespace JaldeDor {
                     //一个设备只要启用都启用设备
                     if((d.head.Scantime>0)&&(d.head.Disabled==0))
                     {
-                        // node[node.Count-1] is the channel just created, but when the device
-                        // joined an existing channel this still points at the last channel
-                        // created, which need not be the one it joined.
-                        node[node.Count-1].head.Disabled=0;
+                        node.Find(c=>c.lstItem.Contains(d)).head.Disabled=0;
                     }
                 }
                 //信道头

@@ -6,9 +6,9 @@ namespace JaldeDor
 {
     public partial class frmOnlineKey : Form
     {
-        private frmRenraVik fpm;
+        private IOnlineKeyHost fpm;
 
-        public frmOnlineKey(frmRenraVik fm)
+        public frmOnlineKey(IOnlineKeyHost fm)
             : base()
         {
             InitializeComponent();

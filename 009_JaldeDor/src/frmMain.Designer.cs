@@ -325,6 +325,7 @@ namespace JaldeDor
             this.cmbADChannel.Name = "cmbADChannel";
             this.cmbADChannel.Size = new System.Drawing.Size(156, 20);
             this.cmbADChannel.TabIndex = 24;
+            this.cmbADChannel.SelectedIndexChanged += new System.EventHandler(this.cmbADIOName_SelectedIndexChanged);
             this.cmbADChannel.SelectedIndexChanged += new System.EventHandler(this.cmbADChannel_SelectedIndexChanged);
             // 
             // label2

@@ -245,11 +245,13 @@ namespace JaldeDor
                 RefreshNumber = 0;
                 tmrScan.Enabled = true;
                 btnParamEffect.Enabled = true;
+                btnParamRestore.Enabled = true;
             }
             else
             {
                 tmrScan.Enabled = false;
                 btnParamEffect.Enabled = false;
+                btnParamRestore.Enabled = false;
                 tssInfo.Text = "就绪.";
             }
             this.Cursor = crOld;

@@ -372,7 +372,7 @@ namespace JaldeDor
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("导入CSV文件失败!", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(ex.Message, "导入CSV文件失败!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                     return;
                 }

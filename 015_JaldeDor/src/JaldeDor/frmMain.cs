@@ -373,19 +373,16 @@ namespace JaldeDor
                                 cells = tr.ReadLine().Split(',');
                                 if (cells.Length == 4)
                                 {
-                                    // CSV rows add the project id as the first '-' field with a
-                                    // trailing '-'. This is a different field order from entries
-                                    // made with the Add button.
-                                    lstSubDevice.Items.Add(cells[0] + "-" + cells[1] + "-" + cells[2] + "-" + cells[3] + "-");
+                                    // CSV rows are listed like Add-button entries, productId-deviceId-key-ioName,
+                                    // with no IO name; the project id is not kept per entry.
+                                    lstSubDevice.Items.Add(cells[1] + "-" + cells[2] + "-" + cells[3] + "-");
                                 }
                             }
                         }
                     }
                     catch (Exception ex)
                     {
-                        // The exception message is shown as the dialog caption and the fixed text
-                        // as its body.
-                        MessageBox.Show("导入CSV文件失败!", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(ex.Message, "导入CSV文件失败!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using JaldeDor;
-using JaldeDor.IO;
-using JaldeDor.IOSLib;
 using System.IO;
 using System.Xml;
 

@@ -46,7 +46,7 @@ namespace JaldeDor.Protocol
 		public void Print(string info)
 		{
 			// Step messages are tagged with this fixed source name.
-			op.Print(MessageType.Step, info, "CydeVo.SerialPort");
+			op.Print(MessageType.Debug, info, "CydeVo.SerialPort");
 		}
 	}
 }

@@ -18,7 +18,7 @@ public partial class BcdStrategy : MarshalByRefObject
 
     public int OnLoad(IOperate op, Object arg)
     {
-        op.Print(MessageType.MESS_STATUS, "OnInit", this.Name);
+        op.Print(MessageType.Information, "OnInit", this.Name);
 
         return 0;
     }

@@ -1,6 +1,5 @@
 using JaldeDor.Protocol;
 
-using CydeVo.Communication;
 
 namespace JaldeDor
 {		
@@ -11,13 +10,29 @@ namespace JaldeDor
 		public DriverInfo GetDriverInfo()
 		{
 			DriverInfo di = new DriverInfo();
+			di.Name = this.Name;
+			di.Ver = "1.0";
+			di.Explain = "Modbus RTU 读保持寄存器0-1";
+			di.ConnMode = DeviceConnMode.SerialPort;
+			di.Manufacturer = "Modbus";
+			di.DeviceType = this.Name;
+			di.PortAddrExplain = "串口";
+			di.PortAddrValue = "0";
+			di.PortConfigExplain = "串口参数";
+			di.PortConfigValue = "9600,n,8,1";
+			di.DeviceAddrExplain = "地址";
+			di.DeviceAddrValue = "1";
+			di.DeviceConfigExplain = "";
+			di.DeviceConfigValue = "";
+			di.ItemExplain = new string[] { "类型" };
+			di.ItemValue = new string[] { "数值|数值|通讯成功率|状态" };
 			return di;
 		}
 
 		public int OnLoad(Device dv, IOperate op, object arg)
 		{
 			if(dv.DebugMode!=0)
-				op.Print(MessageType.mtDebug, "OnLoad", this.Name);
+				op.Print(MessageType.Debug, "OnLoad", this.Name);
 			dv.Tag = new ModbusRTU(new JaldeDor.Protocol.CydeVo_SerialPort(dv, op));
 
 			return 0;
@@ -34,7 +49,7 @@ namespace JaldeDor
             {
                 // Any exception from the read is folded into -1, so the status channel and the
                 // return value still report a failure.
-                ret = mtp.Read((byte)dv.DeviceAddr, ModbusRTU.ModbusType.mtReadHoldingRegs, 0, buffer, 2);
+                ret = mtp.Read((byte)dv.DeviceAddr, ModbusRTU.ModbusType.V, 0, buffer, 2);
                
             }
             catch
@@ -90,7 +105,7 @@ namespace JaldeDor
 		public int OnUnload(Device dv, IOperate op, object arg)
 		{
 			if(dv.DebugMode!=0)
-				op.Print(MessageType.mtDebug, "OnUnload", this.Name);
+				op.Print(MessageType.Debug, "OnUnload", this.Name);
 			return 0;
 		}
 

@@ -1012,9 +1012,9 @@ namespace JaldeDor
                         cmbByteOrder.Items.Clear();
                         cmbByteOrder.Items.Add("1234");
                         cmbByteOrder.Items.Add("2143");
-                        cmbByteOrder.Items.Add("3412");            
                         cmbByteOrder.Items.Add("4321");
-                        cmbByteOrder.SelectedIndex = 3;
+                        cmbByteOrder.Items.Add("3412");            
+                        cmbByteOrder.SelectedIndex = 2;
                     }
                     break;
             }

@@ -1055,8 +1055,9 @@ namespace JaldeDor {
             {
                 return "";
             }
-            // A colon at any position past the first character counts as an absolute path.
-            if(relativePath.IndexOf(":")>0)
+            // A colon at any position past the first character, or a leading '/', counts as an
+            // absolute path.
+            if(relativePath.IndexOf(":")>0||relativePath[0]=='/')
             {
                 return relativePath;
             }

@@ -31,6 +31,8 @@ namespace JaldeDor
         public string AlinkEmail = "AlinkEmail";
         public string AlinkEvent = "AlinkEvent";
         public byte iSystemReset = 1;
+        // Used by 029's form, which builds this file; stored as the last byte, after TopicRoute.
+        public byte iESMode;
 
         public DeviceConfig()
         {
@@ -89,6 +91,7 @@ namespace JaldeDor
                     if (Value.Length > 0) {
                         this.TopicRoute = Value.Split(new char[] { '|' });
                     }
+                    this.iESMode = buffer[startIndex++];
                 } catch {
                 }
                 this.IsConfigOK = true;
@@ -143,6 +146,7 @@ namespace JaldeDor
                 }
             }
             MaxStr2Bin(str, buffer, ref offset);
+            buffer[offset++] = this.iESMode;
             byte[] destinationArray = new byte[offset];
             Array.Copy(buffer, destinationArray, offset);
             return destinationArray;

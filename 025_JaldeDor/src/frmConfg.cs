@@ -30,6 +30,19 @@ namespace JaldeDor
             config = new DeviceConfig();
             txtHostName.Text = "$ProductKey$.iot-as-mqtt.cn-shanghai.aliyuncs.com";
             mqtt_url = txtHostName.Text;
+            // The region menu lists AreaList.xml beside this plug-in; without the file the
+            // region button stays hidden.
+            AreaList areas = AreaList.LoadFromXml(AssemblyDirectory + "\\AreaList.xml");
+            if (areas != null && areas.Areas != null)
+            {
+                foreach (AreaList.Area area in areas.Areas)
+                {
+                    ToolStripItem tsItem = cmsAreaList.Items.Add(area.name);
+                    tsItem.Tag = area.url;
+                    tsItem.Click += new EventHandler(OnClick);
+                }
+                btnArea.Visible = true;
+            }
             if (InitConfig != null)
             {
                 try
@@ -288,6 +301,40 @@ namespace JaldeDor
                 }
             }
             return "";
+        }
+
+        /// <summary>
+        /// Rebuilds UploadIO from the checked IO rows as type letter + name + optional "-alias",
+        /// the form CheckItem reads back, and SubDevice from the sub-device rows as listed. An
+        /// empty list leaves the array null.
+        /// </summary>
+        private void SyncItem()
+        {
+            config.UploadIO = null;
+            if (lstSysIO.CheckedItems.Count > 0)
+            {
+                config.UploadIO = new string[lstSysIO.CheckedItems.Count];
+                for (int i = 0; i < config.UploadIO.Length; i++)
+                {
+                    string item = (string)lstSysIO.CheckedItems[i];
+                    string[] names = GetFullIOData(item.Split(new char[1] { '(' })[0]).Split(new char[1] { ';' });
+                    config.UploadIO[i] = names[1].ToUpper() + names[0];
+                    string[] alias = item.Split(new char[1] { '-' });
+                    if (alias.Length > 1)
+                    {
+                        config.UploadIO[i] += "-" + alias[1];
+                    }
+                }
+            }
+            config.SubDevice = null;
+            if (lstSubDevice.Items.Count > 0)
+            {
+                config.SubDevice = new string[lstSubDevice.Items.Count];
+                for (int i = 0; i < config.SubDevice.Length; i++)
+                {
+                    config.SubDevice[i] = (string)lstSubDevice.Items[i];
+                }
+            }
         }
 
         /// <summary>

@@ -74,35 +74,34 @@ namespace JaldeDor
         {
             IOIConfig config = new IOIConfig(buffer);
             // Items are rebuilt grouped by type (bool, int, float, text), not in their original
-            // order. The rebuilt names are whatever config holds, with no ";B"-style suffix added
-            // back.
+            // order, each name with its ";B"-style suffix back so GetItem can read it again.
             this.items = new Item[config.bool_count + config.int_count + config.float_count + config.string_count];
             int index = 0;
             for (int i = 0; i < config.bool_count; i++)
             {
                 items[index] = new Item();
-                items[index].name = config.bool_name[i];
+                items[index].name = config.bool_name[i] + ";B";
                 items[index].priority = config.bool_priority[i];
                 index++;
             }
             for (int i = 0; i < config.int_count; i++)
             {
                 items[index] = new Item();
-                items[index].name = config.int_name[i];
+                items[index].name = config.int_name[i] + ";I";
                 items[index].priority = config.int_priority[i];
                 index++;
             }
             for (int i = 0; i < config.float_count; i++)
             {
                 items[index] = new Item();
-                items[index].name = config.float_name[i];
+                items[index].name = config.float_name[i] + ";F";
                 items[index].priority = config.float_priority[i];
                 index++;
             }
             for (int i = 0; i < config.string_count; i++)
             {
                 items[index] = new Item();
-                items[index].name = config.string_name[i];
+                items[index].name = config.string_name[i] + ";S";
                 items[index].priority = config.string_priority[i];
                 index++;
             }

@@ -36,6 +36,8 @@ namespace JaldeDor
                         }
                         txtPort.Text = config.iPort.ToString();
                         txtProductKey.Text = config.sProductKey;
+                        // The product key's TextChanged rebuilt the host; the saved one is kept.
+                        txtHostName.Text = config.sHostName;
                         txtDeviceName.Text = config.sDeviceName;
                         txtDeviceSecret.Text = config.sDeviceSecret;
                         txtScanTime.Text = config.iScanTime.ToString();

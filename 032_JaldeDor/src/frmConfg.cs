@@ -30,11 +30,11 @@ namespace JaldeDor
 
                     if (this.config.IsConfigOK == true)
                     {
-                        this.txtHostName.Text = this.config.sHostName;
                         this.txtPort.Text = this.config.iPort.ToString();
-                        // This runs after the host name is filled in, so its TextChanged event
-                        // overwrites the stored host name with one built from the product ID.
+                        // Its TextChanged builds the host from the product ID, so the saved host
+                        // name is filled in after it.
                         this.txtProductID.Text = this.config.sProductID;
+                        this.txtHostName.Text = this.config.sHostName;
                         this.txtDeviceName.Text = this.config.sDeviceName;
                         this.txtDeviceSecret.Text = this.config.sDeviceSecret;
                         this.txtScanTime.Text = this.config.iScanTime.ToString();

@@ -27,6 +27,9 @@ namespace JaldeDor
         public string sSubTopic;
         public string sUserName;
         public string[] UploadIO;
+        // Used by 031's form, which builds this file; stored last, after iSystemReset.
+        public string sDeviceName;
+        public string sTopic;
         public byte[] Dump()
         {
             // The scratch area is 0x19000 bytes (102400). Only the first offset bytes are
@@ -62,6 +65,8 @@ namespace JaldeDor
             Str2Bin(MqttEvent, buffer, ref offset);
             buffer[offset++] = iForceEthernet;
             buffer[offset++] = iSystemReset;
+            Str2Bin(sDeviceName, buffer, ref offset);
+            Str2Bin(sTopic, buffer, ref offset);
             var destinationArray = new byte[offset];
             Array.Copy(buffer, destinationArray, destinationArray.Length);
             return destinationArray;
@@ -115,6 +120,8 @@ namespace JaldeDor
                 MqttEvent = Bin2Str(buffer, ref offset);
                 iForceEthernet = buffer[offset++];
                 iSystemReset = buffer[offset++];
+                sDeviceName = Bin2Str(buffer, ref offset);
+                sTopic = Bin2Str(buffer, ref offset);
             }
             catch
             {

@@ -83,7 +83,7 @@ namespace JaldeDor
         private String DefaultDir = "";
 
         private String CSCFile = "";
-        private String CSCFile4 = @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\csc.exe";
+        private String CSCFile4 = System.Configuration.ConfigurationManager.AppSettings["CSCFile"] ?? @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\csc.exe";
         private String CSCFile2 = @"C:\Windows\Microsoft.NET\Framework\v2.0.50727\csc.exe";
 
         public frmModbusDriver()
@@ -454,12 +454,13 @@ namespace JaldeDor
             sfd.Filter = "Modbus Config（*.xml)|*.xml";
             if (sfd.ShowDialog() == DialogResult.OK)
             {
-                this.MdsItems = ModbusItems.LoadFromXml(sfd.FileName);
-                if (this.MdsItems == null)
+                ModbusItems items = ModbusItems.LoadFromXml(sfd.FileName);
+                if (items == null)
                 {
                     System.Windows.Forms.MessageBox.Show("配置文件打开失败（文件内容有可能被破坏）",AppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
+                this.MdsItems = items;
                 this.lvItem.Items.Clear();
 
                 MrcFileName = sfd.FileName;
@@ -1018,6 +1019,10 @@ namespace JaldeDor
             {
                 MrcFileName = sfd.FileName;
             }
+            else
+            {
+                return;
+            }
 
             // Nothing is written while the list is empty. The header fields are refreshed before
             // saving.
@@ -1130,12 +1135,13 @@ namespace JaldeDor
             proc.StartInfo.Arguments = "/nologo /nostdlib /debug /r:mscorlib.dll;JaldeDor.IOI.dll;JaldeDor.Utility.dll  /target:library /out:" + driverName + "_Interface.dll Driver_Interface.cs";
             proc.StartInfo.ErrorDialog = true;
             proc.StartInfo.RedirectStandardOutput = true;  //重定向控制台输出
+            proc.StartInfo.RedirectStandardError = true;
             proc.StartInfo.UseShellExecute = false;  //禁用操作系统外壳程序启动程序
             proc.StartInfo.CreateNoWindow = true;
             proc.Start();
+            string info = proc.StandardError.ReadToEnd() + proc.StandardOutput.ReadToEnd();
             proc.WaitForExit();
 
-            string info = proc.StandardOutput.ReadToEnd();
 
             // Because /nologo removes the banner, any output from csc, including a warning, is
             // treated as a failed build.
@@ -1172,12 +1178,13 @@ namespace JaldeDor
                 + driverName + ".dll Driver.cs";
             proc.StartInfo.ErrorDialog = true;
             proc.StartInfo.RedirectStandardOutput = true;  //重定向控制台输出
+            proc.StartInfo.RedirectStandardError = true;
             proc.StartInfo.UseShellExecute = false;  //禁用操作系统外壳程序启动程序
             proc.StartInfo.CreateNoWindow = true;
             proc.Start();
+            info = proc.StandardError.ReadToEnd() + proc.StandardOutput.ReadToEnd();
             proc.WaitForExit();
 
-            info = proc.StandardOutput.ReadToEnd();
 
             if (info.Length != 0)
             {
@@ -1193,8 +1200,8 @@ namespace JaldeDor
             String pedoc = "Driver.pe";
             proc.StartInfo.Arguments = "-parse " + driverName + ".dll -endian le -minimize -compile \"" + pedoc + "\""; //310主控的大小端是 le
             proc.Start();
-            proc.WaitForExit();
             info = proc.StandardOutput.ReadToEnd();
+            proc.WaitForExit();
             if (info.Length > 0)
             {
                 MessageBox.Show("[编译失败]" + info, AppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -662,7 +662,9 @@ namespace JaldeDor {
 
         //当窗体大小发生变化的时候
         private void frmCSharp_SizeChanged(object sender, EventArgs e) {
-            OnlineKey.Visible = false;
+            // Under Mono the form is scaled inside InitializeComponent, before OnlineKey exists.
+            if (OnlineKey != null)
+                OnlineKey.Visible = false;
         }
 
         private enum YFIOsFileType {
@@ -680,7 +682,7 @@ namespace JaldeDor {
                 if (result == DialogResult.Yes)
                     toolProjectSave_Click(sender, e);
 
-                if (result == DialogResult.Cancel)
+                if (result == DialogResult.Cancel || (result == DialogResult.Yes && bSaveFlag))
                     return;
             }
             txtCode.Text = string.Empty;
@@ -702,7 +704,7 @@ namespace JaldeDor {
                 if (result == DialogResult.Yes)
                     toolProjectSave_Click(sender, e);
 
-                if (result == DialogResult.Cancel)
+                if (result == DialogResult.Cancel || (result == DialogResult.Yes && bSaveFlag))
                     return;
             }
             //设定位可选
@@ -735,6 +737,8 @@ namespace JaldeDor {
                         if (DialogResult.OK == dlg.ShowDialog()) {
                             txtCode.SaveFile(dlg.FileName);
                             txtCode.FileName = dlg.FileName;
+                        }else {
+                            return;
                         }
                     }
                 }
@@ -751,6 +755,8 @@ namespace JaldeDor {
                     if (DialogResult.OK == dlg.ShowDialog()) {
                         txtCode.SaveFile(dlg.FileName);
                         txtCode.FileName = dlg.FileName;
+                    }else {
+                        return;
                     }
                 }
                 bSaveFlag = false;
@@ -783,15 +789,15 @@ namespace JaldeDor {
                 if (result == DialogResult.Yes) {
                     toolProjectSave_Click(sender, e);
                 }
-                // Cancel keeps the form open.
-                if (result == DialogResult.Cancel) {
+                // Cancel, or a cancelled save, keeps the form open.
+                if (result == DialogResult.Cancel || (result == DialogResult.Yes && bSaveFlag)) {
                     e.Cancel = true;
                 }
             }
         }
 
         private string CSCFile = "";
-        private string CSCFile4 = @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\csc.exe";
+        private string CSCFile4 = System.Configuration.ConfigurationManager.AppSettings["CSCFile"] ?? @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\csc.exe";
         private string CSCFile2 = @"C:\Windows\Microsoft.NET\Framework\v2.0.50727\csc.exe";
         //编译策略的代码
         private const string Strategy_Top =
@@ -1512,6 +1518,7 @@ namespace JaldeDor {
             p.StartInfo.Arguments = "/nologo /nostdlib /debug /r:mscorlib.dll;JaldeDor.IOI.dll;JaldeDor.Utility.dll  /target:library /out:YFUserStrategy.dll Strategy.cs";
             p.StartInfo.ErrorDialog = true;
             p.StartInfo.RedirectStandardOutput = true;
+            p.StartInfo.RedirectStandardError = true;
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.CreateNoWindow = true;
             p.Start();
@@ -1522,7 +1529,7 @@ namespace JaldeDor {
             Cursor OldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor; //设置鼠标等待状态
             //捕获结果错误信息
-            string strErr = p.StandardOutput.ReadToEnd();
+            string strErr = p.StandardError.ReadToEnd() + p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             this.Cursor = OldCursor;
 

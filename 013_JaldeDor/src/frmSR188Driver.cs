@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
-using JaldeDor.IOI;
 using System.IO.Ports;
 using System.IO;
-using JaldeDor.Utility;
 using System.Text.RegularExpressions;
 using System.Diagnostics;
 using Microsoft.Win32;
@@ -19,7 +17,7 @@ namespace JaldeDor
         private string MrcFileName = "";
         private string DefaultDir = "";
         string CSCFile = "";
-        string CSCFile4 = @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\csc.exe";
+        string CSCFile4 = System.Configuration.ConfigurationManager.AppSettings["CSCFile"] ?? @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\csc.exe";
         string CSCFile2 = @"C:\Windows\Microsoft.NET\Framework\v2.0.50727\csc.exe";
 
         public frmSR188Driver()
@@ -85,19 +83,17 @@ namespace JaldeDor
 
         private void btnLoad_Click(object sender, EventArgs e)
         {
-            lvItem.Items.Clear();
-            MdsItems.Item.Clear();
-
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.Filter = "SR188 Config（*.xml)|*.xml";
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                MdsItems = SR188Items.LoadFromXml(dlg.FileName);
-                if (MdsItems == null)
+                SR188Items items = SR188Items.LoadFromXml(dlg.FileName);
+                if (items == null)
                 {
                     MessageBox.Show("配置文件打开失败（文件内容有可能被破坏）", AppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
+                MdsItems = items;
 
                 lvItem.Items.Clear();
 
@@ -467,6 +463,10 @@ namespace JaldeDor
             {
                 MrcFileName = dlg.FileName;
             }
+            else
+            {
+                return;
+            }
 
             // Nothing is written when the item list is empty.
             if (MdsItems.Item.Count > 0)
@@ -494,6 +494,7 @@ namespace JaldeDor
             // the same layout, so both must change together.
             MdsItems.PortConfig = cmbBaudRate.Text + ',' + cmbParity.Text.Substring(0, 1).ToLower() + ',' + cmbDataBits.Text + ',' + cmbStopBits.Text;//默认串口设置
             MdsItems.IsValveControl = chkValveControl.Checked;
+            MdsItems.MeterType = cmbMeterType.SelectedIndex;//表类型
         }
 
         private void btnCompile_Click(object sender, EventArgs e)
@@ -594,14 +595,15 @@ namespace JaldeDor
             prc.StartInfo.Arguments = "/nologo /nostdlib /debug /r:mscorlib.dll;JaldeDor.IOI.dll;JaldeDor.Utility.dll  /target:library /out:Driver_Interface.dll Driver_Interface.cs";
             prc.StartInfo.ErrorDialog = true;
             prc.StartInfo.RedirectStandardOutput = true; //设置输出模式
+            prc.StartInfo.RedirectStandardError = true;
             prc.StartInfo.UseShellExecute = false;//不启用shell启动进程
             //阻止弹出cmd黑窗口
             prc.StartInfo.CreateNoWindow = true;
             prc.Start();
-            prc.WaitForExit();
             // /nologo suppresses the banner, so a clean compile prints nothing. Any text on
-            // standard output, warnings included, is treated as a failed build.
-            consoleOutput = prc.StandardOutput.ReadToEnd();////获取cmd窗口的输出信息
+            // standard output or error, warnings included, is treated as a failed build.
+            consoleOutput = prc.StandardError.ReadToEnd() + prc.StandardOutput.ReadToEnd();////获取cmd窗口的输出信息
+            prc.WaitForExit();
             if (consoleOutput.Length != 0)
             {
                 MessageBox.Show("[编译失败]" + consoleOutput, AppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -635,12 +637,13 @@ namespace JaldeDor
             prc.StartInfo.Arguments = "/nologo /nostdlib /debug  /unsafe /r:mscorlib.dll;JaldeDor.IOI.dll;Microsoft.SPOT.Hardware.dll;Microsoft.SPOT.Hardware.SerialPort.dll /target:library /out:Driver.dll Driver.cs";
             prc.StartInfo.ErrorDialog = true;
             prc.StartInfo.RedirectStandardOutput = true; //设置输出模式
+            prc.StartInfo.RedirectStandardError = true;
             prc.StartInfo.UseShellExecute = false;//不启用shell启动进程
             //阻止弹出cmd黑窗口
             prc.StartInfo.CreateNoWindow = true;
             prc.Start();
+            consoleOutput = prc.StandardError.ReadToEnd() + prc.StandardOutput.ReadToEnd();////获取cmd窗口的输出信息
             prc.WaitForExit();
-            consoleOutput = prc.StandardOutput.ReadToEnd();////获取cmd窗口的输出信息
             if (consoleOutput.Length != 0)
             {
                 MessageBox.Show("[编译失败]" + consoleOutput, AppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -656,8 +659,8 @@ namespace JaldeDor
             string driverfile = "Driver.pe";
             prc.StartInfo.Arguments = "-parse Driver.dll -endian le -minimize -compile \"" + driverfile + "\"";
             prc.Start();
-            prc.WaitForExit();
             consoleOutput = prc.StandardOutput.ReadToEnd();////获取cmd窗口的输出信息
+            prc.WaitForExit();
             if (consoleOutput.Length > 0)
             {
                 MessageBox.Show("[编译失败]" + consoleOutput, AppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -19,6 +19,18 @@ namespace JaldeDor
         public List<ItemConfig> Data = new List<ItemConfig>();
 
         /// <summary>
+        /// The point list under the name the driver wizard (013) uses.
+        /// </summary>
+        [XmlIgnore]
+        public List<ItemConfig> Item { get { return Data; } set { Data = value; } }
+
+        //驱动信息与通讯参数(驱动向导)
+        public String DriverName, DriverVer, DriverDeveloper, DriverExplain, DriverManufacturer, DriverDeviceType;
+        public String PortConfig = "9600,n,8,1";
+        public int DeviceAddr = 1;
+        public bool IsAscII;
+
+        /// <summary>
         /// 保存测点配置到文件
         /// </summary>
         /// <param name="filePath"></param>
@@ -50,19 +62,25 @@ namespace JaldeDor
         //反序列化
         public static ModbusItems LoadFromXml(string filePath)
         {
-            // Stays null when the file does not exist, so callers must check for null before using
-            // the result.
+            // Stays null when the file does not exist or cannot be read, so callers must check for
+            // null before using the result.
             ModbusItems configs = null;
             //文件存在
             if (System.IO.File.Exists(filePath))
             {
                 //创建反序列化类文件
-                using (System.IO.StreamReader sr = new System.IO.StreamReader(filePath))
+                try
                 {
-                    System.Xml.Serialization.XmlSerializer xmlS = new System.Xml.Serialization.XmlSerializer(typeof(ModbusItems));
-                    // Malformed XML or a wrong root element makes Deserialize throw
-                    // InvalidOperationException rather than return null.
-                    configs = xmlS.Deserialize(sr) as ModbusItems;
+                    using (System.IO.StreamReader sr = new System.IO.StreamReader(filePath))
+                    {
+                        System.Xml.Serialization.XmlSerializer xmlS = new System.Xml.Serialization.XmlSerializer(typeof(ModbusItems));
+                        configs = xmlS.Deserialize(sr) as ModbusItems;
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                    // Malformed XML or a wrong root element: null, as for a missing file.
+                    configs = null;
                 }
             }
             //返回
@@ -139,6 +157,11 @@ namespace JaldeDor
             /// 测点数据的字节序类型
             /// </summary>
             public int ByteOrder;
+
+            /// <summary>
+            /// 变量名称与变量ID(驱动向导)
+            /// </summary>
+            public String ValueName, ValueID;
 
             /// <summary>
             /// Saved to XML like the other public fields; Checked and ShowValue are skipped and are

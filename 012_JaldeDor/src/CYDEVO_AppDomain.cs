@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using YFIOSXML;
 using JaldeDor.Security.LongMai;
 
 namespace JaldeDor
@@ -11,7 +10,7 @@ namespace JaldeDor
         public static string CydeVo_Title = "CydeVo・叶帆物联 - 边缘智能";
         public static string ApplicationFile = "";
         public static Boolean IsApplicationChange = false;
-        public static CYDEVO_Application iosApplication = new CYDEVO_Application();
+        public static YFIOS_Application iosApplication = new YFIOS_Application();
         /// <summary>
         /// The key object is built when the type is first used, before Main runs. It is opened only
         /// in Main.

@@ -12,40 +12,38 @@ namespace JaldeDor
         public void tsmSave_Click(object sender, System.EventArgs e)
         {
             //保存应用配置
-            if (YFIOS_AppDomain.ApplicationFile.Length == 0)
+            if (CYDEVO_AppDomain.ApplicationFile.Length == 0)
             {
                 SaveFileDialog s = new SaveFileDialog();
-                s.Filter = YFIOS_AppDomain.YFIOs_Title + "  Application（*.ios)|*.ios";
+                s.Filter = CYDEVO_AppDomain.CydeVo_Title + "  Application（*.ios)|*.ios";
                 if (s.ShowDialog() == DialogResult.OK)
                 {
-                    YFIOS_AppDomain.ApplicationFile = s.FileName;
+                    CYDEVO_AppDomain.ApplicationFile = s.FileName;
                 }
             }
 
-            if (YFIOS_AppDomain.iosApplication != null && YFIOS_AppDomain.ApplicationFile.Length > 0)
+            if (CYDEVO_AppDomain.iosApplication != null && CYDEVO_AppDomain.ApplicationFile.Length > 0)
             {
                 // The editor text is stored in the application before serializing, so the saved
                 // file holds the current script.
-                YFIOS_AppDomain.iosApplication.UserStrategy = txtCode.Text.Trim();
-                if (YFIOS_AppDomain.iosApplication.XMLSerializer(YFIOS_AppDomain.ApplicationFile))
+                CYDEVO_AppDomain.iosApplication.UserStrategy = txtCode.Text.Trim();
+                if (CYDEVO_AppDomain.iosApplication.XMLSerializer(CYDEVO_AppDomain.ApplicationFile))
                 {
-                    // The title and history are updated only after a successful save.
-                    this.Text = YFIOS_AppDomain.YFIOs_Title + " - " + YFIOS_AppDomain.ApplicationFile;
-                    AddHistoryFile(YFIOS_AppDomain.ApplicationFile);
+                    // The title, history and change flag are updated only after a successful save.
+                    this.Text = CYDEVO_AppDomain.CydeVo_Title + " - " + CYDEVO_AppDomain.ApplicationFile;
+                    AddHistoryFile(CYDEVO_AppDomain.ApplicationFile);
+                    CYDEVO_AppDomain.IsApplicationChange = false;
                 }
             }
-            // The change flag is cleared even when nothing was written, e.g. the dialog was
-            // cancelled or XMLSerializer returned false.
-            YFIOS_AppDomain.IsApplicationChange = false;
         }
 
         private void tsmSaveAs_Click(object sender, System.EventArgs e)
         {
             SaveFileDialog s = new SaveFileDialog();
-            s.Filter = YFIOS_AppDomain.YFIOs_Title + "  Application（*.ios)|*.ios";
+            s.Filter = CYDEVO_AppDomain.CydeVo_Title + "  Application（*.ios)|*.ios";
             if (s.ShowDialog() == DialogResult.OK)
             {
-                YFIOS_AppDomain.ApplicationFile = s.FileName;
+                CYDEVO_AppDomain.ApplicationFile = s.FileName;
             }
             // If the dialog is cancelled, the current file name is kept and the project is saved
             // to it anyway.
@@ -64,13 +62,13 @@ namespace JaldeDor
                     this.scTextEditorBar.Visible = true;
                     return;
                 }
-                if (!System.IO.File.Exists(YFIOS_AppDomain.ApplicationFile))
+                if (!System.IO.File.Exists(CYDEVO_AppDomain.ApplicationFile))
                 {
-                    MessageBox.Show("请先保存项目，然后再执行部署操作！", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("请先保存项目，然后再执行部署操作！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
                 // Unsaved changes are saved before deploy, so the device receives what is on disk.
-                if (YFIOS_AppDomain.IsApplicationChange)
+                if (CYDEVO_AppDomain.IsApplicationChange)
                 {
                     tsmSave_Click(null, null);
                 }
@@ -96,7 +94,7 @@ namespace JaldeDor
                     }
                     else
                     {
-                        if (MessageBox.Show("读取组态地址失败,默认用户数据区。是否继续？", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
+                        if (MessageBox.Show("读取组态地址失败,默认用户数据区。是否继续？", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                         {
                             return;
                         }
@@ -105,7 +103,7 @@ namespace JaldeDor
                         YFIOS_Application.g_ApplicationAddr = this.GetBlockAddr(dev, 192);
                         if (YFIOS_Application.g_ApplicationAddr == uint.MaxValue)
                         {
-                            MessageBox.Show("获取用户数据区起始地址失败！", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show("获取用户数据区起始地址失败！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return;
                         }
                     }
@@ -117,7 +115,7 @@ namespace JaldeDor
                     byte[] iDeviceAddr = new byte[32];  //CAN设备的地址表
                     byte[] iDeviceType = new byte[32];  //CAN设备的类型
 
-                    foreach (YFIOS_Device item in YFIOS_AppDomain.iosApplication.lstDevice)
+                    foreach (YFIOS_Device item in CYDEVO_AppDomain.iosApplication.lstDevice)
                     {
                         if (item.head.ConnMode == DeviceConnMode.CAN)
                         {
@@ -125,7 +123,7 @@ namespace JaldeDor
                             // the whole deploy before anything is written.
                             if (iCnt >= 32)
                             {
-                                MessageBox.Show("CAN设备不能超过32个！！！", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                MessageBox.Show("CAN设备不能超过32个！！！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
                             }
                             iDeviceAddr[iCnt] = (byte)item.head.DeviceAddr;
@@ -189,7 +187,7 @@ namespace JaldeDor
                         {
                             if (!WriteErConfig("SmartIOConfigs", initData, 0, initData.Length, dev))
                             {
-                                MessageBox.Show("写CAN设备失败！！！", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                MessageBox.Show("写CAN设备失败！！！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
                             //清理ER_CONFIG
                             DumpToOutput("清理ER_Config区...");
@@ -206,14 +204,14 @@ namespace JaldeDor
                     // removed once it closes.
                     AddUserStrategy();
                 	
-                    frmDeploy f = new frmDeploy(dev, this.chkEmbedYFIOsFile.Checked);
+                    frmDeploy f = new frmDeploy(dev, this.chkEmbedCydeVoFile.Checked);
                     f.ShowDialog();
 
                     DelUserStrategy();
 
                     // A reboot goes through tsmReset_Click, which reconnects to the selected
                     // device first.
-                    if (MessageBox.Show("系统是否重启？", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (MessageBox.Show("系统是否重启？", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         this.tsmReset_Click(null, null);
                     }
@@ -441,7 +439,7 @@ namespace JaldeDor
         private void tsmExit_Click(object sender, System.EventArgs e)
         {
             // Unsaved changes are saved before the application exits.
-            if (YFIOS_AppDomain.IsApplicationChange)
+            if (CYDEVO_AppDomain.IsApplicationChange)
             {
                 tsmSave_Click(null, null);
             }
@@ -503,7 +501,7 @@ namespace JaldeDor
             else
             {
                 OnDeviceListUpdate(null, null);
-                MessageBox.Show("通信失败，请检测相关硬件和通信线路！", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("通信失败，请检测相关硬件和通信线路！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -567,7 +565,7 @@ namespace JaldeDor
         private void tsmDownloadPex_Click(object sender, System.EventArgs e)
         {
             OpenFileDialog s = new OpenFileDialog();
-            s.Filter = YFIOS_AppDomain.YFIOs_Title + "  Application（*.pex)|*.pex";
+            s.Filter = CYDEVO_AppDomain.CydeVo_Title + "  Application（*.pex)|*.pex";
             if (s.ShowDialog() == DialogResult.OK)
             {
                 string pexFile = s.FileName;
@@ -575,7 +573,7 @@ namespace JaldeDor
                 // for the download and re-enabled at the end.
                 if (!Ping())
                 {
-                    MessageBox.Show("通信失败，请检测相关硬件和通信线路！", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("通信失败，请检测相关硬件和通信线路！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
                 SetInfoShow(false);
@@ -601,7 +599,7 @@ namespace JaldeDor
                     }
                     else
                     {
-                        if (MessageBox.Show("YFIOs_Config无法正确读取，继续部署组态应用么?", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                        if (MessageBox.Show("YFIOs_Config无法正确读取，继续部署组态应用么?", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                         {
                             return;
                         }
@@ -612,13 +610,13 @@ namespace JaldeDor
                         YFIOS_Application.g_ApplicationAddr = this.GetBlockAddr(dev, 192);
                         if (YFIOS_Application.g_ApplicationAddr == uint.MaxValue)
                         {
-                            MessageBox.Show("获取项目存储地址失败！", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show("获取项目存储地址失败！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             this.SetInfoShow(true);
                             return;
                         }
                     }
 
-                    frmDeploy f = new frmDeploy(dev, pexFile, this.chkEmbedYFIOsFile.Checked, false);
+                    frmDeploy f = new frmDeploy(dev, pexFile, this.chkEmbedCydeVoFile.Checked, false);
                     f.ShowDialog();
                 }
                 SetInfoShow(true);
@@ -632,12 +630,12 @@ namespace JaldeDor
                 this.scTextEditorBar.Visible = true;
                 return;
             }
-            if (!System.IO.File.Exists(YFIOS_AppDomain.ApplicationFile))
+            if (!System.IO.File.Exists(CYDEVO_AppDomain.ApplicationFile))
             {
-                MessageBox.Show("请先保存项目，然后再执行全部编译操作！", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("请先保存项目，然后再执行全部编译操作！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }  
-            if (YFIOS_AppDomain.IsApplicationChange)
+            if (CYDEVO_AppDomain.IsApplicationChange)
             {
                 tsmSave_Click(null, null);
             }
@@ -646,7 +644,7 @@ namespace JaldeDor
 
             // The cast picks the frmDeploy constructor overload for a null device, so the build
             // runs without a target.
-            frmDeploy f = new frmDeploy((Microsoft.NetMicroFramework.Tools.MFDeployTool.Engine.MFDevice)null, true, this.chkEmbedYFIOsFile.Checked);
+            frmDeploy f = new frmDeploy((Microsoft.NetMicroFramework.Tools.MFDeployTool.Engine.MFDevice)null, true, this.chkEmbedCydeVoFile.Checked);
             f.ShowDialog();
 
             DelUserStrategy();
@@ -656,7 +654,7 @@ namespace JaldeDor
             // While lvItemWidth_Flag is set, column widths are not recorded.
             if (lvItemWidth_Flag) return;
             int[] p = null;
-            if (tvItem.SelectedNode.Name == " ApplicationProperty")
+            if (tvItem.SelectedNode.Name == "ApplicationProperty")
             {
                 p = ApplicationProperty_Width;
             }
@@ -690,15 +688,15 @@ namespace JaldeDor
         {
             try
             {
-                if (YFIOS_AppDomain.iosApplication != null)
+                if (CYDEVO_AppDomain.iosApplication != null)
                 {
-                    foreach (YFIOS_Device of in YFIOS_AppDomain.iosApplication.lstDevice)
+                    foreach (YFIOS_Device of in CYDEVO_AppDomain.iosApplication.lstDevice)
                     {
                         // A DriverID missing from dicDriverPath throws KeyNotFoundException. The
                         // catch reports it and returns false.
                         if (!System.IO.File.Exists(YFIOS_Application.dicDriverPath[of.DriverID]))
                         {
-                            MessageBox.Show("驱动文件:" + YFIOS_Application.dicDriverPath[of.DriverID] + "不存在！", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show("驱动文件:" + YFIOS_Application.dicDriverPath[of.DriverID] + "不存在！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return false;
                         }
                     }
@@ -707,7 +705,7 @@ namespace JaldeDor
             }
             catch (System.Exception ex)
             {
-                MessageBox.Show(ex.ToString(), YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                MessageBox.Show(ex.ToString(), CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return false;
             }
 
@@ -715,20 +713,20 @@ namespace JaldeDor
         private bool CheckStrategyFile()
         {
             // An empty project file name counts as a failed check.
-            if (YFIOS_AppDomain.ApplicationFile.Length <= 0) return false;
+            if (CYDEVO_AppDomain.ApplicationFile.Length <= 0) return false;
 
-            System.IO.FileInfo fileInfo = new FileInfo(YFIOS_AppDomain.ApplicationFile);
+            System.IO.FileInfo fileInfo = new FileInfo(CYDEVO_AppDomain.ApplicationFile);
             string sAppPath = fileInfo.DirectoryName;
 
-            if (YFIOS_AppDomain.iosApplication != null)
+            if (CYDEVO_AppDomain.iosApplication != null)
             {
-                foreach (YFIOS_Strategy sg in YFIOS_AppDomain.iosApplication.lstStrategy)
+                foreach (YFIOS_Strategy sg in CYDEVO_AppDomain.iosApplication.lstStrategy)
                 {
                     // Strategy file names are resolved relative to the project file's folder, so
                     // the project must have been saved to a file first.
                     if (!System.IO.File.Exists(YFIOS_Application.AbsolutePath(sg.FileName, sAppPath)))
                     {
-                        MessageBox.Show("策略文件:" + sg.FileName + "不存在！", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show("策略文件:" + sg.FileName + "不存在！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                 }
@@ -738,9 +736,9 @@ namespace JaldeDor
         private void tsmMoveApplication_Click(object sender, System.EventArgs e)
         {
             if (!CheckStrategyFile()) return;
-            if (!System.IO.File.Exists(YFIOS_AppDomain.ApplicationFile))
+            if (!System.IO.File.Exists(CYDEVO_AppDomain.ApplicationFile))
             {
-                MessageBox.Show("请先保存当前项目，然后再执行迁移操作！", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("请先保存当前项目，然后再执行迁移操作！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             FolderBrowserDialog dlg = new FolderBrowserDialog();
@@ -752,7 +750,7 @@ namespace JaldeDor
             {
                 string sFolder = dlg.SelectedPath;
 
-                System.IO.FileInfo fileInfo = new System.IO.FileInfo(YFIOS_AppDomain.ApplicationFile);
+                System.IO.FileInfo fileInfo = new System.IO.FileInfo(CYDEVO_AppDomain.ApplicationFile);
                 string sAppCaption = fileInfo.Name;
                 int nPos = sAppCaption.LastIndexOf(".");
                 if (nPos > 0)
@@ -765,7 +763,7 @@ namespace JaldeDor
 
                 if (System.IO.Directory.Exists(sFolderTo))
                 {
-                    if (MessageBox.Show("文件夹:" + sFolderTo + "已存在，是否覆盖？", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+                    if (MessageBox.Show("文件夹:" + sFolderTo + "已存在，是否覆盖？", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
                         try
                         {
@@ -775,7 +773,7 @@ namespace JaldeDor
                         }
                         catch (System.Exception ex)
                         {
-                            MessageBox.Show(ex.Message.ToString(), YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                            MessageBox.Show(ex.Message.ToString(), CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                             return;
                         }
                     }
@@ -787,7 +785,7 @@ namespace JaldeDor
 
                 try
                 {
-                    string sFilename = YFIOS_AppDomain.ApplicationFile;
+                    string sFilename = CYDEVO_AppDomain.ApplicationFile;
                     System.IO.Directory.CreateDirectory(sFolderTo);
                     System.IO.Directory.CreateDirectory(sFolderTo + @"\Strategy");
 
@@ -830,11 +828,11 @@ namespace JaldeDor
                     sReader.Close();
 
                     //系值文件
-                    foreach (YFIOS_Strategy sg in YFIOS_AppDomain.iosApplication.lstStrategy)
+                    foreach (YFIOS_Strategy sg in CYDEVO_AppDomain.iosApplication.lstStrategy)
                     {
                         if (!System.IO.File.Exists(sg.FileName))
                         {
-                            MessageBox.Show("策略文件:" + sg.FileName + "不存在！", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show("策略文件:" + sg.FileName + "不存在！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             continue;
                         }
                         System.IO.FileInfo fileInfoStg = new System.IO.FileInfo(sg.FileName);
@@ -854,10 +852,10 @@ namespace JaldeDor
                 }
                 catch (System.Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString(), YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show(ex.Message.ToString(), CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                MessageBox.Show("项目迁移成功！", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.None);
+                MessageBox.Show("项目迁移成功！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.None);
             }
         }
         private void tsmExportXml_Click(object sender, System.EventArgs e)
@@ -871,9 +869,9 @@ namespace JaldeDor
             if (this.tvItem.SelectedNode.Name == "DataConfig" && this.lvItem.SelectedItems.Count > 0)
             {
                 List<XmlData.Item> itemList = new List<XmlData.Item>();
-                for (int n = 0; n < YFIOS_AppDomain.iosApplication.lstIOData.Count; n++)
+                for (int n = 0; n < CYDEVO_AppDomain.iosApplication.lstIOData.Count; n++)
                 {
-                    IOData data = YFIOS_AppDomain.iosApplication.lstIOData[n];
+                    IOData data = CYDEVO_AppDomain.iosApplication.lstIOData[n];
                     for (int i = 0; i < this.lvItem.SelectedItems.Count; i++)
                     {
                         if (this.lvItem.SelectedItems[i].Text == data.Name)
@@ -897,10 +895,10 @@ namespace JaldeDor
 
             if (xml.items == null)
             {
-                xml.items = new XmlData.Item[YFIOS_AppDomain.iosApplication.lstIOData.Count];
-                for (int n = 0; n < YFIOS_AppDomain.iosApplication.lstIOData.Count; n++)
+                xml.items = new XmlData.Item[CYDEVO_AppDomain.iosApplication.lstIOData.Count];
+                for (int n = 0; n < CYDEVO_AppDomain.iosApplication.lstIOData.Count; n++)
                 {
-                    IOData data = YFIOS_AppDomain.iosApplication.lstIOData[n];
+                    IOData data = CYDEVO_AppDomain.iosApplication.lstIOData[n];
                     string sValue = data.Name + ";" + data.Type + ";" + data.Value + ";" + data.Comment + ";" + data.RWMode + ";" + data.RWFlag + ";" + data.LO + ";" + data.HO + ";";
                     xml.items[n] = new XmlData.Item();
                     xml.items[n].name = sValue;
@@ -924,23 +922,23 @@ namespace JaldeDor
         }
         private void tsmClearIO_Click(object sender, System.EventArgs e)
         {
-            if (MessageBox.Show("删除后无法恢复，确定删除IO列表吗？", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.Cancel)
+            if (MessageBox.Show("删除后无法恢复，确定删除IO列表吗？", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.Cancel)
             {
                 return;
             }
-            if (YFIOS_AppDomain.iosApplication == null)
+            if (CYDEVO_AppDomain.iosApplication == null)
             {
-                MessageBox.Show("(Program.iosApplication为空", YFIOS_AppDomain.YFIOs_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("(Program.iosApplication为空", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            for (int n = 0; n < YFIOS_AppDomain.iosApplication.lstIOData.Count; n++)
+            for (int n = 0; n < CYDEVO_AppDomain.iosApplication.lstIOData.Count; n++)
             {
-                IOData data = YFIOS_AppDomain.iosApplication.lstIOData[n];
+                IOData data = CYDEVO_AppDomain.iosApplication.lstIOData[n];
 
-                YFIOS_AppDomain.iosApplication.RemoveIOItem(data.Name);
+                CYDEVO_AppDomain.iosApplication.RemoveIOItem(data.Name);
             }
             // The final Clear leaves the list empty whatever RemoveIOItem changed in it.
-            YFIOS_AppDomain.iosApplication.lstIOData.Clear();
+            CYDEVO_AppDomain.iosApplication.lstIOData.Clear();
 
             if (this.tvItem.SelectedNode.Name == "DataConfig")
             {

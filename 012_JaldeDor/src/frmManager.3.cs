@@ -8,6 +8,8 @@ using ICSharpCode.TextEditor;
 using ICSharpCode.TextEditor.Document;
 using Microsoft.NetMicroFramework.Tools.MFDeployTool.Engine;
 using Microsoft.SPOT.Debugger.WireProtocol;
+using Microsoft.NetMicroFramework.Tools.MFDeployTool;
+using Commands = Microsoft.SPOT.Debugger.WireProtocol.Commands;
 
 namespace JaldeDor
 {
@@ -121,8 +123,8 @@ namespace JaldeDor
                     }
 
                     // uint.MaxValue is the failure sentinel checked below.
-                    CYDEVO_Application.g_ApplicationAddr = GetBlockAddr(dev, 0x50);
-                    if (CYDEVO_Application.g_ApplicationAddr == uint.MaxValue)
+                    YFIOS_Application.g_ApplicationAddr = GetBlockAddr(dev, 0x50);
+                    if (YFIOS_Application.g_ApplicationAddr == uint.MaxValue)
                     {
                         MessageBox.Show("获取YFIOS存储地址失败！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         SetInfoShow(true);

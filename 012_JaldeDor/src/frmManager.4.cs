@@ -12,14 +12,9 @@ namespace JaldeDor
 
 	using ICSharpCode.TextEditor;
 	using ICSharpCode.TextEditor.Document;
-	using ICSharpCode.TextEditor.Gui.CompletionWindow;
 
 	using Microsoft.Win32;
 
-    using JaldeDor.IConfig;
-    using JaldeDor.IIOLib;
-    using JaldeDor.IOI;
-    using JaldeDor.IOSLib;
 
 
     /// <summary>
@@ -875,7 +870,7 @@ namespace JaldeDor
                 return;
 
             DumpToOutput("添加用户脚本配置...");
-            CYDEVO_Strategy yStrategy = new CYDEVO_Strategy();
+            YFIOS_Strategy yStrategy = new YFIOS_Strategy();
             // This is the file BuildScript writes. The names below match the class name
             // substituted there.
             yStrategy.FileName = Application.StartupPath + "\\Tools\\F-RenraVik\\Build\\YFUserStrategy_System.pe";
@@ -888,7 +883,7 @@ namespace JaldeDor
             yStrategy.InternalName = "YFUserStrategy_System";
 
             //设置模式为模块方式1
-            StrategyMode stMode = new StrategyMode(StrategyRunMode.Normal, "", 200);
+            StrategyMode stMode = new StrategyMode(StrategyRunMode.Loop, "", 200);
             yStrategy.lstMode.Add(stMode);
 
             CYDEVO_AppDomain.iosApplication.lstStrategy.Add(yStrategy);

@@ -4,17 +4,12 @@ using System.Text;
 using System.Windows.Forms;
 using Microsoft.NetMicroFramework.Tools.MFDeployTool.Engine;
 using ICSharpCode.TextEditor.Document;
-using JaldeDor.IOSLib;
 using System.IO;
-using Microsoft.NetMicroFramework.Tools.MFDbgTool;
 using System.Net.NetworkInformation;
-using Microsoft.NetMicroFramework.Tools.MFDbgTool.Debugging;
 using System.Xml.Serialization;
 using Microsoft.NetMicroFramework.Tools;
-using ICSharpCode.TextEditor.Actions;
 using Microsoft.Win32;
 using JaldeDor.Security.LongMai;
-using JaldeDor.ServiceProcess;
 
 namespace JaldeDor
 {
@@ -65,12 +60,12 @@ namespace JaldeDor
 
                         foreach (IOData io in CYDEVO_AppDomain.iosApplication.lstIOData)
                         {
-                            CYDEVO_Device dev = CYDEVO_AppDomain.iosApplication.GetIODevice(io.Name);
+                            YFIOS_Device dev = CYDEVO_AppDomain.iosApplication.GetIODevice(io.Name);
                             line = this.Text2Csv(io.Name) + ",";
-                            line += this.Text2Csv(CYDEVO_Application.GetDataTypeExplain(io.Type)) + ",";
+                            line += this.Text2Csv(YFIOS_Application.GetDataTypeExplain(io.Type)) + ",";
                             line += this.Text2Csv(io.Value) + ",";
                             line += this.Text2Csv(io.Comment) + ",";
-                            line += this.Text2Csv(CYDEVO_Application.GetDataRWModeExplain(io.RWMode)) + ",";
+                            line += this.Text2Csv(YFIOS_Application.GetDataRWModeExplain(io.RWMode)) + ",";
                             line += this.Text2Csv(dev == null ? "" : dev.head.Name) + ",";
 
                             string bind = "";
@@ -79,7 +74,7 @@ namespace JaldeDor
                                 // A DriverID missing from dicDriver throws KeyNotFoundException.
                                 // The catch below reports it, leaving the rows written so far in
                                 // the file.
-                                DriverInfo driverInfo = CYDEVO_Application.dicDriver[dev.DriverID];
+                                DriverInfo driverInfo = YFIOS_Application.dicDriver[dev.DriverID];
                                 IOItem driver = CYDEVO_AppDomain.iosApplication.GetIOItem(io.Name);
                                 // Builds the association column from up to 8 driver parameters,
                                 // using only those whose ItemExplain text is non-empty. For
@@ -245,7 +240,7 @@ namespace JaldeDor
                                 continue;
                             }
 
-                            CYDEVO_Device dev = CYDEVO_AppDomain.iosApplication.GetIODevice(io.Name);
+                            YFIOS_Device dev = CYDEVO_AppDomain.iosApplication.GetIODevice(io.Name);
                             line = "private ";
                             line += GetDataDefinitionName(io.Type) + " ";
                             // ':' cannot appear in a C# identifier, so it becomes '_' in the field
@@ -254,7 +249,7 @@ namespace JaldeDor
                             line += io.Name.Replace(':', '_') + " = ";
                             line += GetDataValue(io.Type, io.Value) + ";";
                             line += "  //" + io.Comment;
-                            line += "(" + CYDEVO_Application.GetDataRWModeExplain(io.RWMode) + ")";
+                            line += "(" + YFIOS_Application.GetDataRWModeExplain(io.RWMode) + ")";
                             writer.WriteLine(line);
                         }
                         line = "//External IO";
@@ -267,13 +262,13 @@ namespace JaldeDor
                                 continue;
                             }
 
-                            CYDEVO_Device dev = CYDEVO_AppDomain.iosApplication.GetIODevice(io.Name);
+                            YFIOS_Device dev = CYDEVO_AppDomain.iosApplication.GetIODevice(io.Name);
                             line = "private ";
                             line += GetDataDefinitionName(io.Type) + " ";
                             line += io.Name.Replace(':', '_') + " = ";
                             line += GetDataValue(io.Type, io.Value) + ";";
                             line += "  //" + io.Comment;
-                            line += "(" + CYDEVO_Application.GetDataRWModeExplain(io.RWMode) + ")";
+                            line += "(" + YFIOS_Application.GetDataRWModeExplain(io.RWMode) + ")";
                             writer.WriteLine(line);
                         }
                         line = "        #endregion\r\n";
@@ -649,23 +644,34 @@ namespace JaldeDor
             // The menu item's name ends in its 1-based slot digit, so tsmFile03 maps to
             // lstHistoryFile[2]. Renaming the items breaks this lookup.
             string file = lstHistoryFile[int.Parse(item.Name.Substring(item.Name.Length - 1, 1)) - 1];
-            CYDEVO_AppDomain.iosApplication = CYDEVO_Application.XMLDeserialize(file);
-            // A null result means the project could not be deserialized. iosApplication is already
-            // replaced by then.
-            if (CYDEVO_AppDomain.iosApplication == null)
+            OpenApplication(file);
+        }
+
+        /// <summary>
+        /// Opens a project file. On failure the current project stays loaded and false is returned.
+        /// </summary>
+        private bool OpenApplication(string file)
+        {
+            YFIOS_Application app = YFIOS_Application.XMLDeserialize(file);
+            // A null result means the project could not be deserialized.
+            if (app == null)
             {
                 MessageBox.Show("项目打开失败（文件内容有可能被破坏）", this.Name, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                return false;
             }
+            CYDEVO_AppDomain.iosApplication = app;
+            app.ApplicationEvent += new ApplicationEventHandler(iosApplication_ApplicationEvent);
+            CYDEVO_AppDomain.IsApplicationChange = false;
             CYDEVO_AppDomain.ApplicationFile = file;
             this.Text = CYDEVO_AppDomain.CydeVo_Title + " - " + CYDEVO_AppDomain.ApplicationFile;
             // iConfig is cleared after loading so that no configuration from the previous project
             // stays attached.
             CYDEVO_AppDomain.iosApplication.iConfig = null;
             txtCode.Text = CYDEVO_AppDomain.iosApplication.UserStrategy.Trim();
-            tvItem_NodeMouseClick(sender, null);
+            tvItem_NodeMouseClick(null, null);
             CheckDriveFile();
             CheckStrategyFile();
+            return true;
         }
         #endregion 文件历史记录.
 
@@ -728,20 +734,20 @@ namespace JaldeDor
             {
                 // Bytes 4..7 of the config block hold the application start address, decoded in
                 // the host's byte order.
-                CYDEVO_Application.g_ApplicationAddr = BitConverter.ToUInt32(config, 4);
+                YFIOS_Application.g_ApplicationAddr = BitConverter.ToUInt32(config, 4);
             }
             else
             {
-                CYDEVO_Application.g_ApplicationAddr = GetBlockAddr(dev, 192u);
+                YFIOS_Application.g_ApplicationAddr = GetBlockAddr(dev, 192u);
                 // uint.MaxValue from GetBlockAddr means no block was found, so there is nowhere to
                 // scan from.
-                if (CYDEVO_Application.g_ApplicationAddr == uint.MaxValue)
+                if (YFIOS_Application.g_ApplicationAddr == uint.MaxValue)
                 {
                     return -10;
                 }
             }
 
-            uint addr = CYDEVO_Application.g_ApplicationAddr;
+            uint addr = YFIOS_Application.g_ApplicationAddr;
             byte[] buffer = new byte[4096];
             // ffCount and matchCount are not reset between 4096-byte reads, so a 0xFF run or a
             // flag match that straddles two reads is still counted.
@@ -794,14 +800,14 @@ namespace JaldeDor
             // The scan buffer was overwritten on every 4096-byte read, so the image is read again
             // from the start using the length now known.
             pexBuffer = new byte[size];
-            addr = CYDEVO_Application.g_ApplicationAddr;
+            addr = YFIOS_Application.g_ApplicationAddr;
             if (!dev.DbgEngine.ReadMemory(addr, (uint)pexBuffer.Length, out pexBuffer))
             {
                 return -2;
             }
 
             byte[] head = new byte[12];
-            addr = (uint)(CYDEVO_Application.g_ApplicationAddr + size);
+            addr = (uint)(YFIOS_Application.g_ApplicationAddr + size);
             if (!dev.DbgEngine.ReadMemory(addr, 12u, out head))
             {
                 return -3;

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using YFDeployEngine;
-using JaldeDor.IOSLib;
 
 namespace JaldeDor
 {

@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Threading;
-using JaldeDor.Utility;
-using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.IO;
 using ICSharpCode.TextEditor;
 using ICSharpCode.TextEditor.Document;
-using ICSharpCode.TextEditor.Actions;
-using Microsoft.NetMicroFramework.Tools.MFDeployTool.UI;
 using Microsoft.NetMicroFramework.Tools.MFDeployTool.Engine;
 using Microsoft.NetMicroFramework.Tools.MFDeployTool;
 using System.Diagnostics;
@@ -69,7 +65,7 @@ namespace JaldeDor
         frmOnlineKey OnlineKey;
         CSharpConfig csConfig = new CSharpConfig();
         string CSCFile = "";
-        string CSCFile4 = "C:\\Windows\\Microsoft.NET\\Framework\\v4.0.30319\\csc.exe";
+        string CSCFile4 = ConfigurationManager.ConnectionStrings["CSC"] != null ? ConfigurationManager.ConnectionStrings["CSC"].ConnectionString : "C:\\Windows\\Microsoft.NET\\Framework\\v4.0.30319\\csc.exe";
         string CSCFile2 = "C:\\Windows\\Microsoft.NET\\Framework\\v2.0.50727\\csc.exe";
         int InputLine;
         int InputCol;
@@ -243,8 +239,8 @@ namespace JaldeDor
             lblShowInfo_Title.Text = "正在枚举设备描述信息...";
             // Lets the status label repaint before the blocking enumeration starts.
             Application.DoEvents();
-            CYDEVO_Application.EnumDevice();
-            if (CYDEVO_Application.lstDeviceDescriptions.Count == 0)
+            YFIOS_Application.EnumDevice();
+            if (YFIOS_Application.lstDeviceDescriptions.Count == 0)
             {
                 // An empty device list is reported but startup carries on with driver and strategy
                 // enumeration.
@@ -261,7 +257,7 @@ namespace JaldeDor
             {
                 drvfiles = Directory.GetFiles(strDirEx, "*.dll", SearchOption.AllDirectories);
             }
-            foreach (string s in CYDEVO_Application.EnumDriver(new ApplicationEventHandler(ApplicationEvent),drvfiles))
+            foreach (string s in YFIOS_Application.EnumDriver(new ApplicationEventHandler(ApplicationEvent),drvfiles))
             {
                 ShowInfo(s, true);
             }
@@ -422,8 +418,8 @@ namespace JaldeDor
                 }
                 // uint.MaxValue from GetBlockAddr marks failure. On success the address is stored
                 // globally for the deploy that follows.
-                CYDEVO_Application.g_ApplicationAddr = GetBlockAddr(device, 80);
-                if (CYDEVO_Application.g_ApplicationAddr == uint.MaxValue)
+                YFIOS_Application.g_ApplicationAddr = GetBlockAddr(device, 80);
+                if (YFIOS_Application.g_ApplicationAddr == uint.MaxValue)
                 {
                     MessageBox.Show("获取YFIOS存储地址失败！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     SetInfoShow(true);
@@ -632,7 +628,7 @@ namespace JaldeDor
                     {
                         SetDriveList();
 
-                        foreach (DriverInfo drv in CYDEVO_Application.dicDriver.Values)
+                        foreach (DriverInfo drv in YFIOS_Application.dicDriver.Values)
                         {
                             AddDriveList(drv.Name,
                                 drv.Ver,
@@ -646,14 +642,14 @@ namespace JaldeDor
                 case "UserDevice":
                     {
                         SetUserDevice();
-                        foreach (CYDEVO_Device dv in CYDEVO_AppDomain.iosApplication.lstDevice)
+                        foreach (YFIOS_Device dv in CYDEVO_AppDomain.iosApplication.lstDevice)
                         {
                             // A device whose DriverID is no longer in dicDriver throws on lookup.
                             // It is reported and left out of the list.
                             try
                             {
                                 AddUserDevice(dv.head.Name,
-                                    CYDEVO_Application.dicDriver[dv.DriverID].Name,
+                                    YFIOS_Application.dicDriver[dv.DriverID].Name,
                                     dv.Explanation,
                                     dv.head.Disabled == 0 ? "允许使用" : "禁止使用",
                                     dv.head.DebugMode == 0 ? "已关闭" : "已打开",
@@ -681,7 +677,7 @@ namespace JaldeDor
 
                         foreach (IOData iod in CYDEVO_AppDomain.iosApplication.lstIOData)
                         {
-                            CYDEVO_Device ydev = CYDEVO_AppDomain.iosApplication.GetIODevice(iod.Name);
+                            YFIOS_Device ydev = CYDEVO_AppDomain.iosApplication.GetIODevice(iod.Name);
                             // A data point with no bound device gets empty device and parameter
                             // columns.
                             string dev = ydev == null ? "" : ydev.head.Name;
@@ -689,7 +685,7 @@ namespace JaldeDor
                             if (ydev != null)
                             {
                                 IOItem ii = CYDEVO_AppDomain.iosApplication.GetIOItem(iod.Name);
-                                DriverInfo info = CYDEVO_Application.dicDriver[ydev.DriverID];
+                                DriverInfo info = YFIOS_Application.dicDriver[ydev.DriverID];
                                 // Builds the parameter text from up to 8 driver item parameters,
                                 // skipping those with an empty explanation. When ItemValue holds
                                 // '|' options, the parameter is an index into them. For example,
@@ -723,10 +719,10 @@ namespace JaldeDor
                                 }
                             }
                             AddDataConfig(iod.Name,
-                                CYDEVO_Application.GetDataTypeExplain(iod.Type),
+                                YFIOS_Application.GetDataTypeExplain(iod.Type),
                                 iod.Value,
                                 iod.Comment,
-                                CYDEVO_Application.GetDataRWModeExplain(iod.RWMode),
+                                YFIOS_Application.GetDataRWModeExplain(iod.RWMode),
                                 dev, prt);
                         }
                         AddDataConfig("新建...", "", "", "", "", "", "");
@@ -767,7 +763,7 @@ namespace JaldeDor
                     {
                         SetStrategyList();
 
-                        foreach (CYDEVO_Strategy dv in CYDEVO_AppDomain.iosApplication.lstStrategy)
+                        foreach (YFIOS_Strategy dv in CYDEVO_AppDomain.iosApplication.lstStrategy)
                         {
                             AddStrategyList(dv.head.Name,
                                     dv.Explanation,

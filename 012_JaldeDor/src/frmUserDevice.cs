@@ -26,7 +26,7 @@ namespace JaldeDor
         /// <summary>
         /// This is null while a new device is being created, until OK builds one.
         /// </summary>
-        private CYDEVO_Device device;
+        private YFIOS_Device device;
         /// <summary>
         /// 判断是否是新建的设备
         /// </summary>
@@ -98,7 +98,7 @@ namespace JaldeDor
         /// </summary>
         /// <param name="device">设备</param>
         /// <param name="fm">主窗口</param>
-        public frmUserDevice(CYDEVO_Device device, frmManager fm)
+        public frmUserDevice(YFIOS_Device device, frmManager fm)
         {
             InitializeComponent();
 
@@ -249,7 +249,7 @@ namespace JaldeDor
 
             // This throws KeyNotFoundException if the driver box is empty or names an unknown
             // driver.
-            DriverInfo driverInfo = CYDEVO_Application.dicDriver[txtDriverID.Text];
+            DriverInfo driverInfo = YFIOS_Application.dicDriver[txtDriverID.Text];
             //端口
             if (driverInfo.PortAddrExplain.Length == 0)
             {
@@ -465,23 +465,23 @@ namespace JaldeDor
             // The tree is left untouched when there are no descriptions. Port nodes at the third
             // level carry PortIndex in Tag, which a double-click uses as the port address
             // position. Only the top level is expanded.
-            if (CYDEVO_Application.lstDeviceDescriptions.Count > 0)
+            if (YFIOS_Application.lstDeviceDescriptions.Count > 0)
             {
                 tvDeviceView.Nodes.Clear();
-                for (int i = 0; i < CYDEVO_Application.lstDeviceDescriptions.Count; i++)
+                for (int i = 0; i < YFIOS_Application.lstDeviceDescriptions.Count; i++)
                 {
-                    TreeNode node = tvDeviceView.Nodes.Add("Device" + i.ToString(), CYDEVO_Application.lstDeviceDescriptions[i].DeviceGatherName, "", "");
-                    for (int j = 0; j < CYDEVO_Application.lstDeviceDescriptions[i].Device.Count; j++)
+                    TreeNode node = tvDeviceView.Nodes.Add("Device" + i.ToString(), YFIOS_Application.lstDeviceDescriptions[i].DeviceGatherName, "", "");
+                    for (int j = 0; j < YFIOS_Application.lstDeviceDescriptions[i].Device.Count; j++)
                     {
                         TreeNode node1 = node.Nodes.Add(node.Name + j.ToString(),
-                            CYDEVO_Application.lstDeviceDescriptions[i].Device[j].DeviceModel + "(" + CYDEVO_Application.lstDeviceDescriptions[i].Device[j].DeviceName + ")", "", "");
+                            YFIOS_Application.lstDeviceDescriptions[i].Device[j].DeviceModel + "(" + YFIOS_Application.lstDeviceDescriptions[i].Device[j].DeviceName + ")", "", "");
 
-                        for (int k = 0; k < CYDEVO_Application.lstDeviceDescriptions[i].Device[j].Port.Count; k++)
+                        for (int k = 0; k < YFIOS_Application.lstDeviceDescriptions[i].Device[j].Port.Count; k++)
                         {
                             TreeNode node2 = node1.Nodes.Add(node1.Name + k.ToString(),
-                                CYDEVO_Application.lstDeviceDescriptions[i].Device[j].Port[k].PortDescription + " -> " + CYDEVO_Application.lstDeviceDescriptions[i].Device[j].Port[k].PortName
+                                YFIOS_Application.lstDeviceDescriptions[i].Device[j].Port[k].PortDescription + " -> " + YFIOS_Application.lstDeviceDescriptions[i].Device[j].Port[k].PortName
                                 ,"", "");
-                            node2.Tag = CYDEVO_Application.lstDeviceDescriptions[i].Device[j].Port[k].PortIndex;
+                            node2.Tag = YFIOS_Application.lstDeviceDescriptions[i].Device[j].Port[k].PortIndex;
                         }
                     }
                     node.Expand();
@@ -500,14 +500,14 @@ namespace JaldeDor
             List<string> lstManufacturer = new List<string>();
             // Each manufacturer appears once per mode, in the order it is first met in dicDriver.
             // The inner pass lists all of its device types for this mode.
-            foreach (DriverInfo item in CYDEVO_Application.dicDriver.Values)
+            foreach (DriverInfo item in YFIOS_Application.dicDriver.Values)
             {
                 if (item.ConnMode == mode && !lstManufacturer.Contains(item.Manufacturer))
                 {
                     lstManufacturer.Add(item.Manufacturer);
                     TreeNode node1 = node.Nodes.Add(node.Name + "-" + item.Manufacturer, item.Manufacturer, "", "");
 
-                    foreach (DriverInfo item1 in CYDEVO_Application.dicDriver.Values)
+                    foreach (DriverInfo item1 in YFIOS_Application.dicDriver.Values)
                     {
                         if (item1.ConnMode == mode && item1.Manufacturer == item.Manufacturer)
                         {
@@ -570,7 +570,7 @@ namespace JaldeDor
                     return;
                 }
 
-                this.device = new CYDEVO_Device();
+                this.device = new YFIOS_Device();
                 this.device.head.Name = txtDeviceName.Text;
             }
 
@@ -585,7 +585,7 @@ namespace JaldeDor
             this.device.DriverID = txtDriverID.Text;
 
             // Flags and connection mode always come from the driver, never from the form.
-            DriverInfo driverInfo = CYDEVO_Application.dicDriver[txtDriverID.Text];
+            DriverInfo driverInfo = YFIOS_Application.dicDriver[txtDriverID.Text];
             this.device.head.AutoFlag = driverInfo.AutoFlag;
             this.device.head.ConnMode = driverInfo.ConnMode;
 
@@ -634,7 +634,7 @@ namespace JaldeDor
             //CAN地址冲突判断
             if (driverInfo.ConnMode == DeviceConnMode.CAN)
             {
-                foreach (CYDEVO_Device item in CYDEVO_AppDomain.iosApplication.lstDevice)
+                foreach (YFIOS_Device item in CYDEVO_AppDomain.iosApplication.lstDevice)
                 {
                     if (item.head.Name == this.device.head.Name)
                     {
@@ -778,10 +778,10 @@ namespace JaldeDor
                 {
                     // The count is compared before anything is created. The copies stand in for
                     // the typed device, so only Copynumber is added to the current total.
-                    if (CYDEVO_AppDomain.iosApplication.lstDevice.Count + Copynumber > CYDEVO_Application.g_MaxChannelCount)
+                    if (CYDEVO_AppDomain.iosApplication.lstDevice.Count + Copynumber > YFIOS_Application.g_MaxChannelCount)
                     {
                         pnlnfo.Visible = false;
-                        MessageBox.Show("最大可加载用户设备数为" + CYDEVO_Application.g_MaxChannelCount.ToString() + "个，请减少批量创建的设备数！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show("最大可加载用户设备数为" + YFIOS_Application.g_MaxChannelCount.ToString() + "个，请减少批量创建的设备数！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
                 }
@@ -844,7 +844,7 @@ namespace JaldeDor
                         int lstIODatacount = CYDEVO_AppDomain.iosApplication.lstIOData.Count;// IO当前个数
                         for (int i = MasterNumber; i < MasterNumber + Copynumber; i++)
                         {
-                            CYDEVO_Device newdev = (CYDEVO_Device)this.device.Clone();
+                            YFIOS_Device newdev = (YFIOS_Device)this.device.Clone();
                             newdev.lstItem.Clear();//  清除并重新创建IO对象表
                             newdev.head.Name = Masterdev + i.ToString("D" + MasterNimberLen.ToString());//  创建向的设备对象的名称
                             // This is a post-increment: the first copy gets the address typed in
@@ -1407,11 +1407,11 @@ namespace JaldeDor
                 if (!IsNew)
                 {
                     // The name box is read-only when editing, so this finds the stored device.
-                    CYDEVO_Device dev = CYDEVO_AppDomain.iosApplication.GetDevice(txtDeviceName.Text);
+                    YFIOS_Device dev = CYDEVO_AppDomain.iosApplication.GetDevice(txtDeviceName.Text);
                     if (dev.lstItem.Count > 0)
                     {
-                        DriverInfo oldDriverInfo = CYDEVO_Application.dicDriver[txtDriverID.Text];
-                        DriverInfo driverInfo = CYDEVO_Application.dicDriver[e.Node.Name];
+                        DriverInfo oldDriverInfo = YFIOS_Application.dicDriver[txtDriverID.Text];
+                        DriverInfo driverInfo = YFIOS_Application.dicDriver[e.Node.Name];
 
                         bool flag = true;
                         #region 比较驱动项
@@ -1462,7 +1462,7 @@ namespace JaldeDor
                     // For new devices the auto-variable box follows the driver: enabled and ticked
                     // when it supports LinkAutoValue, disabled and unticked otherwise. When
                     // editing, the box keeps its state.
-                    if ((CYDEVO_Application.dicDriver[e.Node.Name].AutoFlag & (int)DeviceAutoFlag.LinkAutoValue) > 0)
+                    if ((YFIOS_Application.dicDriver[e.Node.Name].AutoFlag & (int)DeviceAutoFlag.LinkAutoValue) > 0)
                     {
                         chkAutoValue.Enabled = true;
                         chkAutoValue.Checked = true;
@@ -1497,9 +1497,9 @@ namespace JaldeDor
             // iConfig is cleared first so that a driver without config does not reuse the previous
             // driver's.
             this.iConfig = null;
-            if (CYDEVO_Application.dicDriverConfig.ContainsKey(key))
+            if (YFIOS_Application.dicDriverConfig.ContainsKey(key))
             {
-                this.iConfig = CYDEVO_Application.dicDriverConfig[key];
+                this.iConfig = YFIOS_Application.dicDriverConfig[key];
                 // New devices pass null for the stored config. Each panel's Tag is its tab title,
                 // and each panel fills a new tab of its own.
                 System.Windows.Forms.Panel[] panels = iConfig.GetPanel((device != null) ? device.Config : null, CYDEVO_AppDomain.iosApplication.g_ConfigParameter);

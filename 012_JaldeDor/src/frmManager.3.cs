@@ -660,14 +660,14 @@ namespace JaldeDor
                 return "";
 
           //过程
-            byte[] inData=new byte[2+name.Length+1];
+          byte[] bname = Encoding.UTF8.GetBytes(name);
+            byte[] inData=new byte[2+bname.Length+1];
             byte[] outData = null;
 
           inData[0] = 0xA0;
           inData[1] = 0x03;//读取命令
-          byte[] bname = Encoding.UTF8.GetBytes(name);
           Array.Copy(bname, 0, inData, 2, bname.Length);
-          inData[2 + name.Length] = 0;
+          inData[2 + bname.Length] = 0;
             // Values come back as a fixed 32-byte field padded with NULs.
             if (IODB_Operate(inData, out outData) && outData != null && outData.Length == 32)
             {
@@ -697,7 +697,7 @@ namespace JaldeDor
             inData[1] = 0x04;//写入命令
             byte[] bname = Encoding.UTF8.GetBytes(name);
             Array.Copy(bname, 0, inData, 2, bname.Length);
-            inData[2 + name.Length] = 0;
+            inData[2 + bname.Length] = 0;
             //DATA
             byte[] bdata = Encoding.UTF8.GetBytes(data);
             // At most 31 data bytes are copied, so the last byte of the data field stays zero as a

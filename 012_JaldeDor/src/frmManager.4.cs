@@ -215,9 +215,11 @@ namespace JaldeDor
             // the Build folder is the one referenced.
             process.StartInfo.Arguments = "/nologo /nostdlib /debug /r:mscorlib.dll;JaldeDor.IOI.dll;JaldeDor.Utility.dll  /target:library /out:YFUserStrategy.dll Strategy.cs";
             process.StartInfo.ErrorDialog = true;
-            // Only standard output is read, and any text at all counts as a failed compile.
-            // /nologo is what keeps a successful build silent.
+            // Standard error (where Mono's compiler writes its messages) and standard output are
+            // read, and any text at all counts as a failed compile. /nologo is what keeps a
+            // successful build silent.
             process.StartInfo.RedirectStandardOutput = true;
+            process.StartInfo.RedirectStandardError = true;
             process.StartInfo.UseShellExecute = false;
             process.StartInfo.CreateNoWindow = true;
             process.Start();
@@ -227,7 +229,7 @@ namespace JaldeDor
             this.Cursor = Cursors.WaitCursor;
             process.WaitForExit();
             this.Cursor = oldCursor;
-            string strError = process.StandardOutput.ReadToEnd();
+            string strError = process.StandardError.ReadToEnd() + process.StandardOutput.ReadToEnd();
             if (strError.Length > 0)
             {
                 //检查脚本起始位置

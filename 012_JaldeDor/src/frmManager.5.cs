@@ -730,7 +730,7 @@ namespace JaldeDor
             int endFlag = 0;
             byte[] flag = new byte[] { 89, 70, 73, 79, 115, 105, 111, 115 };
             byte[] config = new byte[128];
-            if (ReadErConfig("CydeVo_Config", config, 0, config.Length, dev))
+            if (ReadErConfig("YFIOs_Config", config, 0, config.Length, dev))
             {
                 // Bytes 4..7 of the config block hold the application start address, decoded in
                 // the host's byte order.

@@ -83,7 +83,7 @@ namespace JaldeDor
         private String DefaultDir = "";
 
         private String CSCFile = "";
-        private String CSCFile4 = System.Configuration.ConfigurationManager.AppSettings["CSCFile"] ?? @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\csc.exe";
+        private String CSCFile4 = System.Configuration.ConfigurationManager.ConnectionStrings["CSC"] != null ? System.Configuration.ConfigurationManager.ConnectionStrings["CSC"].ConnectionString : @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\csc.exe";
         private String CSCFile2 = @"C:\Windows\Microsoft.NET\Framework\v2.0.50727\csc.exe";
 
         public frmModbusDriver()

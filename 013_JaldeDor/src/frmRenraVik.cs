@@ -797,7 +797,7 @@ namespace JaldeDor {
         }
 
         private string CSCFile = "";
-        private string CSCFile4 = System.Configuration.ConfigurationManager.AppSettings["CSCFile"] ?? @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\csc.exe";
+        private string CSCFile4 = System.Configuration.ConfigurationManager.ConnectionStrings["CSC"] != null ? System.Configuration.ConfigurationManager.ConnectionStrings["CSC"].ConnectionString : @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\csc.exe";
         private string CSCFile2 = @"C:\Windows\Microsoft.NET\Framework\v2.0.50727\csc.exe";
         //编译策略的代码
         private const string Strategy_Top =

@@ -17,7 +17,7 @@ namespace JaldeDor
         private string MrcFileName = "";
         private string DefaultDir = "";
         string CSCFile = "";
-        string CSCFile4 = System.Configuration.ConfigurationManager.AppSettings["CSCFile"] ?? @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\csc.exe";
+        string CSCFile4 = System.Configuration.ConfigurationManager.ConnectionStrings["CSC"] != null ? System.Configuration.ConfigurationManager.ConnectionStrings["CSC"].ConnectionString : @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\csc.exe";
         string CSCFile2 = @"C:\Windows\Microsoft.NET\Framework\v2.0.50727\csc.exe";
 
         public frmSR188Driver()

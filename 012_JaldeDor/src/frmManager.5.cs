@@ -37,12 +37,20 @@ namespace JaldeDor
         }
         private void tsmExportCsv_Click(object sender, EventArgs e)
         {
+            ExportCsv(null);
+        }
+
+        /// <summary>
+        /// Exports the IO list as CSV (SystemIO.csv); a null file is asked for.
+        /// </summary>
+        public void ExportCsv(string file)
+        {
             SaveFileDialog s = new SaveFileDialog();
             s.FileName = "SystemIO.csv";
             s.Filter = "Excel CSV（*.csv)|*.csv";
-            if (s.ShowDialog() == DialogResult.OK)
+            if (file != null || s.ShowDialog() == DialogResult.OK)
             {
-                string file = s.FileName;
+                file = file ?? s.FileName;
                 try
                 {
                     using (TextWriter writer = new StreamWriter(file, false, Encoding.UTF8))
@@ -209,12 +217,20 @@ namespace JaldeDor
         }
         private void tsmExportCsharp_Click(object sender, EventArgs e)
         {
+            ExportCsharp(null);
+        }
+
+        /// <summary>
+        /// Exports the IO list as C# fields and sync methods (SystemIO.cs); a null file is asked for.
+        /// </summary>
+        public void ExportCsharp(string file)
+        {
             SaveFileDialog s = new SaveFileDialog();
             s.FileName = "SystemIO.cs";
             s.Filter = ".NET CS（*.cs)|*.cs";
-            if (s.ShowDialog() == DialogResult.OK)
+            if (file != null || s.ShowDialog() == DialogResult.OK)
             {
-                string file = s.FileName;
+                file = file ?? s.FileName;
                 try
                 {
                     using (TextWriter writer = new StreamWriter(file, false, Encoding.UTF8))
@@ -661,13 +677,14 @@ namespace JaldeDor
             }
             CYDEVO_AppDomain.iosApplication = app;
             app.ApplicationEvent += new ApplicationEventHandler(iosApplication_ApplicationEvent);
-            CYDEVO_AppDomain.IsApplicationChange = false;
             CYDEVO_AppDomain.ApplicationFile = file;
             this.Text = CYDEVO_AppDomain.CydeVo_Title + " - " + CYDEVO_AppDomain.ApplicationFile;
             // iConfig is cleared after loading so that no configuration from the previous project
             // stays attached.
             CYDEVO_AppDomain.iosApplication.iConfig = null;
             txtCode.Text = CYDEVO_AppDomain.iosApplication.UserStrategy.Trim();
+            // After the editor text, whose change event marks the project changed.
+            CYDEVO_AppDomain.IsApplicationChange = false;
             tvItem_NodeMouseClick(null, null);
             CheckDriveFile();
             CheckStrategyFile();

@@ -15,9 +15,10 @@ namespace JaldeDor
             CYDEVO_AppDomain.iosApplication = new YFIOS_Application();
             CYDEVO_AppDomain.iosApplication.ApplicationEvent += new ApplicationEventHandler(iosApplication_ApplicationEvent);
             CYDEVO_AppDomain.ApplicationFile = "";
-            CYDEVO_AppDomain.IsApplicationChange = false;
             this.Text = CYDEVO_AppDomain.CydeVo_Title;
             txtCode.Text = CYDEVO_AppDomain.iosApplication.UserStrategy;
+            // After the editor text, whose change event marks the project changed.
+            CYDEVO_AppDomain.IsApplicationChange = false;
             tvItem_NodeMouseClick(sender, null);
         }
 

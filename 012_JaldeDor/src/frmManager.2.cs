@@ -129,11 +129,10 @@ namespace JaldeDor
                             iDeviceAddr[iCnt] = (byte)item.head.DeviceAddr;
                             //设备类型
                             string[] DevTypes = new string[] { "QIA222", "DI8", "DQ5", "AO42", "A4", "DQ8", "DQ4", "QI44" };
-                            // The type is the index of the text after the last '.' of DriverID in
-                            // DevTypes. For "x.y.DI8" it is 1. A DriverID without '.' is compared
-                            // whole, and a name not in the list leaves type 0, the same as the
-                            // first entry.
-                            string DevShortName = item.DriverID.Substring(item.DriverID.LastIndexOf('.') + 1);
+                            // The type is the index in DevTypes of the device type, the text after the
+                            // last '-' of DriverID ("<mode>-<manufacturer>-<type>"). For "CAN-x-DI8" it
+                            // is 1. A name not in the list leaves type 0, the same as the first entry.
+                            string DevShortName = item.DriverID.Substring(item.DriverID.LastIndexOf('-') + 1);
                             for (int i = 0; i < DevTypes.Length; i++)
                             {
                                 if (DevTypes[i] == DevShortName)
@@ -860,6 +859,14 @@ namespace JaldeDor
         }
         private void tsmExportXml_Click(object sender, System.EventArgs e)
         {
+            ExportXml(null);
+        }
+
+        /// <summary>
+        /// Exports the IO items to an XmlData file (SystemIO.xml); a null file is asked for.
+        /// </summary>
+        public void ExportXml(string file)
+        {
             //导出物理通道到XML文件            
             XmlData xml = new XmlData();
             xml.items = null;
@@ -914,9 +921,9 @@ namespace JaldeDor
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "(*.xml)|*.xml";
             saveFileDialog.FileName = "SystemIO.xml";
-            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+            if (file != null || saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                xml.SaveToXml(saveFileDialog.FileName);
+                xml.SaveToXml(file ?? saveFileDialog.FileName);
                 MessageBox.Show("导出成功!", this.Text, MessageBoxButtons.OK, MessageBoxIcon.None);
             }
         }
@@ -939,6 +946,7 @@ namespace JaldeDor
             }
             // The final Clear leaves the list empty whatever RemoveIOItem changed in it.
             CYDEVO_AppDomain.iosApplication.lstIOData.Clear();
+            CYDEVO_AppDomain.IsApplicationChange = true;
 
             if (this.tvItem.SelectedNode.Name == "DataConfig")
             {

@@ -218,6 +218,7 @@ namespace JaldeDor
         public frmManager()
         {
             InitializeComponent();
+            InitItemEvents();
             lvItem.Dock = DockStyle.Fill;
             scTextEditorBar.Dock = DockStyle.Fill;
             InitTextEditor();
@@ -273,6 +274,7 @@ namespace JaldeDor
             string[] strDir = Directory.GetDirectories(Application.StartupPath + "\\Strategy");
             // Cleared first so repeated calls do not add duplicates.
             lstSysStrategy.Clear();
+            YFIOS_Application.dicStrategyConfig.Clear();
             foreach (string dir in strDir)
             {
                 string strFile = dir + "\\config.xml";
@@ -286,6 +288,14 @@ namespace JaldeDor
                         lblShowInfo_Info.Text = ss.File;
                         Application.DoEvents();
                         lstSysStrategy.Add(ss);
+                        // The strategy's files sit in its folder: File becomes "<folder>\<name>.pe", and the
+                        // config plug-in is "<name>Config.dll" beside it.
+                        ss.File = Path.GetFileName(dir) + "\\" + ss.File;
+                        IConfig cig = YFIOS_Application.GetConfigAssembly(Application.StartupPath + "\\Strategy\\" + ss.File.Replace(".pe", "Config.dll"));
+                        if (cig != null)
+                        {
+                            YFIOS_Application.dicStrategyConfig[ss.Name] = cig;
+                        }
                     }
                 }
             }
@@ -566,6 +576,10 @@ namespace JaldeDor
                 case "StrategyList":
                     {
                         //有添删除等按钮
+                        lvItem.ContextMenuStrip = cmsRightMenu;
+                        tsmAdd.Visible = true;
+                        tsmEdit.Visible = true;
+                        tsmDel.Visible = true;
                         tsbAdd.Visible = true;
                         tsbEdit.Visible = true;
                         tsbDel.Visible = true;

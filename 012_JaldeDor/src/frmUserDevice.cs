@@ -837,7 +837,8 @@ namespace JaldeDor
                     #region <5> 预期批量创建的设备名称是否需要自动创建变量 当前需要创建的设备名称不和原有的设备名称及变量重复 <2>
 
                     //  当设定允许自动检测IO变量 且检测设定IO变量
-                    if ((this.device.head.AutoFlag & (int)DeviceAutoFlag.LinkAutoValue) > 0 && chkAutoValue.Checked)
+                    // Every copy is created; its variables only when the driver makes them and the box is ticked.
+                    bool bAutoValue = (this.device.head.AutoFlag & (int)DeviceAutoFlag.LinkAutoValue) > 0 && chkAutoValue.Checked;
                     {
                         // The count is captured once, so the capacity checks below measure against
                         // the count from before this batch started.
@@ -853,7 +854,10 @@ namespace JaldeDor
                             lblInfoShow.Text = "正在创建设备 " + newdev.head.Name + " ...";
 
                             #region <5.1> 自动搜索驱动 创建变量  从驱动xml配置文件中 <1>
-                            if ((newdev.head.AutoFlag & (int)DeviceAutoFlag.ConfigDataVar) > 0)
+                            if (!bAutoValue)
+                            {
+                            }
+                            else if ((newdev.head.AutoFlag & (int)DeviceAutoFlag.ConfigDataVar) > 0)
                             {
                                 if (newdev.Config != null)
                                 {

@@ -730,9 +730,9 @@ namespace JaldeDor {
                         dicDriver.Add(iden,info);
                         // The runtime file sits beside the DLL with the same name and a .pe
                         // extension. The whole path is lowercased, and any ".dll" anywhere in it
-                        // is replaced.
+                        // is replaced. The config plug-in "<driver>Config.dll" keeps the path's case.
                         dicDriverPath.Add(iden,f.ToLower().Replace(".dll",".pe"));
-                        IConfig cig=GetConfigAssembly(f.ToLower().Replace(".dll","Config.dll"));
+                        IConfig cig=GetConfigAssembly(f.Substring(0,f.Length-4)+"Config.dll");
                         if(cig!=null)
                         {
                             dicDriverConfig.Add(iden,cig);                            

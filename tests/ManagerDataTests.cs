@@ -1,0 +1,335 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using JaldeDor;
+using Xunit;
+
+namespace JaldeDor.Tests.ManagerData
+{
+    /// <summary>
+    /// The manager's user devices, IO data and strategies (012 + 014), behind the dongle check: the
+    /// main window is built here with its key watch (tmrNox2) stopped. Modal windows the code
+    /// opens are answered by a timer on the test's thread.
+    /// </summary>
+    public class ManagerDataTests
+    {
+        static readonly Type AppDomainType = typeof(frmManager).Assembly.GetType("JaldeDor.CYDEVO_AppDomain");
+        static YFIOS_Application Project { get { return (YFIOS_Application)AppDomainType.GetField("iosApplication").GetValue(null); } }
+        static bool Changed
+        {
+            get { return (bool)AppDomainType.GetField("IsApplicationChange").GetValue(null); }
+            set { AppDomainType.GetField("IsApplicationChange").SetValue(null, value); }
+        }
+        readonly string dir = Path.Combine(Path.GetTempPath(), "managerdata");
+
+        public ManagerDataTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>Runs action while each modal window that opens is handed once to answer.</summary>
+        static void WithModals(Action action, Action<Form> answer)
+        {
+            HashSet<Form> seen = new HashSet<Form>();
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 100;
+            t.Tick += (s, e) =>
+            {
+                foreach (Form m in Application.OpenForms.Cast<Form>().Where(x => x.Modal && seen.Add(x)).ToArray())
+                {
+                    answer(m);
+                }
+            };
+            t.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                t.Dispose();
+            }
+        }
+
+        static void Answer(Action action, DialogResult result, List<string> said = null)
+        {
+            WithModals(action, m =>
+            {
+                FieldInfo text = m.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                if (said != null) said.Add(text == null ? m.Text : (string)text.GetValue(m));
+                m.DialogResult = result;
+            });
+        }
+
+        /// <summary>The main window as Main opens it after the key check, on a new project.</summary>
+        static frmManager Open()
+        {
+            frmManager f = new frmManager();
+            Get<System.Windows.Forms.Timer>(f, "tmrNox2").Enabled = false;
+            f.Show();
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (Get<Panel>(f, "pnlShowInfo").Visible && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.False(Get<Panel>(f, "pnlShowInfo").Visible, "start-up pass");
+            return f;
+        }
+
+        static void Close(frmManager f)
+        {
+            Changed = false;
+            f.Close();
+            f.Dispose();
+        }
+
+        static void Click(frmManager f, string page)
+        {
+            TreeNode node = f.tvItem.Nodes.Find(page, true)[0];
+            f.tvItem.SelectedNode = node;
+            f.tvItem_NodeMouseClick(f.tvItem, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+        }
+
+        /// <summary>
+        /// A driver entry as EnumDriver makes it. The project holds no driver for the one driver
+        /// config plug-in (040, virtual device), so its entry is made here with that plug-in.
+        /// </summary>
+        static string AddDriver(DeviceConnMode mode, string type, int autoFlag, string configPlugIn)
+        {
+            DriverInfo info = new DriverInfo
+            {
+                Name = "Test" + type, Ver = "1.0", Explain = "", Manufacturer = "JaldeDor", DeviceType = type, ConnMode = mode, AutoFlag = autoFlag,
+                PortAddrExplain = "", PortAddrValue = "", PortConfigExplain = "", PortConfigValue = "",
+                DeviceAddrExplain = "设备地址", DeviceAddrValue = "1", DeviceConfigExplain = "", DeviceConfigValue = "",
+                ItemExplain = new string[0], ItemValue = new[] { "V", "I", "0", "0", "value" }
+            };
+            string key = mode + "-JaldeDor-" + type;
+            YFIOS_Application.dicDriver[key] = info;
+            YFIOS_Application.dicDriverConfig.Remove(key);
+            if (configPlugIn != null)
+            {
+                YFIOS_Application.dicDriverConfig[key] = YFIOS_Application.GetConfigAssembly(Path.Combine(Application.StartupPath, "Plugins", configPlugIn + ".dll"));
+            }
+            return key;
+        }
+
+        /// <summary>frmUserDevice for a new device with the driver picked in its tree.</summary>
+        static Form NewDevice(frmManager f, string key, string name, string addr)
+        {
+            frmUserDevice d = new frmUserDevice(null, f);
+            TreeNode node = Get<TreeView>(d, "tvListDriver").Nodes.Find(key, true)[0];
+            Call(d, "tvListDriver_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
+            Get<TextBox>(d, "txtDeviceName").Text = name;
+            Get<ComboBox>(d, "cmbDeviceAddr").Text = addr;
+            return d;
+        }
+
+        [Fact]
+        public void M3_DeviceAddedWithItsConfigPlugInBytes()
+        {
+            frmManager f = Open();
+            try
+            {
+                string key = AddDriver(DeviceConnMode.Other, "Virtual", 0, "JaldeDor_VirtualDeviceConfig");
+                Click(f, "UserDevice");
+                using (Form d = NewDevice(f, key, "Vdev1", "3"))
+                {
+                    TabControl tabs = Get<TabControl>(d, "tabBar");
+                    Assert.Equal("显示变量", tabs.TabPages[2].Text);
+                    Find<TextBox>(tabs.TabPages[2], "txtID").Text = "AB-12";
+                    Call(d, "btnOK_Click", null, EventArgs.Empty);
+                }
+                YFIOS_Device dev = Project.GetDevice("Vdev1");
+                Assert.Equal(key, dev.DriverID);
+                Assert.Equal(3, dev.head.DeviceAddr);
+                byte[] want = new byte[128];
+                Encoding.UTF8.GetBytes("none|AB-12").CopyTo(want, 0);
+                Assert.Equal(want, dev.Config);
+                Assert.True(Changed);
+
+                // The page lists it; editing shows the stored config in the plug-in's panel.
+                Click(f, "UserDevice");
+                Assert.Equal("TestVirtual", f.lvItem.Items["Vdev1"].SubItems[1].Text);
+                using (Form d = new frmUserDevice(dev, f))
+                {
+                    Assert.Equal("AB-12", Find<TextBox>(Get<TabControl>(d, "tabBar").TabPages[2], "txtID").Text.TrimEnd('\0'));
+                }
+            }
+            finally
+            {
+                Close(f);
+            }
+        }
+
+        [Fact]
+        public void M3_NameAndCanAddressChecksRefuse()
+        {
+            frmManager f = Open();
+            try
+            {
+                string key = AddDriver(DeviceConnMode.CAN, "DI8", 0, null);
+                using (Form d = NewDevice(f, key, "Can1", "4")) Call(d, "btnOK_Click", null, EventArgs.Empty);
+                List<string> said = new List<string>();
+                foreach (string[] c in new[] { new[] { "Can1", "5" }, new[] { "9x", "5" }, new[] { "Can2", "4" } })
+                {
+                    using (Form d = NewDevice(f, key, c[0], c[1]))
+                    {
+                        Answer(() => Call(d, "btnOK_Click", null, EventArgs.Empty), DialogResult.OK, said);
+                    }
+                }
+                Assert.Equal(new[] { "设备名称已存在，请重新命名用户设备！", "设备名称不合法，必须字母开头，字母或数字组合，长度1-31！", "CAN地址有冲突，其它设备已选用！" }, said);
+                Assert.Single(Project.lstDevice);
+            }
+            finally
+            {
+                Close(f);
+            }
+        }
+
+        [Fact]
+        public void M3_BatchWithoutAutoVariablesCreatesNumberedCopies()
+        {
+            frmManager f = Open();
+            try
+            {
+                string key = AddDriver(DeviceConnMode.SerialPort, "Meter", 0, null);
+                using (Form d = NewDevice(f, key, "Dev07", "5"))
+                {
+                    Assert.False(Get<CheckBox>(d, "chkAutoValue").Checked);
+                    Get<CheckBox>(d, "chkBatchCreate").Checked = true;
+                    Get<ComboBox>(d, "cmbBatchCreateNum").SelectedIndex = 1;
+                    Answer(() => Call(d, "btnOK_Click", null, EventArgs.Empty), DialogResult.Yes);
+                }
+                Assert.Equal(new[] { "Dev07:5", "Dev08:6", "Dev09:7" }, Project.lstDevice.Select(x => x.head.Name + ":" + x.head.DeviceAddr));
+                Assert.All(Project.lstDevice, x => Assert.Equal(key, x.DriverID));
+                Assert.Empty(Project.lstIOData);
+            }
+            finally
+            {
+                Close(f);
+            }
+        }
+
+        [Fact]
+        public void M4_ImportThenExportXmlCsvCsharpAndClear()
+        {
+            string input = Path.Combine(dir, "in.xml");
+            string[] items = { "Pump;I;7;flow, l/s;2;R;0;10;", "Run;b;;on;1;N;;;" };
+            new XmlData { items = items.Select(n => new XmlData.Item { name = n }).ToArray() }.SaveToXml(input);
+            frmManager f = Open();
+            try
+            {
+                Click(f, "DataConfig");
+                Answer(() => f.ImportXml(input), DialogResult.OK);
+                Assert.Equal(new[] { "Pump", "Run" }, Project.lstIOData.Select(x => x.Name));
+                Assert.True(Changed);
+                Assert.Equal("flow, l/s", f.lvItem.Items["Pump"].SubItems[3].Text);
+
+                string xml = Path.Combine(dir, "SystemIO.xml"), csv = Path.Combine(dir, "SystemIO.csv"), cs = Path.Combine(dir, "SystemIO.cs");
+                Answer(() => { f.ExportXml(xml); f.ExportCsv(csv); f.ExportCsharp(cs); }, DialogResult.OK);
+                Assert.Equal(items, XmlData.LoadFromXml(xml).items.Select(i => i.name));
+                string[] lines = File.ReadAllLines(csv);
+                Assert.Equal(6, lines.Length);
+                Assert.Equal("Pump,[外部]整型,7,\"flow, l/s\",读写(自动读),,", lines[4]);
+                Assert.Equal("Run,[内部]布尔型,,on,只写,,", lines[5]);
+                string code = File.ReadAllText(cs);
+                Assert.Contains("private int Pump = 7;  //flow, l/s(读写(自动读))", code);
+                Assert.Contains("private bool Run = False;", code);
+                Assert.Contains("Pump = op.IOReadInt(\"Pump\");", code);
+                Assert.DoesNotContain("Run = (op.IOReadInt(\"Run\")>0);", code);
+                Assert.Contains("op.Extern_IOWrite(\"Run\",Run.ToString());", code);
+
+                // Importing again stops at the first name already there.
+                List<string> said = new List<string>();
+                Answer(() => f.ImportXml(input), DialogResult.OK, said);
+                Assert.Equal(new[] { "[Pump]数据名称已存在，导入中止！" }, said);
+
+                Changed = false;
+                Answer(() => Call(f, "tsmClearIO_Click", null, EventArgs.Empty), DialogResult.OK);
+                Assert.Empty(Project.lstIOData);
+                Assert.True(Changed);
+            }
+            finally
+            {
+                Close(f);
+            }
+        }
+
+        [Fact]
+        public void M5_EveryStrategyConfigOpensAndItsBytesAreStoredAndComeBack()
+        {
+            frmManager f = Open();
+            try
+            {
+                Assert.Equal(15, frmManager.lstSysStrategy.Count);
+                foreach (SysStrategy ss in frmManager.lstSysStrategy)
+                {
+                    Assert.True(YFIOS_Application.dicStrategyConfig.ContainsKey(ss.Name), ss.Name);
+                    using (Form s = new frmStrategy(null))
+                    {
+                        Get<ComboBox>(s, "cmbStrategy").SelectedIndex = frmManager.lstSysStrategy.IndexOf(ss);
+                        Assert.True(Get<TabControl>(s, "tabBar").TabPages.Count > 1, ss.Name);
+                    }
+                }
+
+                // Add on the strategy page opens the dialog; the WebSocket plug-in's bytes are kept.
+                int web = frmManager.lstSysStrategy.FindIndex(s => s.Name == "JaldeDor.Strategy.WebSocket");
+                Click(f, "StrategyList");
+                WithModals(() => Get<ToolStripButton>(f, "tsbAdd").PerformClick(), m =>
+                {
+                    Get<ComboBox>(m, "cmbStrategy").SelectedIndex = web;
+                    Find<TextBox>(Get<TabControl>(m, "tabBar").TabPages[1], "txtDefaultFile").Text = "Main.htm";
+                    Get<Button>(m, "btnOK").PerformClick();
+                });
+                YFIOS_Strategy st = Assert.Single(Project.lstStrategy);
+                Assert.Equal("JaldeDor.Strategy.WebSocket", st.head.Name);
+                Assert.Equal("YFWEB", Encoding.ASCII.GetString(st.Config, 0, 5));
+                Assert.Equal("main.htm", Encoding.UTF8.GetString(st.Config, 48, 16).TrimEnd('\0'));
+                Assert.Equal(1, f.lvItem.Items.Count - 1);
+                byte[] stored = st.Config;
+
+                // Edit shows the stored config and gives the same bytes back.
+                f.lvItem.Items[0].Selected = true;
+                int edits = 0;
+                WithModals(() => Get<ToolStripButton>(f, "tsbEdit").PerformClick(), m =>
+                {
+                    edits++;
+                    Assert.Equal("main.htm", Find<TextBox>(Get<TabControl>(m, "tabBar").TabPages[1], "txtDefaultFile").Text.TrimEnd('\0'));
+                    Get<Button>(m, "btnOK").PerformClick();
+                });
+                Assert.Equal(1, edits);
+                Assert.Equal(stored, Project.lstStrategy[0].Config);
+
+                // The bytes are saved in the .ios.
+                string ios = Path.Combine(dir, "m5.ios");
+                Assert.True(Project.XMLSerializer(ios));
+                Assert.Equal(stored, YFIOS_Application.XMLDeserialize(ios).lstStrategy[0].Config);
+            }
+            finally
+            {
+                Close(f);
+            }
+        }
+    }
+}

@@ -159,7 +159,7 @@ namespace ICSharpCode.TextEditor
         }
 
         // What the user typed into the box goes into the document as one replace; line ends are
-        // kept as CRLF.
+        // kept as CRLF, tabs become spaces when the properties ask for it.
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
@@ -170,6 +170,8 @@ namespace ICSharpCode.TextEditor
             while (p < now.Length && p < old.Length && now[p] == old[p]) p++;
             while (s < now.Length - p && s < old.Length - p && now[now.Length - 1 - s] == old[old.Length - 1 - s]) s++;
             string ins = Regex.Replace(now.Substring(p, now.Length - p - s), "(?<!\r)\n", "\r\n");
+            if (document.TextEditorProperties.ConvertTabsToSpaces)
+                ins = ins.Replace("\t", new string(' ', document.TextEditorProperties.TabIndent));
             pendingCaret = p + ins.Length;
             document.Replace(p, old.Length - p - s, ins);
         }

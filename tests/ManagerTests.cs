@@ -73,6 +73,7 @@ namespace JaldeDor.Tests.Manager
         /// <summary>Opens the main window the way Main would after the key check, and waits for its start-up pass.</summary>
         frmManager Open()
         {
+            SetDomain("IsApplicationChange", false);    // else the start's New asks to save
             frmManager f = new frmManager();
             Field<System.Windows.Forms.Timer>(f, "tmrNox2").Enabled = false;
             f.Show();

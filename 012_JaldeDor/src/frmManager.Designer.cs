@@ -436,6 +436,7 @@ namespace JaldeDor
             this.lvItem.SmallImageList = this.ilImage;
             this.lvItem.View = View.Details;
             this.lvItem.ColumnWidthChanged += new ColumnWidthChangedEventHandler(this.lvItem_ColumnWidthChanged);
+            this.lvItem.MouseDoubleClick += new MouseEventHandler(this.lvItem_MouseDoubleClick);
             this.txtInput.Name = "txtInput";
             this.txtInput.Visible = false;
             this.txtInput.Leave += new System.EventHandler(this.txtInput_Leave);

@@ -146,15 +146,38 @@ namespace JaldeDor.Tests.ManagerDevice
             YFIOS_Application.g_ApplicationAddr = (uint)Call("GetBlockAddr", dev, 192u);
             Assert.Equal(AppAddr, YFIOS_Application.g_ApplicationAddr);
 
+            Get<ICSharpCode.TextEditor.TextEditorControl>("txtCode").Text = "int a = 1;";
+            Assert.Equal(0, (int)Call("BuildScript"));
+            Call("AddUserStrategy");
             frmDeploy d = new frmDeploy(dev, true);
             Assert.True(d.Deploy());
+            Call("DelUserStrategy");
 
             object[] args = { dev, null, null };
             int size = (int)typeof(frmManager).GetMethod("GetPexSize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, args);
             byte[] image = File.ReadAllBytes(d.ImageFile);
+            Assert.Equal(1u, BitConverter.ToUInt32(image, 216));    // the user script's strategy
             Assert.Equal(image.Length - 12 - new FileInfo(ios).Length, size);
             Assert.Equal(image.Take(size), (byte[])args[1]);
             Assert.Equal(File.ReadAllBytes(ios), (byte[])args[2]);
+        }
+
+        [Fact]
+        public void M8_FirmwareIsPackedAndDownloadedToTheSystemArea()
+        {
+            MFDevice dev = Connect();
+            FirmwareConfig fw = (FirmwareConfig)Get<ToolStripMenuItem>("tsmDownloadIOs").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "YFIOs").Tag;
+            Assert.True((bool)Call("EraseDeployMemory", dev));
+            YFIOS_Application.g_ApplicationAddr = (uint)Call("GetBlockAddr", dev, 0x50u);
+            frmDeploy d = new frmDeploy(dev, fw.PeFile, fw.Explanation);
+            d.PackFileName = "CydeVo.pes";
+            Assert.True(d.Deploy());
+
+            byte[] pack = File.ReadAllBytes(d.ImageFile), back;
+            int second = (File.ReadAllBytes(fw.PeFile[0]).Length + 3) & ~3;
+            Assert.Equal("MSSpot1", Encoding.ASCII.GetString(pack, second, 7));
+            Assert.True(dev.DbgEngine.ReadMemory(YFIOS_Application.g_ApplicationAddr, (uint)pack.Length, out back));
+            Assert.Equal(pack, back);
         }
 
         [Fact]

@@ -65,6 +65,8 @@ namespace JaldeDor
 
         private void InitializeComponent()
         {
+            // Sized first, so the anchored controls below keep their places.
+            this.ClientSize = new Size(576, 470);
             string[] labels = new string[] { "策略", "说明", "运行模式", "关联设备", "扫描时间(ms)" };
             Control[] boxes = new Control[] { cmbStrategy, txtExplanation, cmbRunMode, cmbDevice, txtScantime };
             for (int i = 0; i < labels.Length; i++)
@@ -100,7 +102,6 @@ namespace JaldeDor
             this.Controls.Add(btnOK);
             this.Controls.Add(btnCancel);
             this.CancelButton = btnCancel;
-            this.ClientSize = new Size(576, 470);
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;

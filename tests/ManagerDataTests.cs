@@ -265,6 +265,15 @@ namespace JaldeDor.Tests.ManagerData
                 Answer(() => f.ImportXml(input), DialogResult.OK, said);
                 Assert.Equal(new[] { "[Pump]数据名称已存在，导入中止！" }, said);
 
+                // Down and Delete act on the data page's selected row.
+                f.lvItem.Items["Pump"].Selected = true;
+                Get<ToolStripButton>(f, "tsbDown").PerformClick();
+                Assert.Equal(new[] { "Run", "Pump" }, Project.lstIOData.Select(x => x.Name));
+                Assert.True(f.lvItem.Items["Pump"].Selected);
+                Answer(() => Get<ToolStripButton>(f, "tsbDel").PerformClick(), DialogResult.OK);
+                Assert.Equal(new[] { "Run" }, Project.lstIOData.Select(x => x.Name));
+                Assert.Null(f.lvItem.Items["Pump"]);
+
                 Changed = false;
                 Answer(() => Call(f, "tsmClearIO_Click", null, EventArgs.Empty), DialogResult.OK);
                 Assert.Empty(Project.lstIOData);

@@ -183,6 +183,18 @@ namespace JaldeDor.Tests.ManagerData
         }
 
         [Fact]
+        public void M3_DriverConfigPlugInIsFoundBesideItsDriverInAMixedCasePath()
+        {
+            // 010's driver with a config plug-in put beside it as "<driver>Config.dll".
+            string d = Path.Combine(dir, "DriverEx");
+            Directory.CreateDirectory(d);
+            File.Copy(Path.Combine(Application.StartupPath, "Driver", "TTTT.dll"), Path.Combine(d, "TTTT.dll"), true);
+            File.Copy(Path.Combine(Application.StartupPath, "Plugins", "JaldeDor_VirtualDeviceConfig.dll"), Path.Combine(d, "TTTTConfig.dll"), true);
+            YFIOS_Application.EnumDriver(null, new[] { Path.Combine(d, "TTTT.dll") });
+            Assert.Equal("JaldeDor_VirtualDeviceConfig", YFIOS_Application.dicDriverConfig["SerialPort-Modbus-TTTT"].GetType().Name);
+        }
+
+        [Fact]
         public void M3_NameAndCanAddressChecksRefuse()
         {
             frmManager f = Open();

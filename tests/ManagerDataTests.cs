@@ -304,15 +304,6 @@ namespace JaldeDor.Tests.ManagerData
             try
             {
                 Assert.Equal(15, frmManager.lstSysStrategy.Count);
-                foreach (SysStrategy ss in frmManager.lstSysStrategy)
-                {
-                    Assert.True(YFIOS_Application.dicStrategyConfig.ContainsKey(ss.Name), ss.Name);
-                    using (Form s = new frmStrategy(null))
-                    {
-                        Get<ComboBox>(s, "cmbStrategy").SelectedIndex = frmManager.lstSysStrategy.IndexOf(ss);
-                        Assert.True(Get<TabControl>(s, "tabBar").TabPages.Count > 1, ss.Name);
-                    }
-                }
 
                 // Add on the strategy page opens the dialog; the WebSocket plug-in's bytes are kept.
                 int web = frmManager.lstSysStrategy.FindIndex(s => s.Name == "JaldeDor.Strategy.WebSocket");
@@ -332,20 +323,35 @@ namespace JaldeDor.Tests.ManagerData
 
                 // Edit shows the stored config and gives the same bytes back.
                 f.lvItem.Items[0].Selected = true;
-                int edits = 0;
+                List<string> shown = new List<string>();
                 WithModals(() => Get<ToolStripButton>(f, "tsbEdit").PerformClick(), m =>
                 {
-                    edits++;
-                    Assert.Equal("main.htm", Find<TextBox>(Get<TabControl>(m, "tabBar").TabPages[1], "txtDefaultFile").Text.TrimEnd('\0'));
+                    shown.Add(Find<TextBox>(Get<TabControl>(m, "tabBar").TabPages[1], "txtDefaultFile").Text.TrimEnd('\0'));
                     Get<Button>(m, "btnOK").PerformClick();
                 });
-                Assert.Equal(1, edits);
+                Assert.Equal(new[] { "main.htm" }, shown);
                 Assert.Equal(stored, Project.lstStrategy[0].Config);
+
+                // Every strategy's panels open and its default bytes are kept, except 021 and 023,
+                // which keep nothing until an IO list is imported into their panel (021 says so).
+                List<string> said = new List<string>();
+                foreach (SysStrategy ss in frmManager.lstSysStrategy)
+                {
+                    using (Form s = new frmStrategy(null))
+                    {
+                        Get<ComboBox>(s, "cmbStrategy").SelectedIndex = frmManager.lstSysStrategy.IndexOf(ss);
+                        Assert.True(Get<TabControl>(s, "tabBar").TabPages.Count > 1, ss.Name);
+                        Answer(() => Call(s, "btnOK_Click", null, EventArgs.Empty), DialogResult.OK, said);
+                    }
+                }
+                Assert.Equal(new[] { "没有添加IO名称,请导入!" }, said);
+                Assert.Equal(14, Project.lstStrategy.Count);
+                Assert.DoesNotContain(Project.lstStrategy, x => x.Config == null || x.head.Name.EndsWith("TCP") || x.head.Name.EndsWith("TCPServer"));
 
                 // The bytes are saved in the .ios.
                 string ios = Path.Combine(dir, "m5.ios");
                 Assert.True(Project.XMLSerializer(ios));
-                Assert.Equal(stored, YFIOS_Application.XMLDeserialize(ios).lstStrategy[0].Config);
+                Assert.Equal(Project.lstStrategy.Select(x => x.Config), YFIOS_Application.XMLDeserialize(ios).lstStrategy.Select(x => x.Config));
             }
             finally
             {

@@ -348,6 +348,16 @@ namespace JaldeDor.Tests.ManagerData
                 Assert.Equal(14, Project.lstStrategy.Count);
                 Assert.DoesNotContain(Project.lstStrategy, x => x.Config == null || x.head.Name.EndsWith("TCP") || x.head.Name.EndsWith("TCPServer"));
 
+                // 021's IO list comes back on edit; the IO block in front of it is not kept, and
+                // the items it names that the project lacks are added.
+                YFIOS_Strategy tcp = new YFIOS_Strategy { Config = Encoding.UTF8.GetBytes("Temp;F;1.5;t;2;R;;;|0|") };
+                tcp.head.Name = "JaldeDor.PRIDAZA.TCPServer";
+                Project.lstStrategy.Add(tcp);
+                using (Form s = new frmStrategy(tcp)) Call(s, "btnOK_Click", null, EventArgs.Empty);
+                Assert.Equal("Temp;F;1.5;t;2;R;;;|0|\0\0", Encoding.UTF8.GetString(tcp.Config));
+                IOData io = Project.GetIOData("Temp");
+                Assert.Equal(new[] { "F", "1.5", "t", "2", "R" }, new[] { io.Type, io.Value, io.Comment, io.RWMode, io.RWFlag });
+
                 // The bytes are saved in the .ios.
                 string ios = Path.Combine(dir, "m5.ios");
                 Assert.True(Project.XMLSerializer(ios));

@@ -17,6 +17,7 @@ namespace JaldeDor.Tests.ManagerDevice
     public class ManagerDeviceTests : IDisposable
     {
         const uint AppAddr = 0x00080000;    // the simulated device's 0xC0 sector
+        static readonly Type Domain = typeof(frmManager).Assembly.GetType("JaldeDor.CYDEVO_AppDomain");
         readonly frmManager f;
         readonly string dir = Path.Combine(Path.GetTempPath(), "mgrdev_" + Guid.NewGuid().ToString("N"));
 
@@ -67,17 +68,13 @@ namespace JaldeDor.Tests.ManagerDevice
             return m.Invoke(f, args);
         }
 
-        static readonly Type Domain = typeof(frmManager).Assembly.GetType("JaldeDor.CYDEVO_AppDomain");
-
         MFDevice Connect()
         {
             Get<ComboBox>("comboBoxTransport").SelectedIndex = 0;
             Application.DoEvents();
             Call("tsbConnect_Click", null, EventArgs.Empty);
             MFDevice dev = Get<MFDevice>("m_device");
-            // Each test starts from an empty config-record sector.
-            foreach (var s in dev.DbgEngine.GetFlashSectorMap().m_map.Where(s => (s.m_flags & 0xF0) == 0x30))
-                dev.DbgEngine.EraseMemory(s.m_address, s.m_size);
+            Call("ClearErConfig", dev);     // the manager's own compaction keeps the record sector from filling up
             return dev;
         }
 
@@ -145,6 +142,9 @@ namespace JaldeDor.Tests.ManagerDevice
             MFDevice dev = Connect();
             YFIOS_Application.g_ApplicationAddr = (uint)Call("GetBlockAddr", dev, 192u);
             Assert.Equal(AppAddr, YFIOS_Application.g_ApplicationAddr);
+            byte[] config = new byte[128];
+            Array.Copy(BitConverter.GetBytes(AppAddr), 0, config, 4, 4);
+            Assert.True((bool)Call("WriteErConfig", "YFIOs_Config", config, 0, config.Length, dev));
 
             Get<ICSharpCode.TextEditor.TextEditorControl>("txtCode").Text = "int a = 1;";
             Assert.Equal(0, (int)Call("BuildScript"));
@@ -235,7 +235,6 @@ namespace JaldeDor.Tests.ManagerDevice
             Get<ToolStripButton>("tsbWriteFlag").Checked = true;
             Call("txtInput_PreviewKeyDown", txtInput, new PreviewKeyDownEventArgs(Keys.Enter));
             Pump(() => lv.Items[0].SubItems[2].Text == "30.25");
-
         }
 
         [Fact]

@@ -4,7 +4,9 @@ set -u
 cd "$(dirname "$0")/.."
 dotnet build JaldeDor.sln -v q -nologo || { echo "0 passed, 1 failed"; exit 1; }
 out=tests/bin/Debug
-rm -f "$out/results.xml"
+rm -f "$out/results.xml" "$out/device.flash"
+# The simulated device keeps its flash in this file; each run starts on an erased device.
+export JALDEDOR_DEVICE_FLASH="$PWD/$out/device.flash"
 MONO_IOMAP=all xvfb-run -a mono "$out/xunit.console.exe" "$out/JaldeDor.Tests.dll" -noshadow -parallel none -xml "$out/results.xml"
 rc=$?
 python3 - "$out/results.xml" "$rc" <<'PY'

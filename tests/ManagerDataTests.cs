@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using JaldeDor;
+using Microsoft.NetMicroFramework.Tools.MFDeployTool.Engine;
 using Xunit;
 
 namespace JaldeDor.Tests.ManagerData
@@ -236,6 +237,35 @@ namespace JaldeDor.Tests.ManagerData
                 Assert.Equal(new[] { "Dev07:5", "Dev08:6", "Dev09:7" }, Project.lstDevice.Select(x => x.head.Name + ":" + x.head.DeviceAddr));
                 Assert.All(Project.lstDevice, x => Assert.Equal(key, x.DriverID));
                 Assert.Empty(Project.lstIOData);
+            }
+            finally
+            {
+                Close(f);
+            }
+        }
+
+        [Fact]
+        public void DeployWritesTheCanDeviceTypeFromTheDriverId()
+        {
+            frmManager f = Open();
+            try
+            {
+                string key = AddDriver(DeviceConnMode.CAN, "DI8", 0, null);
+                using (Form d = NewDevice(f, key, "Can1", "9")) Call(d, "btnOK_Click", null, EventArgs.Empty);
+                string ios = Path.Combine(dir, "can.ios");
+                AppDomainType.GetField("ApplicationFile").SetValue(null, ios);
+                Assert.True(Project.XMLSerializer(ios));
+                Changed = false;
+                MethodInfo connect = typeof(frmManager).GetMethod("ConnectToSelectedDevice", BindingFlags.NonPublic | BindingFlags.Instance);
+                MFDevice dev = (MFDevice)connect.Invoke(f, null);
+                Assert.NotNull(dev);
+                // The table is written only over an older one that differs.
+                Assert.True(f.WriteErConfig("SmartIOConfigs", new byte[128], 0, 128, dev));
+                Answer(() => Call(f, "tsbDeploy_Click", null, EventArgs.Empty), DialogResult.No);
+                byte[] table = new byte[128];
+                Assert.True(f.ReadErConfig("SmartIOConfigs", table, 0, 128, (MFDevice)connect.Invoke(f, null)));
+                Assert.Equal(new byte[] { 0xbf, 1, 1 }, table.Take(3));
+                Assert.Equal(new byte[] { 9, 1 }, table.Skip(16).Take(2));
             }
             finally
             {

@@ -93,7 +93,7 @@ namespace JaldeDor.Tests.Simulator
                 using (var m = new FileStream(master, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
                 {
                     Assert.Equal(Frame("01 06 00 01 01 F4"), Ask(m, Frame("01 06 00 01 01 F4"), 8));
-                    Pump(600);      // three scan passes
+                    for (int i = 0; i < 50 && lv.Items[1].SubItems[2].Text != "50"; i++) Pump(100);   // scan passes
                     Assert.Equal("50", lv.Items[1].SubItems[2].Text);
                     Assert.Equal(Frame("01 03 04 00 B4 01 F4"), Ask(m, Frame("01 03 00 00 00 02"), 9));
                     Assert.Equal("18", lv.Items[0].SubItems[2].Text);

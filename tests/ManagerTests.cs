@@ -128,6 +128,8 @@ namespace JaldeDor.Tests.Manager
                 Click(f, "DriveList");
                 ListViewItem drv = f.lvItem.Items["TTTT"];
                 Assert.Equal(new[] { "TTTT", "1.0", "Modbus", "TTTT", "SerialPort" }, drv.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(5).Select(s => s.Text));
+                // M8 needs the driver's runtime file that EnumDriver joins to it.
+                Assert.True(File.Exists(YFIOS_Application.dicDriverPath["SerialPort-Modbus-TTTT"]));
                 Project.head.Name = "Pump1";
                 Click(f, "ApplicationProperty");
                 Assert.Equal("Pump1", f.lvItem.Items["项目名称"].SubItems[1].Text);

@@ -729,9 +729,8 @@ namespace JaldeDor {
                     {
                         dicDriver.Add(iden,info);
                         // The runtime file sits beside the DLL with the same name and a .pe
-                        // extension. The whole path is lowercased, and any ".dll" anywhere in it
-                        // is replaced. The config plug-in "<driver>Config.dll" keeps the path's case.
-                        dicDriverPath.Add(iden,f.ToLower().Replace(".dll",".pe"));
+                        // extension; it and the config plug-in "<driver>Config.dll" keep the path's case.
+                        dicDriverPath.Add(iden,f.Substring(0,f.Length-4)+".pe");
                         IConfig cig=GetConfigAssembly(f.Substring(0,f.Length-4)+"Config.dll");
                         if(cig!=null)
                         {

@@ -143,7 +143,8 @@ namespace JaldeDor.Tests.RenraVik
             {
                 TextBox output = (TextBox)Get(frm, "txtOutput");
                 // '#' header lines are members of the strategy class, the rest is OnRun.
-                frm.txtCode.Text = "# int count;\r\ncount++;\r\nop.IOWrite(\"H\", op.IOReadInt(\"H\") + count);";
+                // The unused local only warns: a warning still builds the .pe.
+                frm.txtCode.Text = "# int count;\r\ncount++;\r\nop.IOWrite(\"H\", op.IOReadInt(\"H\") + count);\r\nint w = 0;";
                 frm.txtCode.SaveFile(file);
                 Call(frm, "Build", "Pump");
                 Assert.True(File.Exists(Path.Combine(dir, "Pump.pe")), output.Text);

@@ -216,8 +216,7 @@ namespace JaldeDor
             process.StartInfo.Arguments = "/nologo /nostdlib /debug /r:mscorlib.dll;JaldeDor.IOI.dll;JaldeDor.Utility.dll  /target:library /out:YFUserStrategy.dll Strategy.cs";
             process.StartInfo.ErrorDialog = true;
             // Standard error (where Mono's compiler writes its messages) and standard output are
-            // read, and any text at all counts as a failed compile. /nologo is what keeps a
-            // successful build silent.
+            // read; the messages are marked on their lines, and only errors stop the .pe step.
             process.StartInfo.RedirectStandardOutput = true;
             process.StartInfo.RedirectStandardError = true;
             process.StartInfo.UseShellExecute = false;
@@ -315,7 +314,7 @@ namespace JaldeDor
                 richTextBoxOutput.Text = strMessage + "\r\n";
                 nRet = -1;
             }
-            else
+            if (error == 0)
             {
                 //编译 YFUserStrategy.dll 为 YFUserStrategy_System.pe
                 process.StartInfo.FileName = Application.StartupPath + "\\Tools\\F-RenraVik\\Build\\MetaDataProcessor.exe";

@@ -1636,14 +1636,15 @@ namespace JaldeDor {
                 }
                 txtOutput.Text = LastMessage + "\r\n";
 
-            }else {
+            }
+            if (iErr == 0) {
 
                 //获取MetaDataProcessor.exe结果
                 p.StartInfo.FileName = Application.StartupPath + "\\Build\\MetaDataProcessor.exe";
 
-                // This branch is reached only when csc printed nothing, which with /nologo means a
-                // clean compile; warnings alone also skip this step. The .pe file goes next to the
-                // .ioss, and only the all-lowercase and all-uppercase extensions are replaced.
+                // Reached when the compile counted no error (warnings alone still build the .pe).
+                // The .pe file goes next to the .ioss, and only the all-lowercase and
+                // all-uppercase extensions are replaced.
                 string FileName = txtCode.FileName.Replace(".ioss", ".pe").Replace(".IOSS", ".pe");
                 p.StartInfo.Arguments = "-parse YFUserStrategy.dll -endian le -minimize -compile \"" + FileName + "\"";
                 // The same Process object is reused, so redirected output, no window and no shell

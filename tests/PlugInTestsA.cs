@@ -88,13 +88,14 @@ namespace JaldeDor.Tests.PlugInsA
             {
                 Find<TextBox>(p, "txtProductKey").Text = "pk1";
                 Find<TextBox>(p, "txtDeviceName").Text = "gw";
+                Find<TextBox>(p, "txtHostName").Text = "pk1.iot-as-mqtt.cn-beijing.aliyuncs.com";
                 CheckedListBox io = Find<CheckedListBox>(p, "lstSysIO");
                 io.Items[1] = "T2(c=2)-Temp";
                 io.SetItemChecked(1, true);
                 Find<ListBox>(p, "lstSubDevice").Items.Add("p1-d1-s1-PLC");
             }, out bytes);
             Assert.Contains("FT2-Temp", Encoding.UTF8.GetString(bytes));
-            Assert.Equal("pk1.iot-as-mqtt.cn-shanghai.aliyuncs.com", Find<TextBox>(back, "txtHostName").Text);
+            Assert.Equal("pk1.iot-as-mqtt.cn-beijing.aliyuncs.com", Find<TextBox>(back, "txtHostName").Text);
             CheckedListBox backIO = Find<CheckedListBox>(back, "lstSysIO");
             Assert.Equal("T2(c=2)-Temp", backIO.Items[1]);
             Assert.Equal(new[] { 1 }, backIO.CheckedIndices.Cast<int>().ToArray());

@@ -65,10 +65,10 @@ namespace JaldeDor
                             txtIotInstanceId.Text =  config.sHostName.Split(new char[1] { '.' })[0];
                         }
                         txtPort.Text = config.iPort.ToString();
-                        // Setting the product key fires txtProductKey_TextChanged. With an empty
-                        // instance ID, that handler rebuilds the host name loaded above from
-                        // mqtt_url.
+                        // Setting the product key fires txtProductKey_TextChanged, which rebuilds
+                        // the host from mqtt_url, so the saved host name is filled in again after it.
                         txtProductKey.Text = config.sProductKey;
+                        txtHostName.Text = config.sHostName;
                         txtDeviceName.Text = config.sDeviceName;
                         txtDeviceSecret.Text = config.sDeviceSecret;
                         // A stored index outside the combo's item range throws here. The catch

@@ -45,6 +45,13 @@ namespace Microsoft.NetMicroFramework.Tools.MFDeployTool.Engine
                 byte[] erased = new byte[total];
                 for (int i = 0; i < erased.Length; i++) erased[i] = 0xFF;
                 File.WriteAllBytes(file, erased);
+                // A new board carries the firmware's network record (104 bytes: enabled, one
+                // interface, DHCP on), which the manager's network dialog reads and edits.
+                byte[] net = new byte[68 + 104];
+                net[0] = 0xA4; net[1] = 0x02; net[2] = 104;
+                Encoding.ASCII.GetBytes("NETWORK").CopyTo(net, 4);
+                net[68] = 1; net[72] = 1; net[76] = 1;
+                ErConfig(net);
             }
         }
 

@@ -1,10 +1,10 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using JaldeDor;
 using Xunit;
+using static JaldeDor.Tests.PlugIns.PlugInHost;
 
 namespace JaldeDor.Tests.PlugInsA
 {
@@ -12,20 +12,12 @@ namespace JaldeDor.Tests.PlugInsA
     {
         static IConfig Load(string name)
         {
-            string dir = Path.Combine(Path.GetDirectoryName(typeof(PlugInTestsA).Assembly.Location), "Plugins");
-            IConfig cfg = YFIOS_Application.GetConfigAssembly(Path.Combine(dir, "JaldeDor.Strategy." + name + "Config.dll"));
-            Assert.NotNull(cfg);
-            return cfg;
+            return JaldeDor.Tests.PlugIns.PlugInHost.Load("JaldeDor.Strategy." + name + "Config");
         }
 
         static ConfigParameter Param()
         {
             return new ConfigParameter { IODataNames = new[] { "T1;I;0;comment;R;R;0;0", "T2;F;0;c-2;R;R;0;0" } };
-        }
-
-        static T Find<T>(Panel[] panels, string name) where T : Control
-        {
-            return panels.SelectMany(p => p.Controls.Find(name, true)).OfType<T>().First();
         }
 
         /// <summary>Opens on empty, applies the edits, saves, reopens on the saved bytes and checks they save the same.</summary>

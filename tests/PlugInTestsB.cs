@@ -1,34 +1,16 @@
-using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using JaldeDor;
 using Xunit;
+using static JaldeDor.Tests.PlugIns.PlugInHost;
 
 namespace JaldeDor.Tests.PlugInsB
 {
     public class PlugInTestsB
     {
-        static IConfig Load(string name)
-        {
-            string dir = Path.Combine(Path.GetDirectoryName(typeof(PlugInTestsB).Assembly.Location), "Plugins");
-            IConfig cfg = YFIOS_Application.GetConfigAssembly(Path.Combine(dir, name + ".dll"));
-            Assert.NotNull(cfg);
-            return cfg;
-        }
-
         static ConfigParameter Param()
         {
             return new ConfigParameter { IODataNames = new[] { "T1;I;0;comment;R;R;0;0", "T2;F;0;c-2;R;R;0;0" } };
-        }
-
-        static T Find<T>(Panel[] panels, string name) where T : Control
-        {
-            foreach (Panel p in panels)
-            {
-                Control[] c = p.Controls.Find(name, true);
-                if (c.Length > 0) return (T)c[0];
-            }
-            throw new System.Exception(name + " not found");
         }
 
         static string Text(Panel[] panels, string name)

@@ -854,10 +854,7 @@ namespace JaldeDor
                             lblInfoShow.Text = "正在创建设备 " + newdev.head.Name + " ...";
 
                             #region <5.1> 自动搜索驱动 创建变量  从驱动xml配置文件中 <1>
-                            if (!bAutoValue)
-                            {
-                            }
-                            else if ((newdev.head.AutoFlag & (int)DeviceAutoFlag.ConfigDataVar) > 0)
+                            if (bAutoValue && (newdev.head.AutoFlag & (int)DeviceAutoFlag.ConfigDataVar) > 0)
                             {
                                 if (newdev.Config != null)
                                 {
@@ -923,7 +920,7 @@ namespace JaldeDor
                             #endregion
 
                             #region <5.2> 手动创建变量 <1>
-                            else
+                            else if (bAutoValue)
                             {
                                 // The five driver lists are parallel and indexed by the same k, so
                                 // each must have at least as many entries as the name list.

@@ -45,7 +45,7 @@ namespace JaldeDor.Tests.Device
     {
         static string Dll(string name) { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name); }
 
-        static byte[] Rtu(params byte[] pdu)
+        internal static byte[] Rtu(params byte[] pdu)
         {
             ushort crc = ModbusCRC.Compute(pdu, 0, pdu.Length);
             byte[] f = new byte[pdu.Length + 2];

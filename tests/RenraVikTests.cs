@@ -219,8 +219,7 @@ namespace JaldeDor.Tests.RenraVik
                     byte[] pdu = new byte[3 + regs.Length * 2];
                     pdu[0] = req[0]; pdu[1] = 3; pdu[2] = (byte)(regs.Length * 2);
                     for (int i = 0; i < regs.Length; i++) { pdu[3 + 2 * i] = (byte)(regs[i] >> 8); pdu[4 + 2 * i] = (byte)regs[i]; }
-                    ushort crc = ModbusCRC.Compute(pdu, 0, pdu.Length);
-                    return pdu.Concat(new[] { (byte)crc, (byte)(crc >> 8) }).ToArray();
+                    return DeviceTests.Rtu(pdu);
                 };
                 Dev dv = new Dev { Name = "M", DeviceAddr = 1, IOItems = new ArrayList() };
                 for (int i = 0; i < points.Length; i++)

@@ -30,9 +30,7 @@ namespace JaldeDor.Tests.Simulator
 
         static byte[] Frame(string hex)
         {
-            byte[] b = Hex(hex);
-            ushort crc = ModbusCRC.Compute(b, 0, b.Length);
-            return b.Concat(new[] { (byte)crc, (byte)(crc >> 8) }).ToArray();
+            return JaldeDor.Tests.Device.DeviceTests.Rtu(Hex(hex));
         }
 
         static SimForm Open()

@@ -93,14 +93,16 @@ namespace JaldeDor.Tests.Simulator
                     Assert.Equal(Frame("01 06 00 01 01 F4"), Ask(m, Frame("01 06 00 01 01 F4"), 8));
                     for (int i = 0; i < 50 && lv.Items[1].SubItems[2].Text != "50"; i++) Pump(100);   // scan passes
                     Assert.Equal("50", lv.Items[1].SubItems[2].Text);
-                    Assert.Equal(Frame("01 03 04 00 B4 01 F4"), Ask(m, Frame("01 03 00 00 00 02"), 9));
+                    byte[] want = Frame("01 03 04 00 B4 01 F4"), got = null;
+                    for (int i = 0; i < 20 && !(got = Ask(m, Frame("01 03 00 00 00 02"), 9)).SequenceEqual(want); i++) Pump(200);   // until a pass has copied item 0
+                    Assert.Equal(want, got);
                     Assert.Equal("18", lv.Items[0].SubItems[2].Text);
                 }
                 Assert.Contains("<<< 01 03 00 00 00 02", Get<TextBox>(f, "txtInfo").Text);
-                Call(f, "btnOpen_Click", null, EventArgs.Empty);
             }
             finally
             {
+                if (f != null && Get<Button>(f, "btnOpen").Text == "关闭") Call(f, "btnOpen_Click", null, EventArgs.Empty);
                 if (f != null) f.Dispose();
                 socat.Kill();
                 Directory.Delete(dir, true);

@@ -48,6 +48,8 @@ namespace JaldeDor
         /// clicks.
         /// </summary>
         object rwLock = new object();
+        // Counts the master's register writes, under rwLock.
+        int writeCount = 0;
 
         /// <summary>
         /// Row index of the value being edited in place. It is set on double-click and read when
@@ -1343,6 +1345,7 @@ namespace JaldeDor
 
                         // The cell is read before the lock: picIBit_Click takes rwLock on the
                         // UI thread, so no Invoke may wait while holding it.
+                        int written = writeCount;
                         string rawData = "";
                         lvItem.Invoke(new MethodInvoker(delegate()
                         {
@@ -1352,6 +1355,9 @@ namespace JaldeDor
                         // 加互斥锁
                         lock (rwLock)
                         {
+                            // A master write after the cell was read stays in the buffer;
+                            // the cell it refreshes is copied on the next pass.
+                            if (written != writeCount) continue;
 
                             // Trim removes the trailing space that GetRowValue leaves, so no empty
                             // token reaches byte.Parse.
@@ -1635,6 +1641,8 @@ namespace JaldeDor
                                         }
                                     }
                                 }));
+                                // Counted once the refresh is queued, ahead of any later read of the cell.
+                                writeCount++;
                             }
                             else
                             {

@@ -200,8 +200,9 @@ namespace JaldeDor.Tests.DeviceTools
             g.Close();
         }
 
+        /// <summary>011's own loop: it asks page after page (32 a page) until the last and joins them in order.</summary>
         [Fact]
-        public void QueryProductListPagesTheWholeList()
+        public void QueryProductListJoinsEveryPage()
         {
             string store = Path.Combine(Path.GetTempPath(), "JaldeDor-products.txt");
             List<string> lines = new List<string>();
@@ -210,9 +211,7 @@ namespace JaldeDor.Tests.DeviceTools
             Environment.SetEnvironmentVariable("JALDEDOR_ALIYUN_PRODUCTS", store);
 
             var list = new T011::JaldeDor.YFAliIoT("cn-shanghai", "id", "secret").QueryProductList();
-            Assert.Equal(70, list.Count);
-            Assert.Equal("pk33", list[32].ProductKey);
-            Assert.Equal("pk70", list[69].ProductKey);
+            Assert.Equal(lines, list.ConvertAll(p => p.ProductKey + "," + p.ProductName));
         }
 
         [Fact]

@@ -72,10 +72,18 @@ namespace JaldeDor.Tests.ManagerData
             }
         }
 
-        static void Answer(Action action, DialogResult result, List<string> said = null)
+        /// <summary>Answers each modal with result; a file dialog gets file typed in and its OK button pressed.</summary>
+        static void Answer(Action action, DialogResult result, List<string> said = null, string file = null)
         {
             WithModals(action, m =>
             {
+                FileDialog dialog = m.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(m) as FileDialog;
+                if (dialog != null && file != null)
+                {
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = file;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+                    return;
+                }
                 FieldInfo text = m.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                 if (said != null) said.Add(text == null ? m.Text : (string)text.GetValue(m));
                 m.DialogResult = result;
@@ -277,43 +285,48 @@ namespace JaldeDor.Tests.ManagerData
         public void M4_ImportThenExportXmlCsvCsharpAndClear()
         {
             string input = Path.Combine(dir, "in.xml");
-            string[] items = { "Pump;I;7;flow, l/s;2;R;0;10;", "Run;b;;on;1;N;;;" };
+            string[] items = { "Pump;I;7;flow, l/s;2;R;0;10;", "Run;b;;on;1;N;;;", "Flow;F;9.5;;0;N;;;", "Tag;s;;;0;N;;;" };
             new XmlData { items = items.Select(n => new XmlData.Item { name = n }).ToArray() }.SaveToXml(input);
             frmManager f = Open();
             try
             {
                 Click(f, "DataConfig");
-                Answer(() => f.ImportXml(input), DialogResult.OK);
-                Assert.Equal(new[] { "Pump", "Run" }, Project.lstIOData.Select(x => x.Name));
+                Answer(() => Get<ToolStripMenuItem>(f, "tsmImportXml").PerformClick(), DialogResult.OK, null, input);
+                Assert.Equal(new[] { "Pump", "Run", "Flow", "Tag" }, Project.lstIOData.Select(x => x.Name));
                 Assert.True(Changed);
                 Assert.Equal("flow, l/s", f.lvItem.Items["Pump"].SubItems[3].Text);
 
                 string xml = Path.Combine(dir, "SystemIO.xml"), csv = Path.Combine(dir, "SystemIO.csv"), cs = Path.Combine(dir, "SystemIO.cs");
-                Answer(() => { f.ExportXml(xml); f.ExportCsv(csv); f.ExportCsharp(cs); }, DialogResult.OK);
+                foreach (string old in new[] { xml, csv, cs }) File.Delete(old);
+                Answer(() => Get<ToolStripMenuItem>(f, "tsmExportXml").PerformClick(), DialogResult.OK, null, xml);
+                Answer(() => Get<ToolStripMenuItem>(f, "tsmExportCsv").PerformClick(), DialogResult.OK, null, csv);
+                Answer(() => Get<ToolStripMenuItem>(f, "tsmExportCsharp").PerformClick(), DialogResult.OK, null, cs);
                 Assert.Equal(items, XmlData.LoadFromXml(xml).items.Select(i => i.name));
                 string[] lines = File.ReadAllLines(csv);
-                Assert.Equal(6, lines.Length);
+                Assert.Equal(8, lines.Length);
                 Assert.Equal("Pump,[外部]整型,7,\"flow, l/s\",读写(自动读),,", lines[4]);
                 Assert.Equal("Run,[内部]布尔型,,on,只写,,", lines[5]);
                 string code = File.ReadAllText(cs);
                 Assert.Contains("private int Pump = 7;  //flow, l/s(读写(自动读))", code);
-                Assert.Contains("private bool Run = False;", code);
+                Assert.Contains("private bool Run = false;", code);
+                Assert.Contains("private float Flow = 9.5f;", code);
+                Assert.Contains("private string Tag = \"\";", code);
                 Assert.Contains("Pump = op.IOReadInt(\"Pump\");", code);
                 Assert.DoesNotContain("Run = (op.IOReadInt(\"Run\")>0);", code);
                 Assert.Contains("op.Extern_IOWrite(\"Run\",Run.ToString());", code);
 
                 // Importing again stops at the first name already there.
                 List<string> said = new List<string>();
-                Answer(() => f.ImportXml(input), DialogResult.OK, said);
+                Answer(() => Get<ToolStripMenuItem>(f, "tsmImportXml").PerformClick(), DialogResult.OK, said, input);
                 Assert.Equal(new[] { "[Pump]数据名称已存在，导入中止！" }, said);
 
                 // Down and Delete act on the data page's selected row.
                 f.lvItem.Items["Pump"].Selected = true;
                 Get<ToolStripButton>(f, "tsbDown").PerformClick();
-                Assert.Equal(new[] { "Run", "Pump" }, Project.lstIOData.Select(x => x.Name));
+                Assert.Equal(new[] { "Run", "Pump", "Flow", "Tag" }, Project.lstIOData.Select(x => x.Name));
                 Assert.True(f.lvItem.Items["Pump"].Selected);
                 Answer(() => Get<ToolStripButton>(f, "tsbDel").PerformClick(), DialogResult.OK);
-                Assert.Equal(new[] { "Run" }, Project.lstIOData.Select(x => x.Name));
+                Assert.Equal(new[] { "Run", "Flow", "Tag" }, Project.lstIOData.Select(x => x.Name));
                 Assert.Null(f.lvItem.Items["Pump"]);
 
                 Changed = false;

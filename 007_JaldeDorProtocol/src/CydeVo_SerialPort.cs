@@ -45,7 +45,7 @@ namespace JaldeDor.Protocol
 		//提示
 		public void Print(string info)
 		{
-			// Step messages are tagged with this fixed source name.
+			// Debug messages are tagged with this fixed source name.
 			op.Print(MessageType.Debug, info, "CydeVo.SerialPort");
 		}
 	}

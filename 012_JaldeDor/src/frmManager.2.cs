@@ -859,14 +859,6 @@ namespace JaldeDor
         }
         private void tsmExportXml_Click(object sender, System.EventArgs e)
         {
-            ExportXml(null);
-        }
-
-        /// <summary>
-        /// Exports the IO items to an XmlData file (SystemIO.xml); a null file is asked for.
-        /// </summary>
-        public void ExportXml(string file)
-        {
             //导出物理通道到XML文件            
             XmlData xml = new XmlData();
             xml.items = null;
@@ -921,9 +913,9 @@ namespace JaldeDor
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "(*.xml)|*.xml";
             saveFileDialog.FileName = "SystemIO.xml";
-            if (file != null || saveFileDialog.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                xml.SaveToXml(file ?? saveFileDialog.FileName);
+                xml.SaveToXml(saveFileDialog.FileName);
                 MessageBox.Show("导出成功!", this.Text, MessageBoxButtons.OK, MessageBoxIcon.None);
             }
         }

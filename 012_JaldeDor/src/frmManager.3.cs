@@ -17,14 +17,6 @@ namespace JaldeDor
     {
         private void tsmImportXml_Click(object sender, EventArgs e)
         {
-            ImportXml(null);
-        }
-
-        /// <summary>
-        /// Imports the IO items of an XmlData file (SystemIO.xml); a null file is asked for.
-        /// </summary>
-        public void ImportXml(string file)
-        {
             if (CYDEVO_AppDomain.iosApplication == null)
             {
                 MessageBox.Show("(Program.iosApplication为空", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -34,9 +26,9 @@ namespace JaldeDor
             openFileDialog1.Filter = "(*.xml) | *.xml";
             openFileDialog1.FileName = "SystemIO.xml";
 
-            if (file != null || openFileDialog1.ShowDialog() == DialogResult.OK)
+            if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                XmlData xmldata = XmlData.LoadFromXml(file ?? openFileDialog1.FileName);
+                XmlData xmldata = XmlData.LoadFromXml(openFileDialog1.FileName);
                 if (xmldata == null)
                 {
                     MessageBox.Show("导入失败（文件内容有可能被破坏）", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -93,7 +85,7 @@ namespace JaldeDor
 
                 // Re-raises the node click so the open data view shows the imported items.
                 if (tvItem.SelectedNode.Name == "DataConfig")
-                    tvItem_NodeMouseClick(this, new TreeNodeMouseClickEventArgs(tvItem.SelectedNode, MouseButtons.Left, 1, 0, 0));
+                    tvItem_NodeMouseClick(sender, new TreeNodeMouseClickEventArgs(tvItem.SelectedNode, MouseButtons.Left, 1, 0, 0));
                 
                 MessageBox.Show("导入成功!");
                 CYDEVO_AppDomain.IsApplicationChange = true;

@@ -37,20 +37,12 @@ namespace JaldeDor
         }
         private void tsmExportCsv_Click(object sender, EventArgs e)
         {
-            ExportCsv(null);
-        }
-
-        /// <summary>
-        /// Exports the IO list as CSV (SystemIO.csv); a null file is asked for.
-        /// </summary>
-        public void ExportCsv(string file)
-        {
             SaveFileDialog s = new SaveFileDialog();
             s.FileName = "SystemIO.csv";
             s.Filter = "Excel CSV（*.csv)|*.csv";
-            if (file != null || s.ShowDialog() == DialogResult.OK)
+            if (s.ShowDialog() == DialogResult.OK)
             {
-                file = file ?? s.FileName;
+                string file = s.FileName;
                 try
                 {
                     using (TextWriter writer = new StreamWriter(file, false, Encoding.UTF8))
@@ -157,15 +149,15 @@ namespace JaldeDor
                 switch (type.ToUpper()[0])
                 {
                     case 'B':
-                        return "False";
+                        return "false";
                     case 'I':
                         return "0";
                     case 'F':
-                        return "0.0";
+                        return "0.0f";
                     case 'S':
-                        return "\"";
+                        return "\"\"";
                 }
-                return "\"";
+                return "\"\"";
             }
             switch (type.ToUpper()[0])
             {
@@ -177,12 +169,12 @@ namespace JaldeDor
                         return "false";
                     }
                     return "true";
-                // Int and float values are copied verbatim, so they must already be valid C#
-                // literals.
+                // Int values are copied verbatim, so they must already be valid C# literals; a
+                // float value gets its "f".
                 case 'I':
                     return value;
                 case 'F':
-                    return value;
+                    return value + "f";
                 case 'S':
                     return "\"" + value + "\"";
             }
@@ -217,20 +209,12 @@ namespace JaldeDor
         }
         private void tsmExportCsharp_Click(object sender, EventArgs e)
         {
-            ExportCsharp(null);
-        }
-
-        /// <summary>
-        /// Exports the IO list as C# fields and sync methods (SystemIO.cs); a null file is asked for.
-        /// </summary>
-        public void ExportCsharp(string file)
-        {
             SaveFileDialog s = new SaveFileDialog();
             s.FileName = "SystemIO.cs";
             s.Filter = ".NET CS（*.cs)|*.cs";
-            if (file != null || s.ShowDialog() == DialogResult.OK)
+            if (s.ShowDialog() == DialogResult.OK)
             {
-                file = file ?? s.FileName;
+                string file = s.FileName;
                 try
                 {
                     using (TextWriter writer = new StreamWriter(file, false, Encoding.UTF8))

@@ -503,7 +503,6 @@ namespace JaldeDor
             this.MainMenuStrip = this.msMainMenu;
             this.Name = "frmManager";
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "CydeVo・叶帆物联 - 边缘智能";
             this.WindowState = FormWindowState.Maximized;
             this.FormClosing += new FormClosingEventHandler(this.frmMain_FormClosing);
             this.Load += new System.EventHandler(this.frmMain_Load);

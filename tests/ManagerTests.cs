@@ -208,11 +208,19 @@ namespace JaldeDor.Tests.Manager
                 foreach (ToolStripMenuItem item in tools.DropDownItems.OfType<ToolStripMenuItem>())
                 {
                     string path = (string)item.Tag;
-                    Assert.EndsWith(ConfigurationManager.AppSettings[item.Text], path);
+                    Assert.EndsWith(ConfigurationManager.AppSettings[item.Text].Replace('\\', '/'), path);
                     Assert.True(File.Exists(path), path);
                     Assert.True(item.Enabled, item.Text);
                 }
-                Assert.Contains(tools.DropDownItems.OfType<ToolStripMenuItem>(), i => ((string)i.Tag).EndsWith("RenraVik.exe"));
+                // A click starts the tool, which finds its dlls beside it and keeps running.
+                tools.DropDownItems.OfType<ToolStripMenuItem>().Single(i => ((string)i.Tag).EndsWith("RenraVik.exe")).PerformClick();
+                Thread.Sleep(4000);
+                int[] running = Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(n => n.All(char.IsDigit)).Where(n =>
+                {
+                    try { return File.ReadAllText("/proc/" + n + "/cmdline").Contains("RenraVik.exe"); } catch (Exception) { return false; }
+                }).Select(int.Parse).ToArray();
+                foreach (int id in running) System.Diagnostics.Process.GetProcessById(id).Kill();
+                Assert.NotEmpty(running);
             }
             finally
             {

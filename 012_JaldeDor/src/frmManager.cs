@@ -342,7 +342,7 @@ namespace JaldeDor
                             tsMI.Size = new System.Drawing.Size(152, 22);
                             tsMI.Text = key;
                             tsMI.Click += new System.EventHandler(MenuToWH_Click);
-                            tsMI.Tag = Application.StartupPath + "\\Tools\\" + AS.Settings[key].Value;
+                            tsMI.Tag = Path.Combine(Application.StartupPath, "Tools", AS.Settings[key].Value.Replace('\\', Path.DirectorySeparatorChar));
                             // The entry stays disabled when the tool file does not exist, so the
                             // click handler only runs for existing paths.
                             if (File.Exists((string)tsMI.Tag))

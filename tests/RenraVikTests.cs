@@ -131,6 +131,20 @@ namespace JaldeDor.Tests.RenraVik
                 Assert.Contains("if", keys);
                 Assert.DoesNotContain("IORead", keys);
                 Assert.Contains("IORead", (string[])Call(frm, "GetObjectInfo", "op"));
+
+                // Typed keys as Mono hands them on (KeyValue with the modifier bits): "Thr" on a new line opens the list on Thread.
+                frm.Show();
+                ICSharpCode.TextEditor.TextArea area = frm.txtCode.ActiveTextAreaControl.TextArea;
+                area.InsertString("\r\n");
+                foreach (char c in "Thr")
+                {
+                    Keys key = (Keys)char.ToUpper(c) | (char.IsUpper(c) ? Keys.Shift : Keys.None);
+                    typeof(Control).GetMethod("OnPreviewKeyDown", All).Invoke(area, new object[] { new PreviewKeyDownEventArgs(key) });
+                    typeof(Control).GetMethod("OnKeyDown", All).Invoke(area, new object[] { new KeyEventArgs(key) });
+                    area.InsertString(c.ToString());
+                }
+                Assert.True(((frmOnlineKey)Get(frm, "OnlineKey")).Visible);
+                Assert.Equal("Thread", ((frmOnlineKey)Get(frm, "OnlineKey")).lstKey.Text);
             }
         }
 

@@ -655,7 +655,7 @@ namespace JaldeDor
 
                 string strCurrentChar = "*", strNiextChar = "*";
 
-                if (e.KeyValue == 190 || IsValueName(e.KeyValue, e.Shift))       //小数点
+                if (e.KeyValue == 190 || IsValueName((int)e.KeyCode, e.Shift))       //小数点
                 {
                     if (OnlineKey.Visible == false)
                     {

@@ -492,7 +492,7 @@ namespace JaldeDor {
                 //存储输入的字符串
                 //如果按下·键
                 //并且OnlineKey是不可见的
-                if ((e.KeyValue == 190 || ((IsValueName(e.KeyValue, e.Shift) && (!OnlineKey.Visible))))) {
+                if ((e.KeyValue == 190 || ((IsValueName((int)e.KeyCode, e.Shift) && (!OnlineKey.Visible))))) {
                     if (!OnlineKey.Visible) {
                         if (e.KeyValue < 48 || e.KeyValue > 57) {
                             if (toolNew.Enabled) {

@@ -341,6 +341,25 @@ namespace JaldeDor.Tests.ManagerData
         }
 
         [Fact]
+        public void M4_DamagedImportFileIsReported()
+        {
+            string input = Path.Combine(dir, "damaged.xml");
+            File.WriteAllText(input, "<XmlData><items>");
+            frmManager f = Open();
+            try
+            {
+                List<string> said = new List<string>();
+                Answer(() => Get<ToolStripMenuItem>(f, "tsmImportXml").PerformClick(), DialogResult.OK, said, input);
+                Assert.Equal(new[] { "导入失败（文件内容有可能被破坏）" }, said);
+                Assert.Empty(Project.lstIOData);
+            }
+            finally
+            {
+                Close(f);
+            }
+        }
+
+        [Fact]
         public void M5_EveryStrategyConfigOpensAndItsBytesAreStoredAndComeBack()
         {
             frmManager f = Open();

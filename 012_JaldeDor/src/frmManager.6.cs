@@ -76,7 +76,14 @@ namespace JaldeDor
                 using (StreamReader xmlReader = new StreamReader(filePath))
                 {
                     XmlSerializer xmlDeserialize = new XmlSerializer(typeof(XmlData));
-                    objXml = (XmlData)xmlDeserialize.Deserialize(xmlReader);
+                    try
+                    {
+                        objXml = (XmlData)xmlDeserialize.Deserialize(xmlReader);
+                    }
+                    catch (System.InvalidOperationException)
+                    {
+                        // Damaged content gives null, as a missing file does.
+                    }
                 }
             }
             return objXml;
@@ -121,7 +128,14 @@ namespace JaldeDor
                 using (StreamReader xmlReader = new StreamReader(filePath))
                 {
                     XmlSerializer xmlDeserialize = new XmlSerializer(typeof(SysStrategy));
-                    objXml = (SysStrategy)xmlDeserialize.Deserialize(xmlReader);
+                    try
+                    {
+                        objXml = (SysStrategy)xmlDeserialize.Deserialize(xmlReader);
+                    }
+                    catch (System.InvalidOperationException)
+                    {
+                        // Damaged content gives null, as a missing file does.
+                    }
                 }
             }
             return objXml;

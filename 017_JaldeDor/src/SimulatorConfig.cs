@@ -62,11 +62,18 @@ namespace JaldeDor
                     using (var reader = XmlReader.Create(sr, settings))
                     {
                         var serializer = new XmlSerializer(typeof (SimulatorConfig));
-                        obj = (SimulatorConfig) serializer.Deserialize(reader);
+                        try
+                        {
+                            obj = (SimulatorConfig) serializer.Deserialize(reader);
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            // Damaged content: null, as for a missing file.
+                        }
                     }
                 }
             }
-            // Null when the file does not exist, so callers must check before use.
+            // Null when the file does not exist or cannot be read, so callers must check before use.
             return obj;
         }
 

@@ -104,11 +104,12 @@ namespace JaldeDor.Tests.DeviceTools
         [Fact]
         public void T1_TwoPointCalibrationIsSavedAsYFADConfigAndLoadedBack()
         {
-            // The manager's image: IO data AD1:A1 (a readable channel) and AD1:Config.
+            // The manager's image: IO data AD1:A1 (a readable channel), AD1:Config and a meter on A1.
             YFIOS_Application app = new YFIOS_Application();
             app.head.Name = "T1";
             app.lstIOData.Add(new IOData { Name = "AD1:A1", Type = "F", Value = "800", Comment = "AD", RWMode = "0", RWFlag = "R" });
             app.lstIOData.Add(new IOData { Name = "AD1:Config", Type = "I", Value = "0", Comment = "cfg", RWMode = "2", RWFlag = "RW" });
+            app.lstIOData.Add(new IOData { Name = "Tank", Type = "F", Value = "0", Comment = "level (A1)", RWMode = "2", RWFlag = "RW" });
             string pex = Path.Combine(Path.GetTempPath(), "JaldeDor-T1.pex");
             Assert.True(app.CreatePEX(pex, new ListBox()));
             byte[] image = File.ReadAllBytes(pex);
@@ -133,6 +134,11 @@ namespace JaldeDor.Tests.DeviceTools
             Assert.True(Tool.Get<Button>(f, "btnParamRestore").Enabled);
             Tool.Click(f, "btnParamRestore_Click");
             Assert.Equal(64, int.Parse(Tool.Get<YFDeploy>(f, "deploy").IODB_Read("AD1:Config.Value")) & 64);
+            // The meter range of the channel is saved with the type its buttons show.
+            Tool.Get<RadioButton>(f, "rb10V").Checked = true;
+            Tool.Get<TextBox>(f, "txtMeterMinValue").Text = "0";
+            Tool.Get<TextBox>(f, "txtMeterMaxValue").Text = "250";
+            Assert.Equal(new[] { "写成功" }, Tool.Click(f, "btnMeterSave_Click"));
             f.Close();
 
             var g = Tool.Open<T009::JaldeDor.frmMain>();
@@ -140,6 +146,9 @@ namespace JaldeDor.Tests.DeviceTools
             Assert.Equal(new[] { "读成功" }, Tool.Click(g, "btnADLoad_Click"));
             Assert.Equal("0.005", Tool.Get<TextBox>(g, "txtADA").Text);
             Assert.Equal("0", Tool.Get<TextBox>(g, "txtADB").Text);
+            Assert.Equal(new[] { "读成功" }, Tool.Click(g, "btnMeterLoad_Click"));
+            Assert.True(Tool.Get<RadioButton>(g, "rb10V").Checked);
+            Assert.Equal("250", Tool.Get<TextBox>(g, "txtMeterMaxValue").Text);
             g.Close();
         }
 

@@ -628,10 +628,10 @@ namespace JaldeDor
                     mc = new YFMeterConfig();
                 }
             }
-            // Only min and max are updated here; the stored type is left as loaded, not taken from
-            // the radio buttons.
+            // The type is taken from the radio buttons: 0 is 4–20 mA, 1 is 0–5 V and 2 is 0–10 V.
             mc.min[cmbMeterChannel.SelectedIndex] = float.Parse(txtMeterMinValue.Text);
             mc.max[cmbMeterChannel.SelectedIndex] = float.Parse(txtMeterMaxValue.Text);
+            mc.type[cmbMeterChannel.SelectedIndex] = (byte)(rb10V.Checked ? 2 : rb5V.Checked ? 1 : 0);
 
             buf = mc.Dump();
             bret = false;

@@ -117,7 +117,15 @@ namespace JaldeDor.Tests.DeviceTools
             {
                 foreach (var s in dev.DbgEngine.GetFlashSectorMap().m_map)
                     if ((s.m_flags & 0xF0) == 0xC0)
+                    {
+                        // Written at the start of the sector, which the YFIOs_Config record names.
+                        byte[] record = new byte[68 + 128];
+                        record[0] = 0xA4; record[1] = 0x02; record[2] = 128;
+                        Encoding.ASCII.GetBytes("YFIOs_Config").CopyTo(record, 4);
+                        BitConverter.GetBytes(s.m_address).CopyTo(record, 72);
+                        Assert.True(Microsoft.SPOT.Debugger.WireProtocol.IncomingMessage.IsPositiveAcknowledge(dev.DbgEngine.CustomCommand(15, record, 0, record.Length)));
                         Assert.True(dev.DbgEngine.EraseMemory(s.m_address, s.m_size) && dev.DbgEngine.WriteMemory(s.m_address, image, 0, image.Length));
+                    }
             }
 
             var f = Tool.Open<T009::JaldeDor.frmMain>();

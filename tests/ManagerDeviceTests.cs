@@ -224,10 +224,15 @@ namespace JaldeDor.Tests.ManagerDevice
         [Fact]
         public void M10_MonitorReadsIOValuesAndWritesOne()
         {
+            // Deployed where the YFIOs_Config record points, not at the start of the sector.
             SaveProject();
             MFDevice dev = Connect();
-            YFIOS_Application.g_ApplicationAddr = AppAddr;
+            byte[] config = new byte[128];
+            Array.Copy(BitConverter.GetBytes(AppAddr + 0x2000), 0, config, 4, 4);
+            Assert.True((bool)Call("WriteErConfig", "YFIOs_Config", config, 0, config.Length, dev));
+            YFIOS_Application.g_ApplicationAddr = AppAddr + 0x2000;
             Assert.True(new frmDeploy(dev, false).Deploy());
+            dev.DbgEngine.EraseMemory(AppAddr, 0x1000);
             dev.Reboot(false);
 
             TreeView tv = Get<TreeView>("tvItem");

@@ -1,6 +1,6 @@
 // Stand-in for the device itself (a .NET Micro Framework board with the vendor firmware): flash kept
 // in a file so it survives a restart, and custom command 15 with the config records (0xA4) and the
-// IO database (0xA0) built from the application image in flash.
+// IO database (0xA0) built from the application image in flash (at the YFIOs_Config address).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -211,16 +211,23 @@ namespace Microsoft.NetMicroFramework.Tools.MFDeployTool.Engine
         static readonly string[] Attributes = { "Type", "Value", "Comment", "RWMode", "RWFlag", "LO", "HO" };
         static readonly int[] Widths = { 32, 2, 32, 26, 2, 2, 16, 16 };
 
-        /// <summary>The IO data section of the application image at the start of the 0xC0 sector.</summary>
+        /// <summary>
+        /// The IO data section of the application image at the application address: offset 4 of the
+        /// YFIOs_Config record, as the manager's deploy and extract read it, else the 0xC0 sector.
+        /// </summary>
         List<string[]> LoadIodb()
         {
             List<string[]> list = new List<string[]>();
-            byte[] head;
-            if (!Read(Sectors[2, 0], 228, out head) || Encoding.ASCII.GetString(head, 0, 5) != "YFIOs") return list;
+            byte[] req = new byte[68], head;
+            req[0] = 0xA4; req[1] = 0x01; req[2] = 8;
+            Encoding.ASCII.GetBytes("YFIOs_Config").CopyTo(req, 4);
+            byte[] record = ErConfig(req);
+            uint app = record != null && record.Length == 10 && BitConverter.ToUInt16(record, 0) >= 8 ? BitConverter.ToUInt32(record, 6) : Sectors[2, 0];
+            if (!Read(app, 228, out head) || Encoding.ASCII.GetString(head, 0, 5) != "YFIOs") return list;
             uint headSize = BitConverter.ToUInt32(head, 12), itemSize = BitConverter.ToUInt32(head, 36);
             uint count = BitConverter.ToUInt32(head, 208), config = BitConverter.ToUInt32(head, 224);
             byte[] items;
-            if (itemSize < 128 || count > 4096 || !Read(Sectors[2, 0] + headSize + config, count * itemSize, out items)) return list;
+            if (itemSize < 128 || count > 4096 || !Read(app + headSize + config, count * itemSize, out items)) return list;
             for (int i = 0; i < count; i++)
             {
                 string[] entry = new string[8];

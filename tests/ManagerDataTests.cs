@@ -120,11 +120,8 @@ namespace JaldeDor.Tests.ManagerData
             f.tvItem_NodeMouseClick(f.tvItem, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
         }
 
-        /// <summary>
-        /// A driver entry as EnumDriver makes it. The project holds no driver for the one driver
-        /// config plug-in (040, virtual device), so its entry is made here with that plug-in.
-        /// </summary>
-        static string AddDriver(DeviceConnMode mode, string type, int autoFlag, string configPlugIn)
+        /// <summary>A driver entry as EnumDriver makes it, for a driver the install does not ship.</summary>
+        static string AddDriver(DeviceConnMode mode, string type, int autoFlag)
         {
             DriverInfo info = new DriverInfo
             {
@@ -136,10 +133,6 @@ namespace JaldeDor.Tests.ManagerData
             string key = mode + "-JaldeDor-" + type;
             YFIOS_Application.dicDriver[key] = info;
             YFIOS_Application.dicDriverConfig.Remove(key);
-            if (configPlugIn != null)
-            {
-                YFIOS_Application.dicDriverConfig[key] = YFIOS_Application.GetConfigAssembly(Path.Combine(Application.StartupPath, "Plugins", configPlugIn + ".dll"));
-            }
             return key;
         }
 
@@ -160,7 +153,8 @@ namespace JaldeDor.Tests.ManagerData
             frmManager f = Open();
             try
             {
-                string key = AddDriver(DeviceConnMode.Other, "Virtual", 0, "JaldeDor_VirtualDeviceConfig");
+                // The shipped virtual-device driver (stand-in) with 040's plug-in beside it.
+                string key = "Other-JaldeDor-VirtualDevice";
                 Click(f, "UserDevice");
                 using (Form d = NewDevice(f, key, "Vdev1", "3"))
                 {
@@ -177,9 +171,14 @@ namespace JaldeDor.Tests.ManagerData
                 Assert.Equal(want, dev.Config);
                 Assert.True(Changed);
 
-                // The page lists it; editing shows the stored config in the plug-in's panel.
+                // Saved and reopened, the page lists it; editing shows the stored config in the plug-in's panel.
+                string ios = Path.Combine(dir, "vdev.ios");
+                Assert.True(Project.XMLSerializer(ios));
+                Call(f, "OpenApplication", ios);
+                dev = Project.GetDevice("Vdev1");
+                Assert.Equal(want, dev.Config);
                 Click(f, "UserDevice");
-                Assert.Equal("TestVirtual", f.lvItem.Items["Vdev1"].SubItems[1].Text);
+                Assert.Equal("JaldeDor_VirtualDevice", f.lvItem.Items["Vdev1"].SubItems[1].Text);
                 using (Form d = new frmUserDevice(dev, f))
                 {
                     Assert.Equal("AB-12", Find<TextBox>(Get<TabControl>(d, "tabBar").TabPages[2], "txtID").Text.TrimEnd('\0'));
@@ -209,7 +208,7 @@ namespace JaldeDor.Tests.ManagerData
             frmManager f = Open();
             try
             {
-                string key = AddDriver(DeviceConnMode.CAN, "DI8", 0, null);
+                string key = AddDriver(DeviceConnMode.CAN, "DI8", 0);
                 using (Form d = NewDevice(f, key, "Can1", "4")) Call(d, "btnOK_Click", null, EventArgs.Empty);
                 List<string> said = new List<string>();
                 foreach (string[] c in new[] { new[] { "Can1", "5" }, new[] { "9x", "5" }, new[] { "Can2", "4" } })
@@ -234,7 +233,7 @@ namespace JaldeDor.Tests.ManagerData
             frmManager f = Open();
             try
             {
-                string key = AddDriver(DeviceConnMode.SerialPort, "Meter", 0, null);
+                string key = AddDriver(DeviceConnMode.SerialPort, "Meter", 0);
                 using (Form d = NewDevice(f, key, "Dev07", "5"))
                 {
                     Assert.False(Get<CheckBox>(d, "chkAutoValue").Checked);
@@ -258,7 +257,7 @@ namespace JaldeDor.Tests.ManagerData
             frmManager f = Open();
             try
             {
-                string key = AddDriver(DeviceConnMode.CAN, "DI8", 0, null);
+                string key = AddDriver(DeviceConnMode.CAN, "DI8", 0);
                 using (Form d = NewDevice(f, key, "Can1", "9")) Call(d, "btnOK_Click", null, EventArgs.Empty);
                 string ios = Path.Combine(dir, "can.ios");
                 AppDomainType.GetField("ApplicationFile").SetValue(null, ios);
@@ -274,6 +273,46 @@ namespace JaldeDor.Tests.ManagerData
                 Assert.True(f.ReadErConfig("SmartIOConfigs", table, 0, 128, (MFDevice)connect.Invoke(f, null)));
                 Assert.Equal(new byte[] { 0xbf, 1, 1 }, table.Take(3));
                 Assert.Equal(new byte[] { 9, 1 }, table.Skip(16).Take(2));
+            }
+            finally
+            {
+                Close(f);
+            }
+        }
+
+        [Fact]
+        public void M8_M9_SystemStrategyAndVirtualDeviceAreDeployedAndExtractedBack()
+        {
+            frmManager f = Open();
+            try
+            {
+                // 报警策略 (018) from the strategy page and a device of the shipped virtual-device driver.
+                Click(f, "StrategyList");
+                WithModals(() => Get<ToolStripButton>(f, "tsbAdd").PerformClick(), m =>
+                {
+                    Get<ComboBox>(m, "cmbStrategy").SelectedIndex = frmManager.lstSysStrategy.FindIndex(s => s.Name == "JaldeDor.Strategy.Alarm");
+                    Get<Button>(m, "btnOK").PerformClick();
+                });
+                using (Form d = NewDevice(f, "Other-JaldeDor-VirtualDevice", "Vdev1", "1")) Call(d, "btnOK_Click", null, EventArgs.Empty);
+                string ios = Path.Combine(dir, "sys.ios");
+                AppDomainType.GetField("ApplicationFile").SetValue(null, ios);
+                Assert.True(Project.XMLSerializer(ios));
+                Changed = false;
+                Get<CheckBox>(f, "chkEmbedCydeVoFile").Checked = true;
+                Form deploy = null;
+                WithModals(() => Call(f, "tsbDeploy_Click", null, EventArgs.Empty), m =>
+                {
+                    if (m is frmDeploy) deploy = m;
+                    m.DialogResult = DialogResult.No;
+                });
+                Assert.Contains(">>> 部署完毕", Get<ListBox>(deploy, "lstInfo").Items.Cast<string>());
+
+                // The image holds the strategy's runtime file, and the device gives the .ios back.
+                byte[] pe = File.ReadAllBytes(Path.Combine(Application.StartupPath, "Strategy", "JaldeDor.Strategy.Alarm", "JaldeDor.Strategy.Alarm.pe"));
+                Assert.Contains(BitConverter.ToString(pe), BitConverter.ToString(File.ReadAllBytes(Path.ChangeExtension(ios, ".pex"))));
+                object[] args = { typeof(frmManager).GetMethod("ConnectToSelectedDevice", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null), null, null };
+                typeof(frmManager).GetMethod("GetPexSize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, args);
+                Assert.Equal(File.ReadAllBytes(ios), (byte[])args[2]);
             }
             finally
             {

@@ -105,16 +105,8 @@ namespace JaldeDor.Tests.ManagerDevice
             Assert.Equal("MSSpot1", Encoding.ASCII.GetString(data, 0, 7));
             Assert.True(Get<TreeView>("tvCommand").Nodes.Count > 0);
 
-            // Typed keys as Mono hands them on (KeyValue with the modifier bits): "Thr" on a new line opens the list on Thread.
-            ICSharpCode.TextEditor.TextArea area = Get<ICSharpCode.TextEditor.TextEditorControl>("txtCode").ActiveTextAreaControl.TextArea;
-            area.InsertString("\r\n");
-            foreach (char c in "Thr")
-            {
-                Keys key = (Keys)char.ToUpper(c) | (char.IsUpper(c) ? Keys.Shift : Keys.None);
-                typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(area, new object[] { new PreviewKeyDownEventArgs(key) });
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(area, new object[] { new KeyEventArgs(key) });
-                area.InsertString(c.ToString());
-            }
+            // "Thr" typed on a new line opens the list on Thread.
+            JaldeDor.Tests.RenraVik.RenraVikTests.TypeOnNewLine(Get<ICSharpCode.TextEditor.TextEditorControl>("txtCode").ActiveTextAreaControl.TextArea, "Thr");
             Assert.True(Get<frmOnlineKey>("OnlineKey").Visible);
             Assert.Equal("Thread", Get<frmOnlineKey>("OnlineKey").lstKey.Text);
         }

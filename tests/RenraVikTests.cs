@@ -59,6 +59,22 @@ namespace JaldeDor.Tests.RenraVik
             return seen;
         }
 
+        /// <summary>
+        /// Types text on a new line with the keys as Mono hands them on (KeyValue with the modifier
+        /// bits): PreviewKeyDown and KeyDown of each key, then its character.
+        /// </summary>
+        public static void TypeOnNewLine(ICSharpCode.TextEditor.TextArea area, string text)
+        {
+            area.InsertString("\r\n");
+            foreach (char c in text)
+            {
+                Keys key = (Keys)char.ToUpper(c) | (char.IsUpper(c) ? Keys.Shift : Keys.None);
+                typeof(Control).GetMethod("OnPreviewKeyDown", All).Invoke(area, new object[] { new PreviewKeyDownEventArgs(key) });
+                typeof(Control).GetMethod("OnKeyDown", All).Invoke(area, new object[] { new KeyEventArgs(key) });
+                area.InsertString(c.ToString());
+            }
+        }
+
         static IStrategy LoadStrategy(string dll)
         {
             Assembly a = Assembly.Load(File.ReadAllBytes(dll));
@@ -132,17 +148,9 @@ namespace JaldeDor.Tests.RenraVik
                 Assert.DoesNotContain("IORead", keys);
                 Assert.Contains("IORead", (string[])Call(frm, "GetObjectInfo", "op"));
 
-                // Typed keys as Mono hands them on (KeyValue with the modifier bits): "Thr" on a new line opens the list on Thread.
+                // "Thr" typed on a new line opens the list on Thread.
                 frm.Show();
-                ICSharpCode.TextEditor.TextArea area = frm.txtCode.ActiveTextAreaControl.TextArea;
-                area.InsertString("\r\n");
-                foreach (char c in "Thr")
-                {
-                    Keys key = (Keys)char.ToUpper(c) | (char.IsUpper(c) ? Keys.Shift : Keys.None);
-                    typeof(Control).GetMethod("OnPreviewKeyDown", All).Invoke(area, new object[] { new PreviewKeyDownEventArgs(key) });
-                    typeof(Control).GetMethod("OnKeyDown", All).Invoke(area, new object[] { new KeyEventArgs(key) });
-                    area.InsertString(c.ToString());
-                }
+                TypeOnNewLine(frm.txtCode.ActiveTextAreaControl.TextArea, "Thr");
                 Assert.True(((frmOnlineKey)Get(frm, "OnlineKey")).Visible);
                 Assert.Equal("Thread", ((frmOnlineKey)Get(frm, "OnlineKey")).lstKey.Text);
             }

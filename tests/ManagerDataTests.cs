@@ -73,7 +73,7 @@ namespace JaldeDor.Tests.ManagerData
         }
 
         /// <summary>Answers each modal with result; a file dialog gets file typed in and its OK button pressed.</summary>
-        static void Answer(Action action, DialogResult result, List<string> said = null, string file = null)
+        internal static void Answer(Action action, DialogResult result, List<string> said = null, string file = null)
         {
             WithModals(action, m =>
             {

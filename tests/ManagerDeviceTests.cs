@@ -105,7 +105,9 @@ namespace JaldeDor.Tests.ManagerDevice
             Assert.Equal("MSSpot1", Encoding.ASCII.GetString(data, 0, 7));
             Assert.True(Get<TreeView>("tvCommand").Nodes.Count > 0);
 
-            // "Thr" typed on a new line opens the list on Thread.
+            // "(" after "if " leaves the list closed; "Thr" typed on a new line opens it on Thread.
+            JaldeDor.Tests.RenraVik.RenraVikTests.TypeOnNewLine(Get<ICSharpCode.TextEditor.TextEditorControl>("txtCode").ActiveTextAreaControl.TextArea, "if (");
+            Assert.False(Get<frmOnlineKey>("OnlineKey").Visible);
             JaldeDor.Tests.RenraVik.RenraVikTests.TypeOnNewLine(Get<ICSharpCode.TextEditor.TextEditorControl>("txtCode").ActiveTextAreaControl.TextArea, "Thr");
             Assert.True(Get<frmOnlineKey>("OnlineKey").Visible);
             Assert.Equal("Thread", Get<frmOnlineKey>("OnlineKey").lstKey.Text);

@@ -60,15 +60,17 @@ namespace JaldeDor.Tests.RenraVik
         }
 
         /// <summary>
-        /// Types text on a new line with the keys as Mono hands them on (KeyValue with the modifier
+        /// Types text on a new line at the end with the keys as Mono hands them on (KeyValue with the modifier
         /// bits): PreviewKeyDown and KeyDown of each key, then its character.
         /// </summary>
         public static void TypeOnNewLine(ICSharpCode.TextEditor.TextArea area, string text)
         {
+            area.Caret.Position = area.Document.OffsetToPosition(area.Document.TextLength);
             area.InsertString("\r\n");
             foreach (char c in text)
             {
-                Keys key = (Keys)char.ToUpper(c) | (char.IsUpper(c) ? Keys.Shift : Keys.None);
+                int digit = ")!@#$%^&*(".IndexOf(c);      // a shifted digit key
+                Keys key = digit >= 0 ? (Keys.D0 + digit) | Keys.Shift : (Keys)char.ToUpper(c) | (char.IsUpper(c) ? Keys.Shift : Keys.None);
                 typeof(Control).GetMethod("OnPreviewKeyDown", All).Invoke(area, new object[] { new PreviewKeyDownEventArgs(key) });
                 typeof(Control).GetMethod("OnKeyDown", All).Invoke(area, new object[] { new KeyEventArgs(key) });
                 area.InsertString(c.ToString());
@@ -148,8 +150,10 @@ namespace JaldeDor.Tests.RenraVik
                 Assert.DoesNotContain("IORead", keys);
                 Assert.Contains("IORead", (string[])Call(frm, "GetObjectInfo", "op"));
 
-                // "Thr" typed on a new line opens the list on Thread.
+                // "(" after "if " leaves the list closed; "Thr" typed on a new line opens it on Thread.
                 frm.Show();
+                TypeOnNewLine(frm.txtCode.ActiveTextAreaControl.TextArea, "if (");
+                Assert.False(((frmOnlineKey)Get(frm, "OnlineKey")).Visible);
                 TypeOnNewLine(frm.txtCode.ActiveTextAreaControl.TextArea, "Thr");
                 Assert.True(((frmOnlineKey)Get(frm, "OnlineKey")).Visible);
                 Assert.Equal("Thread", ((frmOnlineKey)Get(frm, "OnlineKey")).lstKey.Text);

@@ -1,5 +1,6 @@
 extern alias Simulator;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
@@ -8,6 +9,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using JaldeDor.Protocol;
+using JaldeDor.Tests.ManagerData;
 using Xunit;
 using SimForm = Simulator::JaldeDor.frmMain;
 using SimConfig = Simulator::JaldeDor.SimulatorConfig;
@@ -64,7 +66,7 @@ namespace JaldeDor.Tests.Simulator
             return buf.Take(n).ToArray();
         }
 
-        // S1: a master on the other end of a pty pair writes an item and reads back what the window shows.
+        // S1: after a failed open, a master on the other end of a pty pair writes an item and reads back what the window shows.
         [Fact]
         public void S1_MasterWritesAndReadsItemsOverPtyPair()
         {
@@ -78,6 +80,11 @@ namespace JaldeDor.Tests.Simulator
             {
                 for (int i = 0; i < 50 && !(File.Exists(slave) && File.Exists(master)); i++) Thread.Sleep(100);
                 f = Open();
+                // A damaged file fails to open and leaves the items the window has.
+                File.WriteAllText(dir + "/damaged.xml", "<SimulatorConfig>");
+                var said = new List<string>();
+                ManagerDataTests.Answer(() => Call(f, "tsmOpen_Click", null, EventArgs.Empty), DialogResult.OK, said, dir + "/damaged.xml");
+                Assert.Equal(new[] { "配置文件打开失败（文件内容有可能被破坏）" }, said);
                 var cmb = Get<ComboBox>(f, "cmbPortName");
                 // Linux names are listed whole, so they can be opened.
                 Assert.Equal(SerialPort.GetPortNames(), cmb.Items.Cast<string>().ToArray());

@@ -662,7 +662,7 @@ namespace JaldeDor
                         // KeyDown runs before the character is inserted, so offset-1 and offset
                         // are the characters on either side of it. The list opens only at column 0
                         // or between two separators, that is, on the first letter of a new word.
-                        if (e.KeyValue < 48 || e.KeyValue > 57)      //如果不是数字光标前或光标后的字符需要是空格或结束符
+                        if ((int)e.KeyCode < 48 || (int)e.KeyCode > 57)      //如果不是数字光标前或光标后的字符需要是空格或结束符
                         {
                             bool flag = false;
 

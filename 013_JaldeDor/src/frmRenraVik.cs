@@ -494,7 +494,7 @@ namespace JaldeDor {
                 //并且OnlineKey是不可见的
                 if ((e.KeyValue == 190 || ((IsValueName((int)e.KeyCode, e.Shift) && (!OnlineKey.Visible))))) {
                     if (!OnlineKey.Visible) {
-                        if (e.KeyValue < 48 || e.KeyValue > 57) {
+                        if ((int)e.KeyCode < 48 || (int)e.KeyCode > 57) {
                             if (toolNew.Enabled) {
                                 bool flag = false;
                                 // The default list is offered only at the start of a word: at

@@ -497,8 +497,8 @@ namespace JaldeDor
         /// </summary>
         private void LoadFile(string filename)
         {
-            SimConfig = SimulatorConfig.Load(filename);
-            if (null == SimConfig)
+            SimulatorConfig config = SimulatorConfig.Load(filename);
+            if (null == config)
             {
                 MessageBox.Show("配置文件打开失败（文件内容有可能被破坏）", 
                     AppName, 
@@ -506,6 +506,7 @@ namespace JaldeDor
                     MessageBoxIcon.Exclamation);
                 return;
             }
+            SimConfig = config;
 
             // add items
             lvItem.Items.Clear();

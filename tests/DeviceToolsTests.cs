@@ -104,10 +104,12 @@ namespace JaldeDor.Tests.DeviceTools
         [Fact]
         public void T1_TwoPointCalibrationIsSavedAsYFADConfigAndLoadedBack()
         {
-            // The manager's image: IO data AD1:A1 (a readable channel), AD1:Config and a meter on A1.
+            // The manager's image: IO data AD1:A1 (write-only, so not listed), AD1:A2 (a readable
+            // channel), AD1:Config and a meter on A1.
             YFIOS_Application app = new YFIOS_Application();
             app.head.Name = "T1";
-            app.lstIOData.Add(new IOData { Name = "AD1:A1", Type = "F", Value = "800", Comment = "AD", RWMode = "0", RWFlag = "R" });
+            app.lstIOData.Add(new IOData { Name = "AD1:A1", Type = "F", Value = "12", Comment = "AD", RWMode = "2", RWFlag = "W" });
+            app.lstIOData.Add(new IOData { Name = "AD1:A2", Type = "F", Value = "800", Comment = "AD", RWMode = "0", RWFlag = "R" });
             app.lstIOData.Add(new IOData { Name = "AD1:Config", Type = "I", Value = "0", Comment = "cfg", RWMode = "2", RWFlag = "RW" });
             app.lstIOData.Add(new IOData { Name = "Tank", Type = "F", Value = "0", Comment = "level (A1)", RWMode = "2", RWFlag = "RW" });
             string pex = Path.Combine(Path.GetTempPath(), "JaldeDor-T1.pex");
@@ -138,6 +140,13 @@ namespace JaldeDor.Tests.DeviceTools
             Tool.Click(f, "btnADCalculation_Click");
             Assert.Equal("0.005", Tool.Get<TextBox>(f, "txtADA").Text);
             Assert.Equal(new[] { "写成功" }, Tool.Click(f, "btnADSave_Click"));
+            // The factors belong to the listed channel's own slot, and the meter reads its own channel.
+            Assert.Equal("AD1:AD2", Tool.Get<Label>(f, "lblAdName").Text);
+            Assert.Equal(1f, Tool.Get<T009::JaldeDor.YFADConfig>(f, "adc").a[0]);
+            Tool.Get<TabControl>(f, "tcBar").SelectedIndex = 1;
+            Tool.Click(f, "tmrScan_Tick");
+            Assert.Equal("12", Tool.Get<TextBox>(f, "txtMeterRaw").Text);
+            Tool.Get<TabControl>(f, "tcBar").SelectedIndex = 0;
             // Restore defaults is reachable once connected and sets Config bit 6.
             Assert.True(Tool.Get<Button>(f, "btnParamRestore").Enabled);
             Tool.Click(f, "btnParamRestore_Click");

@@ -25,6 +25,7 @@ namespace JaldeDor
 
         private YFADConfig adc;
         private YFMeterConfig mc;
+        private List<int> meterChannels = new List<int>();
 
         private int RefreshNumber;
         public bool m_chkTimeStamp = true;
@@ -121,8 +122,8 @@ namespace JaldeDor
                             string tmp0, tmp1;
                             cmbADChannel.Items.Clear();
                             // Only channels A1..A16 whose RWFlag starts with 'R' are listed. The
-                            // combo index is later used as the slot into the a/b arrays, so it
-                            // matches the channel number only while no channel is skipped.
+                            // slot into the a/b arrays is taken from the channel number in the
+                            // item name, not from the combo index.
                             for (int i = 1; i <= 16; i++)
                             {
                                 tmp0 = lblAdDeviceName.Text + ":A" + i;
@@ -186,8 +187,10 @@ namespace JaldeDor
                                 }
                             }
                             cmbMeterChannel.Items.Clear();
+                            meterChannels.Clear();
                             for (int i = 0; i < tmplist.Count; i++)
                             {
+                                meterChannels.Add(int.Parse(tmplist[i].Substring(0, 2)));
                                 cmbMeterChannel.Items.Add(tmplist[i].Substring(3));
                             }
                             if (cmbMeterChannel.Items.Count > 0)
@@ -298,9 +301,9 @@ namespace JaldeDor
                     {
                         deploy.IODB_Write(DeviceName + ":Config", (cfg & ~1).ToString());
                     }
-                    // The raw reading is taken by meter combo index from the AD channel list, so
-                    // the two lists must stay aligned index for index.
-                    txtMeterRaw.Text = deploy.IODB_Read(cmbADChannel.Items[cmbMeterChannel.SelectedIndex] + ".Value");
+                    // The raw reading is taken from the AD channel whose number tagged the
+                    // selected meter item.
+                    txtMeterRaw.Text = deploy.IODB_Read(DeviceName + ":A" + meterChannels[cmbMeterChannel.SelectedIndex] + ".Value");
 
                     float f1, f2, f3;
                     float.TryParse(txtMeterRaw.Text, out f1);
@@ -423,8 +426,8 @@ namespace JaldeDor
             if (bret)
             {
                 adc = new YFADConfig(buf);
-                txtADA.Text = adc.a[cmbADChannel.SelectedIndex].ToString();
-                txtADB.Text = adc.b[cmbADChannel.SelectedIndex].ToString();
+                txtADA.Text = adc.a[ADSlot()].ToString();
+                txtADB.Text = adc.b[ADSlot()].ToString();
             }
 
             Cursor.Current = Cursors.Arrow;
@@ -455,8 +458,8 @@ namespace JaldeDor
                     adc = new YFADConfig();
                 }
             }
-            adc.a[cmbADChannel.SelectedIndex] = float.Parse(txtADA.Text);
-            adc.b[cmbADChannel.SelectedIndex] = float.Parse(txtADB.Text);
+            adc.a[ADSlot()] = float.Parse(txtADA.Text);
+            adc.b[ADSlot()] = float.Parse(txtADB.Text);
 
             buf = adc.Dump();
             bret = false;
@@ -802,10 +805,16 @@ namespace JaldeDor
                     adc = new YFADConfig();
                 }
             }
-            txtADA.Text = adc.a[cmbADChannel.SelectedIndex].ToString();
-            txtADB.Text = adc.b[cmbADChannel.SelectedIndex].ToString();
+            txtADA.Text = adc.a[ADSlot()].ToString();
+            txtADB.Text = adc.b[ADSlot()].ToString();
 
-            lblAdName.Text = lblAdDeviceName.Text + ":AD" + (cmbADChannel.SelectedIndex + 1);
+            lblAdName.Text = lblAdDeviceName.Text + ":AD" + (ADSlot() + 1);
+        }
+
+        private int ADSlot()
+        {
+            string s = cmbADChannel.Items[cmbADChannel.SelectedIndex].ToString();
+            return int.Parse(s.Substring(s.LastIndexOf(":A") + 2)) - 1;
         }
 
         private void cmbMeterChannel_SelectedIndexChanged(object sender, EventArgs e)

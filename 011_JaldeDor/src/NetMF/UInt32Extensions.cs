@@ -9,7 +9,7 @@ namespace JaldeDor.NetMF
             bool flag = Helper.TryParseUInt64Core(str, style == NumberStyle.Hexadecimal, out num, out flag2);
             result = (uint) num;
             // A leading minus sign makes the parse fail even when the digits are valid.
-            return (flag && !flag2);
+            return (flag && !flag2 && num <= uint.MaxValue);
         }
     }
 }

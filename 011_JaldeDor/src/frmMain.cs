@@ -324,11 +324,19 @@ namespace JaldeDor
             {
                 // The sector is erased as a whole before the compacted image is written back, so
                 // any failure between erase and write leaves the sector empty.
-                device.DbgEngine.EraseMemory(this.ErConfigAddr, this.ErConfigSize);
-                // Short pause after the erase; DoEvents keeps the window responsive during it.
-                System.Threading.Thread.Sleep(200);
-                Application.DoEvents();
-                device.DbgEngine.WriteMemory(this.ErConfigAddr, data, 0, data.Length);
+                this.Enabled = false;
+                try
+                {
+                    device.DbgEngine.EraseMemory(this.ErConfigAddr, this.ErConfigSize);
+                    // Short pause after the erase; DoEvents keeps the window responsive during it.
+                    System.Threading.Thread.Sleep(200);
+                    Application.DoEvents();
+                    device.DbgEngine.WriteMemory(this.ErConfigAddr, data, 0, data.Length);
+                }
+                finally
+                {
+                    this.Enabled = true;
+                }
             }
 
             deploy.DisconnectFromSelectedDevice();

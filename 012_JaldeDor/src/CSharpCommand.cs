@@ -69,10 +69,12 @@ namespace JaldeDor
                 Type[] ParameterType = new Type[2] { typeof(CSharpCommands), typeof(CSharpCommand) };
                 // FileMode.Create truncates an existing file before anything is written.
                 // FileShare.None makes the open fail while another handle has the file.
-                Stream fStream = new FileStream(XmlFile, FileMode.Create, FileAccess.Write, FileShare.None);
-                XmlSerializer xmlFormat = new XmlSerializer(this.GetType(), ParameterType);
-                xmlFormat.Serialize(fStream, this);
-                fStream.Close();
+                using (Stream fStream = new FileStream(XmlFile, FileMode.Create, FileAccess.Write, FileShare.None))
+                {
+                    XmlSerializer xmlFormat = new XmlSerializer(this.GetType(), ParameterType);
+                    xmlFormat.Serialize(fStream, this);
+                    fStream.Close();
+                }
                 return 0;
             }
             catch
@@ -90,10 +92,12 @@ namespace JaldeDor
                 Type[] ParameterType = new Type[2] { typeof(CSharpCommands), typeof(CSharpCommand) };
                 CSharpConfig Data = new CSharpConfig();
 
-                Stream fStream = new FileStream(XmlFile, FileMode.Open, FileAccess.Read, FileShare.None);
-                XmlSerializer xmlFormat = new XmlSerializer(typeof(CSharpConfig), ParameterType);
-                Data = (CSharpConfig)xmlFormat.Deserialize(fStream);
-                fStream.Close();
+                using (Stream fStream = new FileStream(XmlFile, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    XmlSerializer xmlFormat = new XmlSerializer(typeof(CSharpConfig), ParameterType);
+                    Data = (CSharpConfig)xmlFormat.Deserialize(fStream);
+                    fStream.Close();
+                }
 
                 return Data;
             }

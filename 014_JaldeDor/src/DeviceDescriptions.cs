@@ -30,13 +30,15 @@ namespace JaldeDor
                 System.Type[] arrType = new Type[2] { typeof(DeviceDescription), typeof(DevicePort) };
                 // FileMode.Create overwrites an existing file, and FileShare.None locks it against
                 // other readers while writing.
-                System.IO.Stream stream = new System.IO.FileStream(XmlFile, System.IO.FileMode.Create,
-                            System.IO.FileAccess.Write, System.IO.FileShare.None);
+                using (System.IO.Stream stream = new System.IO.FileStream(XmlFile, System.IO.FileMode.Create,
+                            System.IO.FileAccess.Write, System.IO.FileShare.None))
+                {
                 // The element types are passed as extra known types so the nested lists serialize
                 // the same way on save and load.
                 XmlSerializer xml = new XmlSerializer(this.GetType(), arrType);
                 xml.Serialize(stream, this);
                 stream.Close();
+                }
                 return 0;
             }
             catch (Exception e)
@@ -55,8 +57,9 @@ namespace JaldeDor
             {
                 Type[] arrType = new Type[2] { typeof(DeviceDescription), typeof(DevicePort) };
                 DeviceDescriptions deviceGather = new DeviceDescriptions();
-                System.IO.Stream stream = new System.IO.FileStream(XmlFile, System.IO.FileMode.Open,
-                            System.IO.FileAccess.Read, System.IO.FileShare.None);
+                using (System.IO.Stream stream = new System.IO.FileStream(XmlFile, System.IO.FileMode.Open,
+                            System.IO.FileAccess.Read, System.IO.FileShare.None))
+                {
 
                 System.Xml.Serialization.XmlSerializer x = new System.Xml.Serialization.XmlSerializer(typeof(DeviceDescriptions), arrType);
 
@@ -65,6 +68,7 @@ namespace JaldeDor
                 deviceGather = (DeviceDescriptions)x.Deserialize(stream);
 
                 stream.Close();
+                }
 
                 return deviceGather;
             }

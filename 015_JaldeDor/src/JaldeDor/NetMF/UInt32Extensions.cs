@@ -11,7 +11,7 @@ namespace JaldeDor.NetMF
             result = (uint)temp;
 
             // Fails when the unsigned flag is set, which Int64Extensions treats as a minus sign.
-            return success && !unsigned;
+            return success && !unsigned && temp <= uint.MaxValue;
         }
     }
 }

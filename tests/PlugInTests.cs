@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -65,6 +66,15 @@ namespace JaldeDor.Tests.PlugIns
             p = PlugInHost.Open(cfg, saved, P);
             Assert.Equal("IT2**0*00:10", PlugInHost.Find<ListBox>(p, "lstIOAlarm").Items[0]);
             Assert.Equal(saved, cfg.GetConfig());
+
+            // A rule list past 10 KB is saved whole.
+            byte[] text = Encoding.UTF8.GetBytes(string.Join("|", Enumerable.Repeat("IT2**0*00:10", 1000)));
+            byte[] many = saved.Take(8).Concat(new[] { (byte)text.Length, (byte)(text.Length >> 8) }).Concat(text).ToArray();
+            p = PlugInHost.Open(cfg, many, P);
+            List<string> said = new List<string>();
+            ManagerData.ManagerDataTests.Answer(() => saved = cfg.GetConfig(), DialogResult.OK, said);
+            Assert.Empty(said);
+            Assert.Equal(many, saved);
         }
 
         [Fact]

@@ -85,19 +85,19 @@ namespace JaldeDor
         /// </summary>
         public byte[] Dump()
         {
-            // Scratch buffer; the whole dump must fit in 10240 bytes. Only the used part up to
-            // offset is returned.
-            byte[] buffer = new byte[10240];
-            System.Array.Copy(this.Flag, buffer, 8);
-
-            int offset = 8;
-
             string value = "";
             if (this.IOAlarms != null && this.IOAlarms.Length>0)
             {
                 for (int i = 0; i < this.IOAlarms.Length; i++)
                     value += this.IOAlarms[i] + (i < this.IOAlarms.Length - 1 ? "|" : "");
             }
+
+            // Scratch buffer, sized to hold the tag, the length and the text. Only the used part
+            // up to offset is returned.
+            byte[] buffer = new byte[Math.Max(10240, 10 + Encoding.UTF8.GetByteCount(value))];
+            System.Array.Copy(this.Flag, buffer, 8);
+
+            int offset = 8;
 
             MaxStr2Bin(value, buffer, ref offset);
 

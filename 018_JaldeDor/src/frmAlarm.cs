@@ -215,6 +215,7 @@ namespace JaldeDor
             this.udTime.Size = new System.Drawing.Size(51, 21);
             this.udTime.TabIndex = 33;
             this.udTime.Text = "0";
+            this.udTime.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.udText_KeyPress);
             // 
             // chkTime
             // 
@@ -225,6 +226,7 @@ namespace JaldeDor
             this.chkTime.TabIndex = 34;
             this.chkTime.Text = "报警延时:";
             this.chkTime.UseVisualStyleBackColor = true;
+            this.chkTime.CheckedChanged += new System.EventHandler(this.chkTime_CheckedChanged);
             // 
             // ChangeGroup
             // 
@@ -248,6 +250,7 @@ namespace JaldeDor
             this.udTimeChange.Size = new System.Drawing.Size(55, 21);
             this.udTimeChange.TabIndex = 17;
             this.udTimeChange.Text = "1000";
+            this.udTimeChange.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.udText_KeyPress);
             // 
             // label13
             // 
@@ -282,6 +285,7 @@ namespace JaldeDor
             this.udChange.Size = new System.Drawing.Size(55, 21);
             this.udChange.TabIndex = 1;
             this.udChange.Text = "20";
+            this.udChange.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.udText_KeyPress);
             // 
             // chkChange
             // 
@@ -292,6 +296,7 @@ namespace JaldeDor
             this.chkChange.TabIndex = 0;
             this.chkChange.Text = "变化率";
             this.chkChange.UseVisualStyleBackColor = true;
+            this.chkChange.CheckedChanged += new System.EventHandler(this.chkChange_CheckedChanged);
             // 
             // groupBox2
             // 
@@ -320,6 +325,7 @@ namespace JaldeDor
             this.udValue.Size = new System.Drawing.Size(55, 21);
             this.udValue.TabIndex = 15;
             this.udValue.Text = "100.00";
+            this.udValue.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.udText_KeyPress);
             // 
             // label7
             // 
@@ -337,6 +343,7 @@ namespace JaldeDor
             this.udDeadPlaceOffset.Size = new System.Drawing.Size(55, 21);
             this.udDeadPlaceOffset.TabIndex = 12;
             this.udDeadPlaceOffset.Text = "0.00";
+            this.udDeadPlaceOffset.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.udText_KeyPress);
             // 
             // chkDeadPlaceOffset
             // 
@@ -347,6 +354,7 @@ namespace JaldeDor
             this.chkDeadPlaceOffset.TabIndex = 11;
             this.chkDeadPlaceOffset.Text = "死区";
             this.chkDeadPlaceOffset.UseVisualStyleBackColor = true;
+            this.chkDeadPlaceOffset.CheckedChanged += new System.EventHandler(this.chkDeadPlaceOffset_CheckedChanged);
             // 
             // txtLowOffset
             // 
@@ -363,6 +371,7 @@ namespace JaldeDor
             this.udLowOffset.Size = new System.Drawing.Size(55, 21);
             this.udLowOffset.TabIndex = 9;
             this.udLowOffset.Text = "20.00";
+            this.udLowOffset.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.udText_KeyPress);
             // 
             // chkLowOffset
             // 
@@ -373,6 +382,7 @@ namespace JaldeDor
             this.chkLowOffset.TabIndex = 8;
             this.chkLowOffset.Text = "小偏差";
             this.chkLowOffset.UseVisualStyleBackColor = true;
+            this.chkLowOffset.CheckedChanged += new System.EventHandler(this.chkLowOffset_CheckedChanged);
             // 
             // label6
             // 
@@ -398,6 +408,7 @@ namespace JaldeDor
             this.udHighOffset.Size = new System.Drawing.Size(55, 21);
             this.udHighOffset.TabIndex = 5;
             this.udHighOffset.Text = "80.00";
+            this.udHighOffset.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.udText_KeyPress);
             // 
             // chkHighOffset
             // 
@@ -408,6 +419,7 @@ namespace JaldeDor
             this.chkHighOffset.TabIndex = 4;
             this.chkHighOffset.Text = "大偏差";
             this.chkHighOffset.UseVisualStyleBackColor = true;
+            this.chkHighOffset.CheckedChanged += new System.EventHandler(this.chkHighOffset_CheckedChanged);
             // 
             // GPBOX1
             // 
@@ -440,6 +452,7 @@ namespace JaldeDor
             this.udDeadPlace.Size = new System.Drawing.Size(56, 21);
             this.udDeadPlace.TabIndex = 25;
             this.udDeadPlace.Text = "0.00";
+            this.udDeadPlace.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.udText_KeyPress);
             // 
             // chkDeadPlace
             // 
@@ -450,6 +463,7 @@ namespace JaldeDor
             this.chkDeadPlace.TabIndex = 24;
             this.chkDeadPlace.Text = "死区";
             this.chkDeadPlace.UseVisualStyleBackColor = true;
+            this.chkDeadPlace.CheckedChanged += new System.EventHandler(this.chkDeadPlace_CheckedChanged);
             // 
             // txtHighest
             // 
@@ -466,6 +480,7 @@ namespace JaldeDor
             this.udHighest.Size = new System.Drawing.Size(56, 21);
             this.udHighest.TabIndex = 22;
             this.udHighest.Text = "100.00";
+            this.udHighest.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.udText_KeyPress);
             // 
             // chkHighest
             // 
@@ -476,6 +491,7 @@ namespace JaldeDor
             this.chkHighest.TabIndex = 21;
             this.chkHighest.Text = "高高";
             this.chkHighest.UseVisualStyleBackColor = true;
+            this.chkHighest.CheckedChanged += new System.EventHandler(this.chkHighest_CheckedChanged);
             // 
             // txtHigh
             // 
@@ -492,6 +508,7 @@ namespace JaldeDor
             this.udHigh.Size = new System.Drawing.Size(56, 21);
             this.udHigh.TabIndex = 19;
             this.udHigh.Text = "80.00";
+            this.udHigh.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.udText_KeyPress);
             // 
             // chkHigh
             // 
@@ -502,6 +519,7 @@ namespace JaldeDor
             this.chkHigh.TabIndex = 18;
             this.chkHigh.Text = "高";
             this.chkHigh.UseVisualStyleBackColor = true;
+            this.chkHigh.CheckedChanged += new System.EventHandler(this.chkHigh_CheckedChanged);
             // 
             // txtLow
             // 
@@ -518,6 +536,7 @@ namespace JaldeDor
             this.udLow.Size = new System.Drawing.Size(56, 21);
             this.udLow.TabIndex = 16;
             this.udLow.Text = "20.00";
+            this.udLow.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.udText_KeyPress);
             // 
             // chkLow
             // 
@@ -528,6 +547,7 @@ namespace JaldeDor
             this.chkLow.TabIndex = 15;
             this.chkLow.Text = "低";
             this.chkLow.UseVisualStyleBackColor = true;
+            this.chkLow.CheckedChanged += new System.EventHandler(this.chkLow_CheckedChanged);
             // 
             // label8
             // 
@@ -553,6 +573,7 @@ namespace JaldeDor
             this.udLowest.Size = new System.Drawing.Size(56, 21);
             this.udLowest.TabIndex = 12;
             this.udLowest.Text = "0.00";
+            this.udLowest.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.udText_KeyPress);
             // 
             // chkLowest
             // 
@@ -563,6 +584,7 @@ namespace JaldeDor
             this.chkLowest.TabIndex = 11;
             this.chkLowest.Text = "低低";
             this.chkLowest.UseVisualStyleBackColor = true;
+            this.chkLowest.CheckedChanged += new System.EventHandler(this.chkLowest_CheckedChanged);
             // 
             // cmbPRI
             // 

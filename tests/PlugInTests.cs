@@ -95,6 +95,14 @@ namespace JaldeDor.Tests.PlugIns
             byte[] rest = all.Skip(size).ToArray();
             Assert.Equal(0, rest.Length % 4);
             Assert.StartsWith("T2;I;0;温度;R|3|", Encoding.UTF8.GetString(rest));
+
+            // A damaged file is refused with a message and the list stays as it was.
+            string bad = Path.Combine(Path.GetTempPath(), "JaldeDor-damaged.xml");
+            File.WriteAllText(bad, "<XmlData><Item>");
+            List<string> said = new List<string>();
+            ManagerData.ManagerDataTests.Answer(() => PlugInHost.Find<Button>(p, "btnLoad").PerformClick(), DialogResult.OK, said, bad);
+            Assert.Single(said);
+            Assert.Equal("T2;I;0;温度;R", PlugInHost.Find<ListBox>(p, "lstIOName").Items[0]);
         }
 
         [Fact]
@@ -104,6 +112,12 @@ namespace JaldeDor.Tests.PlugIns
             byte[] saved = Encoding.UTF8.GetBytes("Pump;A1|2|\0\0");
             Panel[] p = PlugInHost.Open(cfg, saved, P);
             Assert.Equal("Pump(L2)", PlugInHost.Find<ListBox>(p, "lstDB").Items[0]);
+            Assert.Equal(saved, cfg.GetConfig());
+
+            // A file of another kind is not taken and the list stays as it was.
+            string other = Path.Combine(Path.GetTempPath(), "JaldeDor-other.xml");
+            File.WriteAllText(other, "<Other />");
+            ManagerData.ManagerDataTests.Answer(() => PlugInHost.Find<Button>(p, "btnLoad").PerformClick(), DialogResult.OK, null, other);
             Assert.Equal(saved, cfg.GetConfig());
         }
 
@@ -126,6 +140,13 @@ namespace JaldeDor.Tests.PlugIns
             Assert.True(PlugInHost.Find<RadioButton>(p, "rbES2").Checked);
             Assert.Equal(new[] { 1 }, PlugInHost.Find<CheckedListBox>(p, "lstSysIO").CheckedIndices.Cast<int>());
             Assert.Equal(saved, cfg.GetConfig());
+
+            // A '-' inside a name or description is not taken for the alias separator.
+            ConfigParameter dash = PlugInHost.Param("T-1;I;0;温-度;R;R;0;0");
+            p = PlugInHost.Open(cfg, null, dash);
+            PlugInHost.Find<CheckedListBox>(p, "lstSysIO").SetItemChecked(0, true);
+            p = PlugInHost.Open(cfg, cfg.GetConfig(), dash);
+            Assert.Equal(new object[] { "T-1(温-度)" }, PlugInHost.Find<CheckedListBox>(p, "lstSysIO").CheckedItems.Cast<object>());
         }
 
         [Fact]

@@ -67,6 +67,8 @@ namespace JaldeDor
         {
             // Trailing NULs are stripped before matching. An unknown name yields "".
             name = name.TrimEnd(new char[] { '\0' });
+            if (parameter.IODataNames == null)
+                return "";
             for (int i = 0; i < parameter.IODataNames.Length; i++)
             {
                 string[] fields = parameter.IODataNames[i].Split(';');

@@ -221,11 +221,11 @@ namespace JaldeDor
             for (int i = 0; i < config.UploadIO.Length; i++)
             {
                 // Substring(1) drops the type letter, and an empty stored entry would throw here.
-                string[] splitString = config.UploadIO[i].Substring(1).Split('-');
+                string sEntry = config.UploadIO[i].Substring(1);
 
-                if (name == splitString[0])
+                if (sEntry == name || sEntry.StartsWith(name + "-", StringComparison.Ordinal))
                 {
-                    IOName = splitString.Length > 1 ? splitString[1] : "";
+                    IOName = sEntry.Length > name.Length ? sEntry.Substring(name.Length + 1) : "";
                     return true;
                 }
             }

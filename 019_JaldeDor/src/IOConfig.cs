@@ -73,8 +73,10 @@ namespace JaldeDor
         public byte[] GetBuffer()
         {
             int offset = 0;
-            // Scratch buffer of 10 KB. The result is trimmed to the bytes actually written.
-            byte[] buffer = new byte[1024 * 10];
+            // Scratch buffer sized for the header and all strings. The result is trimmed to the bytes actually written.
+            byte[] buffer = new byte[28 + Encoding.UTF8.GetByteCount(IONames ?? "") + Encoding.UTF8.GetByteCount(IOTypes ?? "")
+                + Encoding.UTF8.GetByteCount(IORWModes ?? "") + Encoding.UTF8.GetByteCount(IOValues ?? "")
+                + Encoding.UTF8.GetByteCount(IOComments ?? "")];
             byte[] temp = System.Text.Encoding.UTF8.GetBytes(Flag);
             Array.Copy(temp, buffer, temp.Length);
             // Leaves room for the length field and the reserved bytes. The reserved bytes stay

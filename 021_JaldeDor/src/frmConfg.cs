@@ -102,7 +102,15 @@ namespace JaldeDor
 
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                data = XmlData.LoadFromXml(openFileDialog1.FileName);
+                try
+                {
+                    data = XmlData.LoadFromXml(openFileDialog1.FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message.ToString());
+                    return;
+                }
                 lstIOName.Items.Clear();
                 if (data.items != null)
                 {

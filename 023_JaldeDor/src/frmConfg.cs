@@ -38,7 +38,18 @@ namespace JaldeDor
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // An import replaces the whole list rather than merging with it.
-                data = (XmlData)XmlData.LoadFromXml(openFileDialog.FileName, data.GetType());
+                XmlData loaded;
+                try
+                {
+                    loaded = (XmlData)XmlData.LoadFromXml(openFileDialog.FileName, data.GetType());
+                }
+                catch (InvalidOperationException)
+                {
+                    return;
+                }
+                if (loaded == null)
+                    return;
+                data = loaded;
                 lstDB.Items.Clear();
                 if (data.items != null)
                 {

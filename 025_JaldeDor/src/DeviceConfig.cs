@@ -44,7 +44,7 @@ namespace JaldeDor
         /// </summary>
         public DeviceConfig(byte[] buffer)
         {
-            if (buffer != null) {
+            if ((buffer != null) && (buffer.Length >= this.Flag.Length)) {
                 for (int i = 0; i < this.Flag.Length; i++) {
                     if (buffer[i] != this.Flag[i]) {
                         return;

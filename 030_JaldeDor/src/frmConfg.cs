@@ -207,12 +207,12 @@ namespace JaldeDor
             for (int i = 0; i < config.UploadIO.Length; i++)
             {
                 // Substring(1) drops the one-letter type prefix that SyncItem writes. The rest
-                // splits into the name and an optional alias, so "IPLC:T1-Room" gives ["PLC:T1",
-                // "Room"].
-                string[] palarm = config.UploadIO[i].Substring(1).Split('-');
-                if (name == palarm[0])
+                // is the name and an optional "-alias", so "IPLC:T1-Room" gives "PLC:T1" and
+                // "Room".
+                string sEntry = config.UploadIO[i].Substring(1);
+                if (sEntry == name || sEntry.StartsWith(name + "-", StringComparison.Ordinal))
                 {
-                    IOName = palarm.Length > 1 ? palarm[1] : "";
+                    IOName = sEntry.Length > name.Length ? sEntry.Substring(name.Length + 1) : "";
                     return true;
                 }
             }
@@ -247,7 +247,7 @@ namespace JaldeDor
                 {
                     // List text is "name(description)" plus "-alias" when an alias exists, so the
                     // part before the first '(' is the variable name. For "PLC:T1(Temp)-Room" the
-                    // name is "PLC:T1", and the split on '-' below gives the alias "Room".
+                    // name is "PLC:T1", and the text after "(description)-" gives the alias "Room".
                     string[] sCol = ((string)lstSysIO.CheckedItems[i]).Split('(');
                     string[] sArray = GetFullIOData(sCol[0]).Split(';');
                     // The stored entry is the upper-cased type field followed by the name. With
@@ -255,10 +255,11 @@ namespace JaldeDor
                     // alias "IPLC:T1-Room". CheckItem depends on this layout.
                     config.UploadIO[i] = (sArray[1]).ToUpper() + sArray[0];
 
-                    string[] sCol2 = ((string)lstSysIO.CheckedItems[i]).Split('-');
-                    if( sCol2.Length > 1 )
+                    string sItem = (string)lstSysIO.CheckedItems[i];
+                    string sHead = sArray[0] + "(" + sArray[3] + ")";
+                    if( sItem.Length > sHead.Length + 1 && sItem.StartsWith(sHead + "-", StringComparison.Ordinal) )
                     {
-                        config.UploadIO[i] += "-" + sCol2[1];
+                        config.UploadIO[i] += sItem.Substring(sHead.Length);
                     }
                 }
             }

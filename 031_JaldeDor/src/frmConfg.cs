@@ -271,12 +271,13 @@ namespace JaldeDor
                     // field and feilds[1] throws.
                     config.UploadIO[i] = feilds[1].ToUpper() + feilds[0];
 
-                    // Only the part after the first "-" is kept as the suffix, so a "-" inside a
-                    // name or description shifts what is stored.
-                    string[] sVoltTimes = ((string)lstSysIO.CheckedItems[i]).Split('-');
-                    if (sVoltTimes.Length > 1)
+                    // The suffix is whatever follows "name(description)-", so a "-" inside the
+                    // description is not taken as the separator.
+                    string sHead = feilds[0] + "(" + feilds[3] + ")-";
+                    string sItem = (string)lstSysIO.CheckedItems[i];
+                    if (sItem.StartsWith(sHead, StringComparison.Ordinal) && sItem.Length > sHead.Length)
                     {
-                        config.UploadIO[i] += "-" + sVoltTimes[1];
+                        config.UploadIO[i] += "-" + sItem.Substring(sHead.Length);
                     }
                 }
             }

@@ -46,14 +46,14 @@ namespace JaldeDor
 
                 // FileMode.Create truncates an existing file, so a failed serialize can leave it
                 // partly written.
-                System.IO.Stream OpenFileStream = new System.IO.FileStream(XmlFile, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
-
+                using (System.IO.Stream OpenFileStream = new System.IO.FileStream(XmlFile, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None))
+                {
                 System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(this.GetType(), extraTypes);
 
                 serializer.Serialize(OpenFileStream, this);
 
-                // Not reached if Serialize throws, leaving the stream open until it is collected.
                 OpenFileStream.Close();
+                }
                 return 0;
             }
             catch
@@ -72,7 +72,8 @@ namespace JaldeDor
                 System.Type[] extraTypes = new Type[] { typeof(CSharpCommands), typeof(CSharpCommand) };
 
                 CSharpConfig p = new CSharpConfig();
-                System.IO.Stream OpenFileStream = new System.IO.FileStream(XmlFile, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
+                using (System.IO.Stream OpenFileStream = new System.IO.FileStream(XmlFile, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None))
+                {
 
                 System.Xml.Serialization.XmlSerializer deserializer = new System.Xml.Serialization.XmlSerializer(typeof(CSharpConfig), extraTypes);
 
@@ -86,6 +87,7 @@ namespace JaldeDor
                 p = (CSharpConfig)deserializer.Deserialize(reader);
                 OpenFileStream.Close();
                 return p;
+                }
             }
             catch
             {

@@ -83,9 +83,10 @@ namespace JaldeDor
         public byte[] GetBuffer()
         {
             int offset = 0;
-            // Fixed 10240-byte scratch area; fields whose combined encoded size passes it throw
-            // IndexOutOfRange or ArgumentException.
-            byte[] buffer = new byte[10240];
+            // Scratch area sized for the header and all strings.
+            byte[] buffer = new byte[28 + Encoding.UTF8.GetByteCount(IONames ?? "") + Encoding.UTF8.GetByteCount(IOTypes ?? "")
+                + Encoding.UTF8.GetByteCount(IORWModes ?? "") + Encoding.UTF8.GetByteCount(IOValues ?? "")
+                + Encoding.UTF8.GetByteCount(IOComments ?? "")];
             byte[] bytes = Encoding.UTF8.GetBytes(Flag);
 
             Array.Copy(bytes, buffer, bytes.Length);

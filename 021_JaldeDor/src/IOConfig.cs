@@ -64,7 +64,9 @@ namespace JaldeDor
         { 
             int offset = 0;
             // Scratch space only; the result is cut down to the bytes actually written.
-            byte[] buffer = new byte[10240];
+            byte[] buffer = new byte[28 + Encoding.UTF8.GetByteCount(IONames ?? "") + Encoding.UTF8.GetByteCount(IOTypes ?? "")
+                + Encoding.UTF8.GetByteCount(IORWModes ?? "") + Encoding.UTF8.GetByteCount(IOValues ?? "")
+                + Encoding.UTF8.GetByteCount(IOComments ?? "")];
             byte[] flag = Encoding.UTF8.GetBytes(Flag);
             Array.Copy(flag, buffer, flag.Length);
             offset += 16;

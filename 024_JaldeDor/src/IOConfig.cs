@@ -94,9 +94,11 @@ namespace JaldeDor
         public byte[] GetBuffer()
         {
             int offset = 0;
-            // The scratch buffer is fixed at 10240 bytes; if the header, two bytes and five
-            // length-prefixed strings exceed that, Array.Copy throws.
-            byte[] buffer = new byte[1024 * 10];
+            // The scratch buffer is sized for the header, two bytes and five length-prefixed
+            // strings.
+            byte[] buffer = new byte[28 + Encoding.UTF8.GetByteCount(IONames ?? "") + Encoding.UTF8.GetByteCount(IOTypes ?? "")
+                + Encoding.UTF8.GetByteCount(IORWModes ?? "") + Encoding.UTF8.GetByteCount(IOValues ?? "")
+                + Encoding.UTF8.GetByteCount(IOComments ?? "")];
             byte[] FlagBuf = Encoding.UTF8.GetBytes(Flag);
             Array.Copy(FlagBuf, buffer, FlagBuf.Length);
             offset += 16;

@@ -58,13 +58,14 @@ namespace JaldeDor
         }
 
         /// <summary>
-        /// Builds in a fixed 0x2800-byte scratch buffer, so the encoded strings plus an 18-byte
-        /// header must fit in 10240 bytes.
+        /// Builds in a scratch buffer sized for the 18-byte header and the encoded strings.
         /// </summary>
         public byte[] GetBuffer()
         {
             int offset = 0;
-            byte[] buffer = new byte[0x2800];
+            byte[] buffer = new byte[28 + Encoding.UTF8.GetByteCount(this.IONames ?? "") + Encoding.UTF8.GetByteCount(this.IOTypes ?? "")
+                + Encoding.UTF8.GetByteCount(this.IORWModes ?? "") + Encoding.UTF8.GetByteCount(this.IOValues ?? "")
+                + Encoding.UTF8.GetByteCount(this.IOComments ?? "")];
             byte[] sourceArray = Encoding.UTF8.GetBytes("YFSTIOCG");
             Array.Copy(sourceArray, buffer, sourceArray.Length);
             offset += 0x10;

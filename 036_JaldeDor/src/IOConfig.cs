@@ -61,8 +61,10 @@ namespace JaldeDor
         public byte[] GetBuffer()  
         { 
             int size = 0;
-            // Scratch buffer of 10 KB; larger content throws rather than growing.
-            byte[] buffer = new byte[1024 * 10];
+            // Scratch buffer sized for the header and all strings.
+            byte[] buffer = new byte[28 + Encoding.UTF8.GetByteCount(IONames ?? "") + Encoding.UTF8.GetByteCount(IOTypes ?? "")
+                + Encoding.UTF8.GetByteCount(IORWModes ?? "") + Encoding.UTF8.GetByteCount(IOValues ?? "")
+                + Encoding.UTF8.GetByteCount(IOComments ?? "")];
 
             byte[] f = Encoding.UTF8.GetBytes(Flag);
             Array.Copy(f, buffer, f.Length);

@@ -49,7 +49,7 @@ namespace JaldeDor
         /// <param name="buffer"></param>
         public DeviceConfig(byte[] buffer)
         {
-            if (buffer == null)
+            if (buffer == null || buffer.Length < Flag.Length)
                 return;
 
             // Any mismatch in the first eight bytes leaves IsConfigOK false and IOAlarms null.

@@ -45,7 +45,7 @@ namespace JaldeDor
         /// </summary>
         public DeviceConfig(byte[] buffer)
         {
-            if (buffer == null) return;
+            if (buffer == null || buffer.Length < Flag.Length) return;
             for (int i = 0; i < Flag.Length; i++)
                 if (buffer[i] != Flag[i]) return;
             // The first 8 bytes are the header, so fields start at offset 8.

@@ -44,7 +44,7 @@ namespace JaldeDor
     /// </summary>
     public MoubusRtuConfig(Byte[] buffer)
     {
-      if (buffer == null)
+      if (buffer == null || buffer.Length < this.Flag.Length)
       {
         return;
       }

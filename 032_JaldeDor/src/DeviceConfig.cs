@@ -28,7 +28,7 @@ namespace JaldeDor
 
         public DeviceConfig(byte[] buffer)
         {
-            if (buffer == null)
+            if (buffer == null || buffer.Length < Flag.Length)
                 return;
             for (int i = 0; i < Flag.Length; i++)
             {

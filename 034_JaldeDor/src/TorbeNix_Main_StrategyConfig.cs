@@ -35,7 +35,7 @@ namespace JaldeDor
         /// </summary>
         public DeviceConfig(byte[] buffer)
         {
-            if (buffer == null)
+            if (buffer == null || buffer.Length < this.Flag.Length)
             {
                 return;
             }

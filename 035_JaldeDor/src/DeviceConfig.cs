@@ -79,7 +79,7 @@ namespace JaldeDor
         public DeviceConfig(byte[] buffer)
         {
             int index;
-            if (buffer == null)
+            if (buffer == null || buffer.Length < Flag.Length)
             {
                 return;
             }

@@ -39,13 +39,12 @@ namespace JaldeDor
         public DeviceConfig(byte[] buffer)
         {
             // Null or mismatched input leaves IsConfigOK false and all fields at their defaults.
-            if (buffer == null)
+            if (buffer == null || buffer.Length < Flag.Length)
                 return;
 
             // 检查标志
             for (int i = 0; i < Flag.Length; i++)
             {
-                // A buffer shorter than eight bytes throws here, outside the try block.
                 if (buffer[i] != Flag[i])
                    return;
             }

@@ -44,11 +44,9 @@ namespace JaldeDor
         }
         public DeviceConfig(byte[] buffer)
         {
-            if ( buffer == null)
+            if ( buffer == null || buffer.Length < Flag.Length)
                 return;
         
-            // The buffer must hold at least the eight header bytes; a shorter array throws here,
-            // outside the try, so only a null buffer is tolerated.
             for ( int i = 0 ; i < Flag.Length ; i++)
                 if ( buffer[i] != Flag[i])
                     return ;

@@ -81,7 +81,14 @@ namespace JaldeDor
                 using (StreamReader reader = new StreamReader(filePath))
                 {
                     deserializer = new XmlSerializer(typeof(AlinkConfig), new Type[] { typeof(Triad) });
-                    config = (AlinkConfig)deserializer.Deserialize(reader);
+                    try
+                    {
+                        config = (AlinkConfig)deserializer.Deserialize(reader);
+                    }
+                    catch (System.InvalidOperationException)
+                    {
+                        // Damaged content gives null, as a missing file does.
+                    }
                 }
             }
 

@@ -66,7 +66,14 @@ namespace JaldeDor
                 using (StreamReader reader = new StreamReader(filePath))
                 {
                     XmlSerializer xml = new XmlSerializer(typeof(AlinkConfig), new Type[] { typeof(Triad) });
-                    entity = (AlinkConfig)xml.Deserialize(reader);
+                    try
+                    {
+                        entity = (AlinkConfig)xml.Deserialize(reader);
+                    }
+                    catch (System.InvalidOperationException)
+                    {
+                        // Damaged content gives null, as a missing file does.
+                    }
                 }
             }
             return entity;

@@ -39,7 +39,14 @@ namespace JaldeDor
                 using (StreamReader reader = new StreamReader(filePath))
                 {
                     XmlSerializer xml = new XmlSerializer(typeof(XmlData));
-                    entity = (XmlData)xml.Deserialize(reader);
+                    try
+                    {
+                        entity = (XmlData)xml.Deserialize(reader);
+                    }
+                    catch (System.InvalidOperationException)
+                    {
+                        // Damaged content gives null, as a missing file does.
+                    }
                 }
             }
             return entity;

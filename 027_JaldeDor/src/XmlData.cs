@@ -140,7 +140,14 @@ namespace JaldeDor
                 using (StreamReader streamReader = new StreamReader(filePath))
                 {
                     XmlSerializer xmlSerializer = new XmlSerializer(typeof(XmlData));
-                    xmlDatas = (XmlData)xmlSerializer.Deserialize(streamReader);
+                    try
+                    {
+                        xmlDatas = (XmlData)xmlSerializer.Deserialize(streamReader);
+                    }
+                    catch (System.InvalidOperationException)
+                    {
+                        // Damaged content gives null, as a missing file does.
+                    }
                 }
             }
             return xmlDatas;

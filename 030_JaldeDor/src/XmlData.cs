@@ -46,7 +46,14 @@ namespace JaldeDor {
                     using (var xmlReader = System.Xml.XmlReader.Create(reader, settings))
                     {
                         var ser = new System.Xml.Serialization.XmlSerializer(typeof(XmlData));
-                        obj = (XmlData)ser.Deserialize(xmlReader);
+                        try
+                        {
+                            obj = (XmlData)ser.Deserialize(xmlReader);
+                        }
+                        catch (System.InvalidOperationException)
+                        {
+                            // Damaged content gives null, as a missing file does.
+                        }
                     }
                 }
             }

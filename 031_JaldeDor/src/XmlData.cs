@@ -39,8 +39,7 @@ namespace JaldeDor
         /// <returns></returns>
         public static XmlData LoadFromXml(string filePath)
         {
-            // A missing file returns null, which callers treat as a failed import; malformed XML
-            // throws instead.
+            // A missing file or malformed XML returns null, which callers treat as a failed import.
             XmlData gs = null;
             if (File.Exists(filePath))
             {
@@ -54,7 +53,14 @@ namespace JaldeDor
                     using (XmlReader xr = XmlReader.Create(sr, settings))
                     {
                         XmlSerializer serializer = new XmlSerializer(typeof(XmlData));
-                        gs = (XmlData)serializer.Deserialize(xr);
+                        try
+                        {
+                            gs = (XmlData)serializer.Deserialize(xr);
+                        }
+                        catch (System.InvalidOperationException)
+                        {
+                            // Damaged content gives null, as a missing file does.
+                        }
                     }
                 }
             } return gs;

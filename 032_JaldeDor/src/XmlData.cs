@@ -56,7 +56,14 @@ namespace JaldeDor
                     using (XmlReader reader = XmlReader.Create(sr, settings))
                     {
                         XmlSerializer xmlSer = new XmlSerializer(typeof(XmlData));
-                        item = (XmlData)xmlSer.Deserialize(reader);
+                        try
+                        {
+                            item = (XmlData)xmlSer.Deserialize(reader);
+                        }
+                        catch (System.InvalidOperationException)
+                        {
+                            // Damaged content gives null, as a missing file does.
+                        }
                     }
                 }
             }

@@ -65,7 +65,14 @@ namespace JaldeDor
                 using (XmlReader xmlReader = XmlReader.Create(streamReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
                 {
                     var ser = new XmlSerializer(typeof(YFLinkConfig),new Type[] { typeof(Quad)});
-                    yfLink = (YFLinkConfig)ser.Deserialize(xmlReader);
+                    try
+                    {
+                        yfLink = (YFLinkConfig)ser.Deserialize(xmlReader);
+                    }
+                    catch (System.InvalidOperationException)
+                    {
+                        // Damaged content gives null, as a missing file does.
+                    }
                 }
             }
             return yfLink;

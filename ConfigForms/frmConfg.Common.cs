@@ -55,10 +55,10 @@ namespace JaldeDor
             for (int i = 0; i < config.UploadIO.Length; i++)
             {
                 // An entry is the type letter, the name and an optional "-alias": "IPLC:T1-Room".
-                string[] palarm = config.UploadIO[i].Substring(1).Split('-');
-                if (name == palarm[0])
+                string sEntry = config.UploadIO[i].Substring(1);
+                if (sEntry == name || sEntry.StartsWith(name + "-", System.StringComparison.Ordinal))
                 {
-                    IOName = palarm.Length > 1 ? palarm[1] : "";
+                    IOName = sEntry.Length > name.Length ? sEntry.Substring(name.Length + 1) : "";
                     return true;
                 }
             }
@@ -89,10 +89,11 @@ namespace JaldeDor
                     string[] sCol = ((string)lstSysIO.CheckedItems[i]).Split('(');
                     string[] sArray = GetFullIOData(sCol[0]).Split(';');
                     config.UploadIO[i] = sArray[1].ToUpper() + sArray[0];
-                    string[] sCol2 = ((string)lstSysIO.CheckedItems[i]).Split('-');
-                    if (sCol2.Length > 1)
+                    string sItem = (string)lstSysIO.CheckedItems[i];
+                    string sHead = sArray[0] + "(" + sArray[3].Replace('-', '=') + ")";
+                    if (sItem.Length > sHead.Length + 1 && sItem.StartsWith(sHead + "-", System.StringComparison.Ordinal))
                     {
-                        config.UploadIO[i] += "-" + sCol2[1];
+                        config.UploadIO[i] += sItem.Substring(sHead.Length);
                     }
                 }
             }

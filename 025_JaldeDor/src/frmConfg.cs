@@ -262,10 +262,9 @@ namespace JaldeDor
         ConfigParameter parameter;
         /// <summary>
         /// Looks up name in config.UploadIO. Each entry's first character is dropped, and the rest
-        /// is split on '-': the name comes before the first dash and the alias after it. For
-        /// example, a one-character prefix plus "AI1-T1" returns true with alias T1. A missing
-        /// config or UploadIO returns false with an empty alias. Text after a second dash is not
-        /// part of the alias.
+        /// is the name and an optional "-alias". For example, a one-character prefix plus
+        /// "AI1-T1" returns true with alias T1. A missing config or UploadIO returns false with an
+        /// empty alias.
         /// </summary>
         private bool CheckItem(string name, out string IOName)
         {
@@ -277,10 +276,9 @@ namespace JaldeDor
             for (int i = 0; i < config.UploadIO.Length; i++)
             {
                 string IOitem = config.UploadIO[i].Substring(1);
-                string[] names = IOitem.Split(new char[1] { '-' });
-                if (name == names[0])
+                if (IOitem == name || IOitem.StartsWith(name + "-", StringComparison.Ordinal))
                 {
-                    IOName = names.Length > 1 ? names[1] : "";
+                    IOName = IOitem.Length > name.Length ? IOitem.Substring(name.Length + 1) : "";
                     return true;
                 }
             }
@@ -319,10 +317,10 @@ namespace JaldeDor
                     string item = (string)lstSysIO.CheckedItems[i];
                     string[] names = GetFullIOData(item.Split(new char[1] { '(' })[0]).Split(new char[1] { ';' });
                     config.UploadIO[i] = names[1].ToUpper() + names[0];
-                    string[] alias = item.Split(new char[1] { '-' });
-                    if (alias.Length > 1)
+                    string head = names[0] + "(" + names[3].Replace('-', '=') + ")";
+                    if (item.Length > head.Length + 1 && item.StartsWith(head + "-", StringComparison.Ordinal))
                     {
-                        config.UploadIO[i] += "-" + alias[1];
+                        config.UploadIO[i] += item.Substring(head.Length);
                     }
                 }
             }

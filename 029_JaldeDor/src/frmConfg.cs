@@ -212,12 +212,11 @@ namespace JaldeDor
             {
                 // Each stored upload entry is a one-character type prefix, then the name, then an
                 // optional "-alias", e.g. "IAlinkUplinkFlow-up" gives name "AlinkUplinkFlow" and
-                // alias "up". Only the first '-' split is used, so a name containing '-' will not
-                // match.
-                string[] sItems = config.UploadIO[i].Substring(1).Split('-');
-                if (name == sItems[0])
+                // alias "up".
+                string sEntry = config.UploadIO[i].Substring(1);
+                if (sEntry == name || sEntry.StartsWith(name + "-", StringComparison.Ordinal))
                 {
-                    IOName = sItems.Length > 1 ? sItems[1] : "";
+                    IOName = sEntry.Length > name.Length ? sEntry.Substring(name.Length + 1) : "";
                     return true;
                 }
             }
@@ -258,12 +257,12 @@ namespace JaldeDor
                     // name, e.g. "i" and "AlinkUplinkFlow" give "IAlinkUplinkFlow". If the name is
                     // not in IODataNames, GetFullIOData returns "" and sItems[1] throws.
                     config.UploadIO[i] = sItems[1].ToUpper() + sItems[0]; 
-                    // The alias is whatever follows the first '-' in the list text, so a '-'
-                    // inside the name or label shifts it.
-                    string[] name1 = ((string)lstSysIO.CheckedItems[i]).Split('-');
-                    if (name1.Length > 1)
+                    // The alias is whatever follows "name(label)-" in the list text.
+                    string sItem = (string)lstSysIO.CheckedItems[i];
+                    string sHead = sItems[0] + "(" + sItems[3] + ")";
+                    if (sItem.Length > sHead.Length + 1 && sItem.StartsWith(sHead + "-", StringComparison.Ordinal))
                     {
-                        config.UploadIO[i] += "-" + name1[1];
+                        config.UploadIO[i] += sItem.Substring(sHead.Length);
                     }
                 }
             }

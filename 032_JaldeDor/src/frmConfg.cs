@@ -238,12 +238,12 @@ namespace JaldeDor
             {
                 // UploadIO entries are a type letter, then the name, then an optional "-alias".
                 // For example, "IP:AlinkUplinkFlow-flow" gives the name "P:AlinkUplinkFlow" and
-                // the alias "flow". A name containing '-' is split at that dash.
-                String[] items = config.UploadIO[i].Substring(1).Split(new char[] { '-' });
+                // the alias "flow".
+                String entry = config.UploadIO[i].Substring(1);
 
-                if (name == items[0])
+                if (entry == name || entry.StartsWith(name + "-", StringComparison.Ordinal))
                 {
-                    IOName = ((items.Length > 1) ? items[1] : "");
+                    IOName = ((entry.Length > name.Length) ? entry.Substring(name.Length + 1) : "");
                     return true;
                 }
             }
@@ -290,13 +290,13 @@ namespace JaldeDor
                     // Uppercased type letter followed by the full name; for example, type "i" and
                     // name "X" give "IX".
                     config.UploadIO[i] = (io[1].ToUpper() + io[0]);
-                    // The alias is whatever follows the first '-' in the display text. Text after
-                    // any second dash is dropped.
-                    String[] names = ((String)lstSysIO.CheckedItems[i]).Split(new char[] { '-' });
+                    // The alias is whatever follows "name(description)-" in the display text.
+                    String text = (String)lstSysIO.CheckedItems[i];
+                    String head = io[0] + "(" + io[3] + ")";
 
-                    if (names.Length > 1)
+                    if (text.Length > head.Length + 1 && text.StartsWith(head + "-", StringComparison.Ordinal))
                     {
-                        config.UploadIO[i] += ("-" + names[1]);
+                        config.UploadIO[i] += text.Substring(head.Length);
                     }
                 }
             }

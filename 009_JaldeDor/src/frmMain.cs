@@ -779,12 +779,20 @@ namespace JaldeDor
                 // The whole region is erased before the compacted image is written back, because
                 // flash bits can only be programmed after an erase. The short pause and message
                 // pumping give the device time to finish the erase.
-                bret = dev.DbgEngine.EraseMemory(ErConfigAddr, ErConfigSize);
-                Thread.Sleep(200);
-                Application.DoEvents();
+                this.Enabled = false;
+                try
+                {
+                    bret = dev.DbgEngine.EraseMemory(ErConfigAddr, ErConfigSize);
+                    Thread.Sleep(200);
+                    Application.DoEvents();
 
 
-                bret = dev.DbgEngine.WriteMemory(ErConfigAddr, data, 0, data.Length);
+                    bret = dev.DbgEngine.WriteMemory(ErConfigAddr, data, 0, data.Length);
+                }
+                finally
+                {
+                    this.Enabled = true;
+                }
             }
 
             deploy.DisconnectFromSelectedDevice();

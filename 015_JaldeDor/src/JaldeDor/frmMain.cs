@@ -333,13 +333,21 @@ namespace JaldeDor
                 // The whole sector is erased before the compacted image is written back. A failure
                 // between the erase and the write leaves the sector empty. Neither the erase nor
                 // the write result is checked.
-                device.DbgEngine.EraseMemory(ErConfigAddr, ErConfigSize);
-                // The pause and DoEvents run after the erase and before the write, so the form
-                // keeps painting during this step.
-                System.Threading.Thread.Sleep(200);
-                System.Windows.Forms.Application.DoEvents();
+                this.Enabled = false;
+                try
+                {
+                    device.DbgEngine.EraseMemory(ErConfigAddr, ErConfigSize);
+                    // The pause and DoEvents run after the erase and before the write, so the form
+                    // keeps painting during this step.
+                    System.Threading.Thread.Sleep(200);
+                    System.Windows.Forms.Application.DoEvents();
 
-                device.DbgEngine.WriteMemory(ErConfigAddr, sectorBytes, 0, sectorBytes.Length);
+                    device.DbgEngine.WriteMemory(ErConfigAddr, sectorBytes, 0, sectorBytes.Length);
+                }
+                finally
+                {
+                    this.Enabled = true;
+                }
             }
             deploy.DisconnectFromSelectedDevice();
             return;

@@ -10,7 +10,7 @@ using Microsoft.SPOT.Debugger.WireProtocol.Commands;
 namespace JaldeDor
 {
     /// <summary>
-    /// The tools' link to the device, the same logic as the manager's (frmManager.3.cs): it fills the
+    /// The tools' link to the device, the same logic as the manager's (frmManager.Device.cs): it fills the
     /// device list from the transport combo box, and connect/disconnect are counted, so a connection
     /// a tool holds survives the connect/disconnect pair of each record read or write.
     /// </summary>

@@ -73,7 +73,6 @@ namespace JaldeDor
                 {
                     XmlSerializer xmlFormat = new XmlSerializer(this.GetType(), ParameterType);
                     xmlFormat.Serialize(fStream, this);
-                    fStream.Close();
                 }
                 return 0;
             }
@@ -96,7 +95,6 @@ namespace JaldeDor
                 {
                     XmlSerializer xmlFormat = new XmlSerializer(typeof(CSharpConfig), ParameterType);
                     Data = (CSharpConfig)xmlFormat.Deserialize(fStream);
-                    fStream.Close();
                 }
 
                 return Data;

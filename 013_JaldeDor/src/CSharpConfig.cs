@@ -48,11 +48,9 @@ namespace JaldeDor
                 // partly written.
                 using (System.IO.Stream OpenFileStream = new System.IO.FileStream(XmlFile, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None))
                 {
-                System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(this.GetType(), extraTypes);
+                    System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(this.GetType(), extraTypes);
 
-                serializer.Serialize(OpenFileStream, this);
-
-                OpenFileStream.Close();
+                    serializer.Serialize(OpenFileStream, this);
                 }
                 return 0;
             }
@@ -74,19 +72,17 @@ namespace JaldeDor
                 CSharpConfig p = new CSharpConfig();
                 using (System.IO.Stream OpenFileStream = new System.IO.FileStream(XmlFile, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None))
                 {
+                    System.Xml.Serialization.XmlSerializer deserializer = new System.Xml.Serialization.XmlSerializer(typeof(CSharpConfig), extraTypes);
 
-                System.Xml.Serialization.XmlSerializer deserializer = new System.Xml.Serialization.XmlSerializer(typeof(CSharpConfig), extraTypes);
+                    System.Xml.XmlReaderSettings settings = new System.Xml.XmlReaderSettings();
+                    // DTDs are refused and no external resources are resolved, so a file with a
+                    // DOCTYPE fails to load.
+                    settings.DtdProcessing = System.Xml.DtdProcessing.Prohibit;
+                    settings.XmlResolver = null;
+                    System.Xml.XmlReader reader = System.Xml.XmlReader.Create(OpenFileStream, settings);
 
-                System.Xml.XmlReaderSettings settings = new System.Xml.XmlReaderSettings();
-                // DTDs are refused and no external resources are resolved, so a file with a
-                // DOCTYPE fails to load.
-                settings.DtdProcessing = System.Xml.DtdProcessing.Prohibit;
-                settings.XmlResolver = null;
-                System.Xml.XmlReader reader = System.Xml.XmlReader.Create(OpenFileStream, settings);
-
-                p = (CSharpConfig)deserializer.Deserialize(reader);
-                OpenFileStream.Close();
-                return p;
+                    p = (CSharpConfig)deserializer.Deserialize(reader);
+                    return p;
                 }
             }
             catch

@@ -33,11 +33,10 @@ namespace JaldeDor
                 using (System.IO.Stream stream = new System.IO.FileStream(XmlFile, System.IO.FileMode.Create,
                             System.IO.FileAccess.Write, System.IO.FileShare.None))
                 {
-                // The element types are passed as extra known types so the nested lists serialize
-                // the same way on save and load.
-                XmlSerializer xml = new XmlSerializer(this.GetType(), arrType);
-                xml.Serialize(stream, this);
-                stream.Close();
+                    // The element types are passed as extra known types so the nested lists serialize
+                    // the same way on save and load.
+                    XmlSerializer xml = new XmlSerializer(this.GetType(), arrType);
+                    xml.Serialize(stream, this);
                 }
                 return 0;
             }
@@ -60,14 +59,11 @@ namespace JaldeDor
                 using (System.IO.Stream stream = new System.IO.FileStream(XmlFile, System.IO.FileMode.Open,
                             System.IO.FileAccess.Read, System.IO.FileShare.None))
                 {
+                    System.Xml.Serialization.XmlSerializer x = new System.Xml.Serialization.XmlSerializer(typeof(DeviceDescriptions), arrType);
 
-                System.Xml.Serialization.XmlSerializer x = new System.Xml.Serialization.XmlSerializer(typeof(DeviceDescriptions), arrType);
-
-                // The object built above is replaced here, so its default group name never
-                // survives a successful load.
-                deviceGather = (DeviceDescriptions)x.Deserialize(stream);
-
-                stream.Close();
+                    // The object built above is replaced here, so its default group name never
+                    // survives a successful load.
+                    deviceGather = (DeviceDescriptions)x.Deserialize(stream);
                 }
 
                 return deviceGather;

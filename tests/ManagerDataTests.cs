@@ -72,16 +72,23 @@ namespace JaldeDor.Tests.ManagerData
             }
         }
 
-        /// <summary>Answers each modal with result; a file dialog gets file typed in and its OK button pressed.</summary>
+        /// <summary>Answers each modal with result; a file dialog gets file typed in and its OK button pressed, a folder dialog file chosen.</summary>
         internal static void Answer(Action action, DialogResult result, List<string> said = null, string file = null)
         {
             WithModals(action, m =>
             {
-                FileDialog dialog = m.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(m) as FileDialog;
+                object owner = m.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(m);
+                FileDialog dialog = owner as FileDialog;
                 if (dialog != null && file != null)
                 {
                     ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = file;
                     ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+                    return;
+                }
+                if (owner is FolderBrowserDialog && file != null)
+                {
+                    ((FolderBrowserDialog)owner).SelectedPath = file;
+                    m.AcceptButton.PerformClick();
                     return;
                 }
                 FieldInfo text = m.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -252,6 +259,38 @@ namespace JaldeDor.Tests.ManagerData
         }
 
         [Fact]
+        public void M3_DriverSwapKeepsTheDeviceAndItsBindingsThroughAFailedCheck()
+        {
+            frmManager f = Open();
+            try
+            {
+                string a = AddDriver(DeviceConnMode.SerialPort, "MeterA", 0), b = AddDriver(DeviceConnMode.SerialPort, "MeterB", 0);
+                using (Form d = NewDevice(f, a, "Dev1", "5")) Call(d, "btnOK_Click", null, EventArgs.Empty);
+                Project.GetDevice("Dev1").lstItem.Add(new IOItem { Name = "V1" });
+                Click(f, "UserDevice");
+                f.lvItem.Items["Dev1"].Selected = true;
+                using (Form d = new frmUserDevice(Project.GetDevice("Dev1"), f))
+                {
+                    TreeNode node = Get<TreeView>(d, "tvListDriver").Nodes.Find(b, true)[0];
+                    Call(d, "tvListDriver_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
+                    // An empty scan time is refused; filled in, the next OK saves the swap.
+                    Get<TextBox>(d, "txtScantime").Text = "";
+                    List<string> said = new List<string>();
+                    Answer(() => Call(d, "btnOK_Click", null, EventArgs.Empty), DialogResult.OK, said);
+                    Assert.Single(said);
+                    Get<TextBox>(d, "txtScantime").Text = "100";
+                    Call(d, "btnOK_Click", null, EventArgs.Empty);
+                }
+                YFIOS_Device dev = Assert.Single(Project.lstDevice);
+                Assert.Equal(new[] { "Dev1", b, "V1" }, new[] { dev.head.Name, dev.DriverID, dev.lstItem.Single().Name });
+            }
+            finally
+            {
+                Close(f);
+            }
+        }
+
+        [Fact]
         public void DeployWritesTheCanDeviceTypeFromTheDriverId()
         {
             frmManager f = Open();
@@ -266,13 +305,16 @@ namespace JaldeDor.Tests.ManagerData
                 MethodInfo connect = typeof(frmManager).GetMethod("ConnectToSelectedDevice", BindingFlags.NonPublic | BindingFlags.Instance);
                 MFDevice dev = (MFDevice)connect.Invoke(f, null);
                 Assert.NotNull(dev);
-                // The table is written only over an older one that differs.
-                Assert.True(f.WriteErConfig("SmartIOConfigs", new byte[128], 0, 128, dev));
-                Answer(() => Call(f, "tsbDeploy_Click", null, EventArgs.Empty), DialogResult.No);
-                byte[] table = new byte[128];
-                Assert.True(f.ReadErConfig("SmartIOConfigs", table, 0, 128, (MFDevice)connect.Invoke(f, null)));
-                Assert.Equal(new byte[] { 0xbf, 1, 1 }, table.Take(3));
-                Assert.Equal(new byte[] { 9, 1 }, table.Skip(16).Take(2));
+                // The table is written on a board without one, then over an older one that differs.
+                foreach (bool older in new[] { false, true })
+                {
+                    if (older) Assert.True(f.WriteErConfig("SmartIOConfigs", new byte[128], 0, 128, (MFDevice)connect.Invoke(f, null)));
+                    Answer(() => Call(f, "tsbDeploy_Click", null, EventArgs.Empty), DialogResult.No);
+                    byte[] table = new byte[128];
+                    Assert.True(f.ReadErConfig("SmartIOConfigs", table, 0, 128, (MFDevice)connect.Invoke(f, null)));
+                    Assert.Equal(new byte[] { 0xbf, 1, 1 }, table.Take(3));
+                    Assert.Equal(new byte[] { 9, 1 }, table.Skip(16).Take(2));
+                }
             }
             finally
             {
@@ -372,6 +414,63 @@ namespace JaldeDor.Tests.ManagerData
                 Answer(() => Call(f, "tsmClearIO_Click", null, EventArgs.Empty), DialogResult.OK);
                 Assert.Empty(Project.lstIOData);
                 Assert.True(Changed);
+            }
+            finally
+            {
+                Close(f);
+            }
+        }
+
+        [Fact]
+        public void M4_APointOnADeviceWhoseDriverIsGoneIsListedAndExported()
+        {
+            frmManager f = Open();
+            try
+            {
+                string key = AddDriver(DeviceConnMode.SerialPort, "Gone", 0);
+                using (Form d = NewDevice(f, key, "Old1", "2")) Call(d, "btnOK_Click", null, EventArgs.Empty);
+                Project.GetDevice("Old1").lstItem.Add(new IOItem { Name = "T" });
+                Project.lstIOData.Add(new IOData { Name = "T", Type = "F", Value = "1.5", Comment = "t", RWMode = "2" });
+                YFIOS_Application.dicDriver.Remove(key);    // the driver is no longer installed
+                Click(f, "DataConfig");
+                Assert.Equal("Old1", f.lvItem.Items["T"].SubItems[5].Text);
+
+                string csv = Path.Combine(dir, "gone.csv");
+                File.Delete(csv);
+                List<string> said = new List<string>();
+                Answer(() => Get<ToolStripMenuItem>(f, "tsmExportCsv").PerformClick(), DialogResult.OK, said, csv);
+                Assert.Equal(new[] { "导出成功!" }, said);
+                Assert.Equal("T,[外部]浮点型,1.5,t,读写(自动读),Old1,", File.ReadAllLines(csv)[4]);
+            }
+            finally
+            {
+                Close(f);
+            }
+        }
+
+        [Fact]
+        public void M1_MoveApplicationCopiesAStrategyNamedRelativeToTheProject()
+        {
+            string from = Path.Combine(dir, "move"), to = Path.Combine(dir, "moved");
+            if (Directory.Exists(to)) Directory.Delete(to, true);
+            Directory.CreateDirectory(from);
+            Directory.CreateDirectory(to);
+            File.WriteAllText(Path.Combine(from, "Logic.pe"), "pe");
+            frmManager f = Open();
+            try
+            {
+                YFIOS_Strategy st = new YFIOS_Strategy { FileName = "Logic.pe" };
+                st.head.Name = "Logic";
+                Project.lstStrategy.Add(st);
+                string ios = Path.Combine(from, "Pump.ios");
+                Assert.True(Project.XMLSerializer(ios));
+                Call(f, "OpenApplication", ios);
+                Assert.Equal("Logic.pe", Project.lstStrategy.Single().FileName);
+
+                List<string> said = new List<string>();
+                Answer(() => Call(f, "tsmMoveApplication_Click", null, EventArgs.Empty), DialogResult.OK, said, to);
+                Assert.Equal(new[] { "项目迁移成功！" }, said);
+                Assert.Equal("pe", File.ReadAllText(Path.Combine(to, "Pump", "Strategy", "Logic.pe")));
             }
             finally
             {

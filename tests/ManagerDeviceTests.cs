@@ -111,6 +111,12 @@ namespace JaldeDor.Tests.ManagerDevice
             JaldeDor.Tests.RenraVik.RenraVikTests.TypeOnNewLine(Get<ICSharpCode.TextEditor.TextEditorControl>("txtCode").ActiveTextAreaControl.TextArea, "Thr");
             Assert.True(Get<frmOnlineKey>("OnlineKey").Visible);
             Assert.Equal("Thread", Get<frmOnlineKey>("OnlineKey").lstKey.Text);
+
+            // Enter after an indented line that starts with '}' takes one indent off that line.
+            Get<frmOnlineKey>("OnlineKey").Visible = false;
+            Get<ICSharpCode.TextEditor.TextEditorControl>("txtCode").Text = "do {\r\n    } while (a < 3);";
+            JaldeDor.Tests.RenraVik.RenraVikTests.PressEnterAtEnd(Get<ICSharpCode.TextEditor.TextEditorControl>("txtCode").ActiveTextAreaControl.TextArea);
+            Assert.Equal("do {\r\n} while (a < 3);\r\n", Get<ICSharpCode.TextEditor.TextEditorControl>("txtCode").Text);
         }
 
         [Fact]
@@ -123,6 +129,22 @@ namespace JaldeDor.Tests.ManagerDevice
 
             Assert.Contains("行号3:", Get<RichTextBox>("richTextBoxOutput").Text);
             Assert.Contains(txtCode.ActiveTextAreaControl.Document.CustomLineManager.CustomLines, l => l.StartLineNr == 2);
+
+            // A message without a line (a missing reference) is shown and fails the build, even
+            // over the dll of an earlier build.
+            txtCode.Text = "int a = 1;";
+            Assert.Equal(0, (int)Call("BuildScript"));
+            string lib = Path.Combine(Application.StartupPath, "Tools", "F-RenraVik", "Build", "JaldeDor.Utility.dll");
+            File.Move(lib, lib + ".off");
+            try
+            {
+                Assert.Equal(-1, (int)Call("BuildScript"));
+            }
+            finally
+            {
+                File.Move(lib + ".off", lib);
+            }
+            Assert.Contains("CS0006", Get<RichTextBox>("richTextBoxOutput").Text);
         }
 
         [Fact]

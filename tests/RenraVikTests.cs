@@ -77,6 +77,14 @@ namespace JaldeDor.Tests.RenraVik
             }
         }
 
+        /// <summary>Presses Enter at the end of the text: its PreviewKeyDown, then the KeyDown that inserts nothing more.</summary>
+        public static void PressEnterAtEnd(ICSharpCode.TextEditor.TextArea area)
+        {
+            area.Caret.Position = area.Document.OffsetToPosition(area.Document.TextLength);
+            typeof(Control).GetMethod("OnPreviewKeyDown", All).Invoke(area, new object[] { new PreviewKeyDownEventArgs(Keys.Enter) });
+            typeof(Control).GetMethod("OnKeyDown", All).Invoke(area, new object[] { new KeyEventArgs(Keys.Enter) });
+        }
+
         static IStrategy LoadStrategy(string dll)
         {
             Assembly a = Assembly.Load(File.ReadAllBytes(dll));
@@ -105,6 +113,11 @@ namespace JaldeDor.Tests.RenraVik
                 frm.txtCode.ActiveTextAreaControl.TextArea.InsertString("x");
                 Click(frm, "toolProjectResume_Click");
                 Assert.Equal("int a = 1;\r\nop.IOWrite(\"H\", a);", frm.txtCode.Text);
+
+                // Enter after an indented line that starts with '}' takes one indent off that line.
+                frm.txtCode.Text = "do {\r\n    } while (a < 3);";
+                PressEnterAtEnd(frm.txtCode.ActiveTextAreaControl.TextArea);
+                Assert.Equal("do {\r\n} while (a < 3);\r\n", frm.txtCode.Text);
             }
         }
 
@@ -191,6 +204,22 @@ namespace JaldeDor.Tests.RenraVik
                 Assert.Contains("error", output.Text);
                 Assert.Equal(2, frm.txtCode.Document.CustomLineManager.CustomLines.Single().StartLineNr);
                 Assert.False(File.Exists(Path.Combine(dir, "Pump.pe")));
+
+                // A message without a line (a missing reference) is shown and counted as an error.
+                string lib = Path.Combine(Application.StartupPath, "Build", "JaldeDor.Utility.dll");
+                File.Move(lib, lib + ".off");
+                try
+                {
+                    frm.txtCode.Text = "op.IOWrite(\"H\", 1);";
+                    Call(frm, "Build", "Pump");
+                }
+                finally
+                {
+                    File.Move(lib + ".off", lib);
+                }
+                Assert.Contains("CS0006", output.Text);
+                Assert.Contains("error: 1", output.Text);
+                Assert.False(File.Exists(Path.Combine(dir, "Pump.pe")));
             }
         }
 
@@ -262,6 +291,23 @@ namespace JaldeDor.Tests.RenraVik
                 Assert.Equal(new byte[] { 1, 3, 0, 0, 0, 8 }, rt.Link.Sent[0].Take(6).ToArray());
                 Assert.Equal(new[] { "-200", "4660", "65535", "873625686", "305419896", "1450709556", "2018915346", "1.5", "12.3" },
                     points.Select(p => rt.IORead(p.ValueID)).ToArray());
+            }
+        }
+
+        [Fact]
+        public void R4_ExportRefusesPointsSpreadOverMoreThan120Registers()
+        {
+            string dir = TempDir();
+            using (frmModbusDriver frm = new frmModbusDriver())
+            {
+                frm.Show();
+                ((TextBox)Get(frm, "txtDriverName")).Text = "Spread";
+                Call(frm, "AddItem", Point("A", 0, MI.ModbusType.Int16, 1), true);
+                Call(frm, "AddItem", Point("B", 200, MI.ModbusType.Int16, 1), true);
+                Set(frm, "DefaultDir", dir);
+                // The folder, then the refusal; no empty Driver.cs and no "done".
+                Assert.Equal(2, Answer(() => Click(frm, "btnOK_Click"), DialogResult.OK, DialogResult.OK).Count);
+                Assert.False(File.Exists(Path.Combine(dir, "Spread", "Spread", "Driver.cs")));
             }
         }
 

@@ -166,10 +166,10 @@ namespace JaldeDor
 
                         //对比数据是否相同,如果相同则不写
                         byte[] oldConfig = new byte[128];
-                        // The table is written only when the existing one was read and differs in
-                        // some byte. A failed read leaves bSameFlag true, and nothing is written.
+                        // The table is written unless the existing one was read and is the same in
+                        // every byte. A board without a table (a failed read) gets it written.
                         bool bRead = ReadErConfig("SmartIOConfigs", oldConfig, 0, oldConfig.Length, dev);
-                        bool bSameFlag = true;
+                        bool bSameFlag = bRead;
                         if (bRead)
                         {
                             for (int i = 0; i < oldConfig.Length; i++)
@@ -829,20 +829,22 @@ namespace JaldeDor
                     //系值文件
                     foreach (YFIOS_Strategy sg in CYDEVO_AppDomain.iosApplication.lstStrategy)
                     {
-                        if (!System.IO.File.Exists(sg.FileName))
+                        // Resolved against the project's folder, as CheckStrategyFile and the deploy do.
+                        string sStgFile = YFIOS_Application.AbsolutePath(sg.FileName, fileInfo.DirectoryName);
+                        if (!System.IO.File.Exists(sStgFile))
                         {
                             MessageBox.Show("策略文件:" + sg.FileName + "不存在！", CYDEVO_AppDomain.CydeVo_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             continue;
                         }
-                        System.IO.FileInfo fileInfoStg = new System.IO.FileInfo(sg.FileName);
+                        System.IO.FileInfo fileInfoStg = new System.IO.FileInfo(sStgFile);
                         // Each strategy is copied under its own name and again with ".pe" replaced
                         // by ".dll". File.Copy does not overwrite, so two strategies with the same
                         // file name stop the migration at the second copy.
-                        System.IO.File.Copy(sg.FileName, sFolderTo + @"\Strategy\" + fileInfoStg.Name);
-                        System.IO.File.Copy(sg.FileName, sFolderTo + @"\Strategy\" + fileInfoStg.Name.ToLower().Replace(".pe", ".dll"));
+                        System.IO.File.Copy(sStgFile, sFolderTo + @"\Strategy\" + fileInfoStg.Name);
+                        System.IO.File.Copy(sStgFile, sFolderTo + @"\Strategy\" + fileInfoStg.Name.ToLower().Replace(".pe", ".dll"));
                         // A companion file is looked for beside the strategy, e.g. "logic.pe"
                         // becomes "logicConfig.dll". It is copied only if it exists.
-                        string sCfgDll = sg.FileName.ToLower().Replace(".pe", "Config.dll");
+                        string sCfgDll = sStgFile.ToLower().Replace(".pe", "Config.dll");
                         if (System.IO.File.Exists(sCfgDll))
                         {
                             System.IO.File.Copy(sCfgDll, sFolderTo + @"\Strategy\" + fileInfoStg.Name.ToLower().Replace(".pe", "Config.dll"));

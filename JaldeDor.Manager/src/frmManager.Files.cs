@@ -69,11 +69,10 @@ namespace JaldeDor
                             line += this.Text2Csv(dev == null ? "" : dev.head.Name) + ",";
 
                             string bind = "";
-                            if (dev != null)
+                            // A device whose driver is not loaded leaves the association column
+                            // empty, as on the data page.
+                            if (dev != null && YFIOS_Application.dicDriver.ContainsKey(dev.DriverID))
                             {
-                                // A DriverID missing from dicDriver throws KeyNotFoundException.
-                                // The catch below reports it, leaving the rows written so far in
-                                // the file.
                                 DriverInfo driverInfo = YFIOS_Application.dicDriver[dev.DriverID];
                                 IOItem driver = CYDEVO_AppDomain.iosApplication.GetIOItem(io.Name);
                                 // Builds the association column from up to 8 driver parameters,

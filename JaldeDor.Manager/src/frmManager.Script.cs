@@ -248,7 +248,11 @@ namespace JaldeDor
                 int nLine1 = 0;
                 int nLastLine1 = 0;
                 int nMarkLine = 0;
-                string strMessage = "";
+                // Messages before the first line number (a missing reference, say) carry no line:
+                // they are shown as they are and counted.
+                string strMessage = nIndex < 0 ? strError : strError.Substring(0, nIndex);
+                if (strMessage.IndexOf("error ") >= 0)
+                    error++;
                 // Each "行号" starts one diagnostic. A message's text runs from just after the
                 // previous ':' up to the next marker, so each message is added one pass late and
                 // the last one is added after the loop.
@@ -584,7 +588,8 @@ namespace JaldeDor
                                 if (nPlace > 0)
                                 {
                                     int index = this.txtCode.TabIndent > nPlace ? nPlace : this.txtCode.TabIndent;
-                                    int start = offset - index - 1;
+                                    // The spaces removed are the last ones of the indent, just before the '}'.
+                                    int start = lineSegment.Offset + nPlace - index;
                                     if (index > offset)
                                         index = offset;
                                     if (index > 0)

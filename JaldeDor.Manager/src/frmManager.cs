@@ -693,10 +693,10 @@ namespace JaldeDor
                         {
                             YFIOS_Device ydev = CYDEVO_AppDomain.iosApplication.GetIODevice(iod.Name);
                             // A data point with no bound device gets empty device and parameter
-                            // columns.
+                            // columns; one whose device's driver is not loaded, empty parameters.
                             string dev = ydev == null ? "" : ydev.head.Name;
                             string prt = "";
-                            if (ydev != null)
+                            if (ydev != null && YFIOS_Application.dicDriver.ContainsKey(ydev.DriverID))
                             {
                                 IOItem ii = CYDEVO_AppDomain.iosApplication.GetIOItem(iod.Name);
                                 DriverInfo info = YFIOS_Application.dicDriver[ydev.DriverID];

@@ -529,8 +529,9 @@ namespace JaldeDor
             // one. The device's bound item list is kept and the old device is removed. The main
             // window is then refreshed by simulating a left click on its selected tree node. From
             // here on the dialog saves a new device under the same name, which relies on the main
-            // list's first selected row naming this device.
-            if (IsReplace)
+            // list's first selected row naming this device. It runs once: after a check below
+            // has failed, the next OK saves the device taken here.
+            if (IsReplace && !IsNew)
             {
                 this.lstItem = CYDEVO_AppDomain.iosApplication.GetDevice(this.fm.lvItem.SelectedItems[0].Text).lstItem;
                 CYDEVO_AppDomain.iosApplication.RemoveDevice(this.fm.lvItem.SelectedItems[0].Text);

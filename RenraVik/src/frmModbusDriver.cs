@@ -912,6 +912,10 @@ namespace JaldeDor
                 }
 
                 driverData = this.GetDriverData(templatePath, DriverName);
+                if (driverData.Length == 0)
+                {
+                    return false;
+                }
 
                 driverFile = coreProjPath + "\\Driver.cs";
                 using (StreamWriter outfile = new StreamWriter(driverFile, false, System.Text.Encoding.UTF8))

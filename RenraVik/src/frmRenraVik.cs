@@ -418,7 +418,8 @@ namespace JaldeDor {
                             }else if (strTrim[0] == '}') {
                                 if (iSpaceForLine > 0) {
                                     int iRemoveCount = txtCode.TabIndent > iSpaceForLine ? iSpaceForLine : txtCode.TabIndent;
-                                    int p = intOffset - iRemoveCount - 1;
+                                    // The spaces removed are the last ones of the indent, just before the '}'.
+                                    int p = lns.Offset + iSpaceForLine - iRemoveCount;
                                     if (iRemoveCount > intOffset) {
                                         iRemoveCount = intOffset;
                                     }
@@ -1554,7 +1555,12 @@ namespace JaldeDor {
                 int PreLine = 0;      //前部份行数
                 int CurLine = 0;      //后部行数
                 //存储最后信息
-                string LastMessage = "";
+                // Messages before the first line number (a missing reference, say) carry no line:
+                // they are shown as they are and counted.
+                string LastMessage = CurrentError < 0 ? strErr : strErr.Substring(0, CurrentError);
+                if (LastMessage.IndexOf("error ") >= 0) {
+                    iErr++;
+                }
                 //循环过程
                 while (CurrentError >= 0) {
                     //计算实际行数

@@ -134,16 +134,8 @@ namespace JaldeDor.Tests.ManagerDevice
             // over the dll of an earlier build.
             txtCode.Text = "int a = 1;";
             Assert.Equal(0, (int)Call("BuildScript"));
-            string lib = Path.Combine(Application.StartupPath, "Tools", "F-RenraVik", "Build", "JaldeDor.Utility.dll");
-            File.Move(lib, lib + ".off");
-            try
-            {
-                Assert.Equal(-1, (int)Call("BuildScript"));
-            }
-            finally
-            {
-                File.Move(lib + ".off", lib);
-            }
+            JaldeDor.Tests.RenraVik.RenraVikTests.WithoutFile(Path.Combine(Application.StartupPath, "Tools", "F-RenraVik", "Build", "JaldeDor.Utility.dll"),
+                () => Assert.Equal(-1, (int)Call("BuildScript")));
             Assert.Contains("CS0006", Get<RichTextBox>("richTextBoxOutput").Text);
         }
 

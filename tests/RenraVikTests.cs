@@ -71,18 +71,31 @@ namespace JaldeDor.Tests.RenraVik
             {
                 int digit = ")!@#$%^&*(".IndexOf(c);      // a shifted digit key
                 Keys key = digit >= 0 ? (Keys.D0 + digit) | Keys.Shift : (Keys)char.ToUpper(c) | (char.IsUpper(c) ? Keys.Shift : Keys.None);
-                typeof(Control).GetMethod("OnPreviewKeyDown", All).Invoke(area, new object[] { new PreviewKeyDownEventArgs(key) });
-                typeof(Control).GetMethod("OnKeyDown", All).Invoke(area, new object[] { new KeyEventArgs(key) });
+                Press(area, key);
                 area.InsertString(c.ToString());
             }
+        }
+
+        /// <summary>PreviewKeyDown and KeyDown of one key; what the key inserts is the caller's.</summary>
+        static void Press(ICSharpCode.TextEditor.TextArea area, Keys key)
+        {
+            typeof(Control).GetMethod("OnPreviewKeyDown", All).Invoke(area, new object[] { new PreviewKeyDownEventArgs(key) });
+            typeof(Control).GetMethod("OnKeyDown", All).Invoke(area, new object[] { new KeyEventArgs(key) });
         }
 
         /// <summary>Presses Enter at the end of the text: its PreviewKeyDown, then the KeyDown that inserts nothing more.</summary>
         public static void PressEnterAtEnd(ICSharpCode.TextEditor.TextArea area)
         {
             area.Caret.Position = area.Document.OffsetToPosition(area.Document.TextLength);
-            typeof(Control).GetMethod("OnPreviewKeyDown", All).Invoke(area, new object[] { new PreviewKeyDownEventArgs(Keys.Enter) });
-            typeof(Control).GetMethod("OnKeyDown", All).Invoke(area, new object[] { new KeyEventArgs(Keys.Enter) });
+            Press(area, Keys.Enter);
+        }
+
+        /// <summary>Runs act with file moved aside (a missing compile reference), then puts it back.</summary>
+        public static void WithoutFile(string file, Action act)
+        {
+            File.Move(file, file + ".off");
+            try { act(); }
+            finally { File.Move(file + ".off", file); }
         }
 
         static IStrategy LoadStrategy(string dll)
@@ -206,17 +219,8 @@ namespace JaldeDor.Tests.RenraVik
                 Assert.False(File.Exists(Path.Combine(dir, "Pump.pe")));
 
                 // A message without a line (a missing reference) is shown and counted as an error.
-                string lib = Path.Combine(Application.StartupPath, "Build", "JaldeDor.Utility.dll");
-                File.Move(lib, lib + ".off");
-                try
-                {
-                    frm.txtCode.Text = "op.IOWrite(\"H\", 1);";
-                    Call(frm, "Build", "Pump");
-                }
-                finally
-                {
-                    File.Move(lib + ".off", lib);
-                }
+                frm.txtCode.Text = "op.IOWrite(\"H\", 1);";
+                WithoutFile(Path.Combine(Application.StartupPath, "Build", "JaldeDor.Utility.dll"), () => Call(frm, "Build", "Pump"));
                 Assert.Contains("CS0006", output.Text);
                 Assert.Contains("error: 1", output.Text);
                 Assert.False(File.Exists(Path.Combine(dir, "Pump.pe")));
